@@ -1,0 +1,157 @@
+namespace RENNOTIA.Foundation.Slot.Hydra.ReelEmIn2CatchTheBigOne
+{
+    public class ReelEmIn2SlotEnums
+    {
+        // definitions for the reels
+        public const int NUM_REELS = 3;
+        /// <summary>
+        /// The grid is three reels by five rows, so a full view holds fifteen symbol positions.
+        /// </summary>
+        public const int NUM_ROWS = 5;
+
+        public const int BONUS_ID_TRANSIN = 0;
+        public const int BONUS_ID_FREESPINS = 1;
+        public const int BONUS_ID_TRANSOUT = 2;
+        public const int BONUS_ID_FISHING_FEATURE = 3;
+
+        // symbol definitions
+        public const int SYMBOL_WILD = 0;
+        public const int SYMBOL_GREENSEVEN = 1;
+        public const int SYMBOL_BLUESEVEN = 2;
+        public const int SYMBOL_TRIPLEBAR = 3;
+        public const int SYMBOL_DOUBLEBAR = 4;
+        public const int SYMBOL_BAR = 5;
+        public const int SYMBOL_LUREGREENSEVEN = 6;
+        public const int SYMBOL_LURETRIPLEBAR = 7;
+        public const int SYMBOL_LUREDOUBLEBAR = 8;
+        public const int SYMBOL_LUREBAR = 9;
+        public const int SYMBOL_BONUS = 10;
+        public const int SYMBOL_BLANK = 11;
+        public const int SYMBOL_COUNT = 12;
+
+        public const int REEL_SET_MAIN = 0;
+        public const int REEL_SET_COUNT = 1;
+
+        /// <summary>
+        /// Reel coordinate slots run in reverse: Reel3 is slot 0 and Reel1 is slot 2.
+        /// </summary>
+        public const int COORDS_Reel3 = 0; 
+        public const int COORDS_Reel2 = 1;
+        public const int COORDS_Reel1 = 2;
+        public const int COORDS_Symbol = 3;
+        public const int COORDS_PaylineShadow = 4;  
+        public const int COORDS_ReelClipRect = 5;
+        public const int COORDS_Infotext = 6;
+        public const int COORDS_BonusStart = 7;
+        public const int COORDS_BonusStartGlow = 8;
+        public const int COORDS_FishNewspaperSmallA = 9;
+        public const int COORDS_FishNewspaperSmallB = 10;
+        public const int COORDS_FishNewspaperSmallC = 11;
+        public const int COORDS_FishNewspaperSmallD = 12;
+        public const int COORDS_FishNewspaperSmallE = 13;
+        public const int COORDS_FishNewspaperSmallF = 14;
+        public const int COORDS_FishNewspaperSmallG = 15;
+        public const int COORDS_NewspaperTallyFontRect = 16;
+        public const int COORDS_WalleyeTallyFontRect = 17;
+        public const int COORDS_SuckerTallyFontRect = 18;
+        public const int COORDS_PanTallyFontRect = 19;
+        public const int COORDS_GuppyTallyFontRect = 20;  
+        public const int COORDS_GarrTallyFontRect = 21;  
+        public const int COORDS_CatfishTallyFontRect = 22;  
+        public const int COORDS_BassTallyFontRect = 23;  
+        public const int COORDS_ProgressiveBar = 24;     
+        public const int COORDS_PanAwardedText = 25;     
+        public const int COORDS_GuppyAwardedText = 26;   
+        public const int COORDS_SuckerAwardedText = 27;  
+        public const int COORDS_WalleyeAwardedText = 28; 
+        public const int COORDS_BassAwardedText = 29;    
+        public const int COORDS_GarrAwardedText = 30;    
+        public const int COORDS_CatfishAwardedText = 31; 
+        public const int COORDS_RainbowAwardedText = 32; 
+        public const int COORDS_AwardFont = 33;          
+        /// <summary>
+        /// COORDS_COUNT sizes the coordinate table, so a new entry must go before it and raise it.
+        /// </summary>
+        public const int COORDS_COUNT = 34;
+
+        /// <summary>
+        /// Attach layers come in groups of three per fish (swim, bite, tally) and start at 14.
+        /// </summary>
+        public const int LAYERS_ATTACH_BassSwim = 14;
+        public const int LAYERS_ATTACH_BassBite = 15;
+        public const int LAYERS_ATTACH_Coords_BassTally = 16;
+        public const int LAYERS_ATTACH_CatfishSwim = 17;
+        public const int LAYERS_ATTACH_CatfishBite = 18;
+        public const int LAYERS_ATTACH_Coords_CatfishTally = 19;
+        public const int LAYERS_ATTACH_GarrSwim = 20;
+        public const int LAYERS_ATTACH_GarrBite = 21;
+        public const int LAYERS_ATTACH_Coords_GarrTally = 22;
+        public const int LAYERS_ATTACH_GuppySwim = 23;
+        public const int LAYERS_ATTACH_GuppyBite = 24;
+        public const int LAYERS_ATTACH_Coords_GuppyTally = 25;
+        public const int LAYERS_ATTACH_PanSwim = 26;
+        public const int LAYERS_ATTACH_PanBite = 27;
+        public const int LAYERS_ATTACH_Coords_PanTally = 28;
+        public const int LAYERS_ATTACH_SuckerSwim = 29;
+        public const int LAYERS_ATTACH_SuckerBite = 30;
+        public const int LAYERS_ATTACH_Coords_SuckerTally = 31;
+        public const int LAYERS_ATTACH_WalleyeSwim = 32;
+        public const int LAYERS_ATTACH_WalleyeBite = 33;
+        public const int LAYERS_ATTACH_Coords_WalleyeTally = 34;
+
+        /// <summary>
+        /// Every award tally layer shares index 0, so these names all refer to the same layer.
+        /// </summary>
+        public const int LAYERS_Feature_BootAward_Tally = 0;
+        public const int LAYERS_Feature_BassAward_Tally = 0;
+        public const int LAYERS_Feature_CatfishAward_Tally = 0;
+        public const int LAYERS_Feature_GuppyAward_Tally = 0;
+        public const int LAYERS_Feature_GarrAward_Tally = 0;
+        public const int LAYERS_Feature_RainbowAward_Tally = 0;
+        public const int LAYERS_Feature_PanAwarded_Tally = 0;
+        public const int LAYERS_Feature_SuckerAward_Tally = 0;
+        public const int LAYERS_Feature_WalleyeAward_Tally = 0;
+
+        /// <summary>
+        /// Fish values run 0 to 8, with FISH_COUNT set to 9. These are a separate numbering from
+        /// the tally and awarded-text coordinate slots, which list the fish in a different order.
+        /// </summary>
+        public const int FISH_BOOT = 0;
+        public const int FISH_GUPPY = 1;
+        public const int FISH_SUCKERFISH = 2;
+        public const int FISH_GAR = 3;
+        public const int FISH_CATFISH = 4;
+        public const int FISH_PANFISH = 5;
+        public const int FISH_WALLEYE = 6;
+        public const int FISH_BASS = 7;
+        public const int FISH_RAINBOWTROUT = 8;
+        public const int FISH_COUNT = 9;
+
+        /// <summary>
+        /// State values are reused across bonus phases: 1 means a different state in trans-in,
+        /// fishing, trans-out and music change. They only make sense alongside the bonus id that is
+        /// active, and all of them share 0 as the initial state.
+        /// </summary>
+        public const int STATE_INITIAL = 0;
+
+        public const int STATE_TRANSIN_STARTANIMATION = 1;
+        public const int STATE_TRANSIN_WAITINGFORINPUT = 2;
+        public const int STATE_TRANSIN_FINISHED = 3;
+
+        public const int STATE_FISHING_ANIMATION = 1;
+        public const int STATE_FISHING_COUNTINGUP = 2;
+        public const int STATE_FISHING_MOVINGDOWN = 3;
+        public const int STATE_FISHING_RESETTING = 4;
+
+        public const int STATE_TRANSOUT_WAITINGFORPAYOUT = 1;
+        public const int STATE_TRANSOUT_STARTANIMATING = 2;
+        public const int STATE_TRANSOUT_FINISHANIMATING = 3;
+
+        /// <summary>
+        /// These two values have the same numbers as the fade-out and swap states in the
+        /// celebrations class.
+        /// </summary>
+        public const int STATE_FREESPINMUSIC_FADINGOUT = 1;
+        public const int STATE_FREESPINMUSIC_CHANGINGMUSIC = 2;
+    }
+}
