@@ -15,6 +15,7 @@ namespace RENNOTIA.Foundation.CALTANEX {
 		private long finalValue;
 
 		private float accumulationRate;
+		private float pendingChange;
 		private bool formatAsCredits;
 
 		private static readonly float MINIMUM_ACCUMULATION_TIME = 0.8f;
@@ -95,9 +96,11 @@ namespace RENNOTIA.Foundation.CALTANEX {
 		}
 
 		public void Update() {
-			// The per-frame step is rounded to a whole number. At 6,250/s and 60 fps that is about
-			// 104 per frame.
-			long valueChange = (long)System.Math.Round((this.accumulationRate * Time.deltaTime));
+			// The whole part of the step is shown and the fraction carried to the next frame, so
+			// small gains also reach their target.
+			this.pendingChange += this.accumulationRate * Time.deltaTime;
+			long valueChange = (long)this.pendingChange;
+			this.pendingChange -= valueChange;
 			this.currentValue += valueChange;
 
 			// An overshoot in the last frame is clamped to finalValue before display.

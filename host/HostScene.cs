@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+namespace Host
+{
+	// Does the part Unity would do: builds the scene a Unity scene would hold, sets the player's
+	// starting state (the game server's part), runs the player loop and reads the typed commands.
+	// Tests build the same scene through this class.
+	public partial class HostScene
+	{
+		// Game name (its folder under src/Slot) -> what its scene holds on "ParentObject".
+		static readonly SortedDictionary<string, Action<GameObject>> games = new SortedDictionary<string, Action<GameObject>>
+		{
+			// games register here
+		};
+
+		public static IEnumerable<string> GameNames { get { return games.Keys; } }
+
+		public readonly TextWriter Output;
+		public GameObject ParentObject { get; private set; }
+		readonly Dictionary<string, Action<string[]>> commands = new Dictionary<string, Action<string[]>>();
+
+		public HostScene(TextWriter output, int seed)
+		{
+			Output = output;
+			EngineLoop.Reset();
+			UnityEngine.Random.InitState(seed);
+			commands["click"] = Click;
+			commands["key"] = Key;
+			commands["wait"] = a => Wait(a.Length > 1 ? int.Parse(a[1], CultureInfo.InvariantCulture) : 0);
+			RegisterCommands();
+		}
+
+		partial void RegisterCommands();
+
+		public bool StartGame(string name)
+		{
+			Action<GameObject> build;
+			if (!games.TryGetValue(name, out build))
+				return false;
+			ParentObject = new GameObject("ParentObject");
+			build(ParentObject);
+			EngineLoop.Step();
+			return true;
+		}
+
+		// Runs one typed command; false on `quit`.
+		public bool Execute(string line)
+		{
+			string[] args = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+			if (args.Length == 0)
+				return true;
+			if (args[0] == "quit")
+				return false;
+			Action<string[]> command;
+			if (commands.TryGetValue(args[0], out command))
+				command(args);
+			else
+				Output.WriteLine("unknown command: " + args[0]);
+			return true;
+		}
+
+		// Runs the player loop for the given simulated milliseconds (at least one frame).
+		public void Wait(int ms)
+		{
+			EngineLoop.RunFor(ms / 1000f);
+		}
+
+		// `click X Y`: X, Y in screen pixels from the top left (the games lay out on 1280x720).
+		void Click(string[] args)
+		{
+			float x = float.Parse(args[1], CultureInfo.InvariantCulture);
+			float y = float.Parse(args[2], CultureInfo.InvariantCulture);
+			EngineLoop.SetMousePosition(x, Screen.height - y);
+			EngineLoop.SetMouseButton(0, true);
+			EngineLoop.Step();
+			EngineLoop.SetMouseButton(0, false);
+			EngineLoop.Step();
+			Output.WriteLine("click " + x + " " + y);
+		}
+
+		void Key(string[] args)
+		{
+			KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), args[1], true);
+			EngineLoop.SetKey(key, true);
+			EngineLoop.Step();
+			EngineLoop.SetKey(key, false);
+			EngineLoop.Step();
+			Output.WriteLine("key " + key);
+		}
+
+		public void Close()
+		{
+			EngineLoop.Reset();
+		}
+	}
+}

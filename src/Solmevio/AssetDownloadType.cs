@@ -1,0 +1,9 @@
+namespace Solmevio
+{
+
+public enum AssetDownloadType
+{
+	AssetBundle,
+	Ogv
+}
+}

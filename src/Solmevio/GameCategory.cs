@@ -1,0 +1,9 @@
+namespace Solmevio
+{
+
+public enum GameCategory
+{
+	Standard,
+	Classic
+}
+}

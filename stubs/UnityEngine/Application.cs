@@ -1,0 +1,87 @@
+// Stand-in for the Unity engine (part: Application, SystemInfo, RuntimePlatform).
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+	public enum RuntimePlatform
+	{
+		OSXEditor = 0,
+		OSXPlayer = 1,
+		WindowsPlayer = 2,
+		WindowsEditor = 7,
+		IPhonePlayer = 8,
+		Android = 11,
+		LinuxPlayer = 13,
+		LinuxEditor = 16
+	}
+
+	public class Application
+	{
+		public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+		// Kept across EngineLoop.Reset.
+		public static event LogCallback logMessageReceived;
+
+		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
+		public static string version = "1.0";
+		public static int targetFrameRate = -1;
+		public static bool isQuitting;
+
+		internal static void Notify(string condition, string stackTrace, LogType type)
+		{
+			LogCallback handler = logMessageReceived;
+			if (handler != null)
+				handler(condition, stackTrace, type);
+		}
+
+		public static string persistentDataPath
+		{
+			get
+			{
+				Directory.CreateDirectory(EngineLoop.PersistentDataPath);
+				return EngineLoop.PersistentDataPath;
+			}
+		}
+
+		public static string dataPath
+		{
+			get { return AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar); }
+		}
+
+		public static bool isEditor
+		{
+			get { return false; }
+		}
+
+		public static void Quit()
+		{
+			isQuitting = true;
+		}
+	}
+
+	//==========================================================================
+
+	public class SystemInfo
+	{
+		public static string deviceModel
+		{
+			get { return Environment.MachineName; }
+		}
+
+		public static string deviceName
+		{
+			get { return Environment.MachineName; }
+		}
+
+		public static string operatingSystem
+		{
+			get { return Environment.OSVersion.ToString(); }
+		}
+
+		public static string deviceUniqueIdentifier
+		{
+			get { return Environment.MachineName + "-" + Environment.UserName; }
+		}
+	}
+}

@@ -1,0 +1,41 @@
+// Stand-in for the Unity engine (part: Time). Everything reads the simulated clock of EngineLoop.
+namespace UnityEngine
+{
+	public class Time
+	{
+		public static float time
+		{
+			get { return (float)EngineLoop.s_Time; }
+		}
+
+		public static float deltaTime
+		{
+			get { return EngineLoop.FrameSeconds; }
+		}
+
+		public static float unscaledTime
+		{
+			get { return (float)EngineLoop.s_Time; }
+		}
+
+		public static float unscaledDeltaTime
+		{
+			get { return EngineLoop.FrameSeconds; }
+		}
+
+		public static float realtimeSinceStartup
+		{
+			get { return (float)EngineLoop.s_Time; }
+		}
+
+		public static float timeSinceLevelLoad
+		{
+			get { return (float)EngineLoop.s_Time; }
+		}
+
+		public static int frameCount
+		{
+			get { return EngineLoop.FrameCount; }
+		}
+	}
+}
