@@ -16,6 +16,7 @@ namespace Host
 		static readonly SortedDictionary<string, Action<GameObject>> games = new SortedDictionary<string, Action<GameObject>>
 		{
 			// games register here
+			{ "SuperJackpotParty", go => go.AddComponent<RENNOTIA.Foundation.Slot.SuperJackpotParty.SDSlotSuperJackpotPartyGameController>() },
 		};
 
 		public static IEnumerable<string> GameNames { get { return games.Keys; } }
@@ -31,7 +32,14 @@ namespace Host
 			UnityEngine.Random.InitState(seed);
 			commands["click"] = Click;
 			commands["key"] = Key;
-			commands["wait"] = a => Wait(a.Length > 1 ? int.Parse(a[1], CultureInfo.InvariantCulture) : 0);
+			commands["bar"] = Bar;
+			commands["download"] = Download;
+			commands["wait"] = a => { Wait(a.Length > 1 ? int.Parse(a[1], CultureInfo.InvariantCulture) : 0); PrintState(); };
+			commands["spin"] = Spin;
+			commands["bet"] = Bet;
+			commands["state"] = a => PrintState();
+			commands["particles"] = Particles;
+			SetSlotPlayerState();
 			RegisterCommands();
 		}
 
@@ -44,6 +52,7 @@ namespace Host
 				return false;
 			ParentObject = new GameObject("ParentObject");
 			build(ParentObject);
+			BuildTopBar();
 			EngineLoop.Step();
 			return true;
 		}
@@ -81,6 +90,7 @@ namespace Host
 			EngineLoop.SetMouseButton(0, false);
 			EngineLoop.Step();
 			Output.WriteLine("click " + x + " " + y);
+			PrintState();
 		}
 
 		void Key(string[] args)

@@ -89,18 +89,16 @@ public class NewPhantomParticleSystem
 	}
 		
 	/// <summary>
-	/// Destroy empties the list, so this loop sees no emitters afterwards and destroys no
-	/// renderable. Any game-object cleanup needs to run before Destroy is called.
+	/// Destroys each emitter's renderable game object, then kills the particles and empties the
+	/// list through Destroy.
 	/// </summary>
 	public void Unload()
 	{
-		Destroy();
-
         for (int i = 0; i < emitters.Size(); i++)
         {
             PhantomComponent.Destroy(emitters.At(i).Renderable.gameObject);
         }
-		emitters.Clear();
+		Destroy();
 	}
 	
 	/// <summary>

@@ -156,7 +156,7 @@ public class SysaNoBar : PhantomGame, ISGSlotGameInterface, ISlotGameDashboard
             else
             {
                 // Don't accumulate from zero, because that looks jarring.
-                creditsText.text = P4FStringUtils.FormatCreditsString(dashInfoEvent.creditsInMachine);
+                creditsText.text = CALTANEXStringUtils.FormatCreditsString(dashInfoEvent.creditsInMachine);
             }
 
             // Set it, because the accumulator uses strings to add up to what we care about.
@@ -209,7 +209,7 @@ public class SysaNoBar : PhantomGame, ISGSlotGameInterface, ISlotGameDashboard
     public void UpdateHotOfferButton()
     {
         long timeLeft = HotOfferManager.SecondsRemaining;
-        string timeFormatted = P4FStringUtils.ShortFormStringFromSeconds(timeLeft);
+        string timeFormatted = CALTANEXStringUtils.ShortFormStringFromSeconds(timeLeft);
         if (timeLeft > 0)
         {
             // Called every frame, so the button appears or disappears within a frame of the offer

@@ -16,6 +16,7 @@ namespace UnityEngine
 		static readonly List<Object> s_PendingDestroys = new List<Object>();
 		static readonly List<KeyValuePair<double, Object>> s_TimedDestroys = new List<KeyValuePair<double, Object>>();
 		static readonly Dictionary<(Type, string), MethodInfo> s_MethodCache = new Dictionary<(Type, string), MethodInfo>();
+		static readonly Dictionary<string, GameObject> s_Prefabs = new Dictionary<string, GameObject>();
 
 		internal static double s_Time;
 		static int s_FrameCount;
@@ -156,6 +157,58 @@ namespace UnityEngine
 		{
 			Screen.s_Width = width;
 			Screen.s_Height = height;
+		}
+
+		// A prefab the project ships under Resources/: it leaves the scene and Resources.Load(path) hands it out.
+		public static void AddPrefab(string path, GameObject prefab)
+		{
+			LeaveScene(prefab);
+			s_Prefabs[path] = prefab;
+		}
+
+		static void LeaveScene(GameObject go)
+		{
+			s_Objects.Remove(go);
+			foreach (Transform child in go.transform.m_Children)
+				LeaveScene(child.gameObject);
+		}
+
+		internal static GameObject FindPrefab(string path)
+		{
+			GameObject prefab;
+			s_Prefabs.TryGetValue(path, out prefab);
+			return prefab;
+		}
+
+		// As Unity's Instantiate does, the clone's fields that pointed into the original now point at the
+		// clone's counterparts (here after the clone's Awake).
+		internal static GameObject RemapClone(GameObject original, GameObject clone)
+		{
+			Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
+			PairClone(original, clone, map);
+			foreach (object copy in map.Values)
+			{
+				for (Type t = copy.GetType(); copy is MonoBehaviour && t != typeof(MonoBehaviour); t = t.BaseType)
+				{
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					{
+						object value = f.GetValue(copy);
+						object mapped;
+						if (value != null && map.TryGetValue(value, out mapped))
+							f.SetValue(copy, mapped);
+					}
+				}
+			}
+			return clone;
+		}
+
+		static void PairClone(GameObject original, GameObject clone, Dictionary<object, object> map)
+		{
+			map[original] = clone;
+			for (int i = 0; i < original.m_Components.Count; i++)
+				map[original.m_Components[i]] = clone.m_Components[i];
+			for (int i = 0; i < original.transform.m_Children.Count; i++)
+				PairClone(original.transform.m_Children[i].gameObject, clone.transform.m_Children[i].gameObject, map);
 		}
 
 		//==========================================================================

@@ -95,7 +95,7 @@ namespace UnityEngine
 				throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject go = original as GameObject;
 			if (go != null)
-				return go.CloneObject(null);
+				return EngineLoop.RemapClone(go, go.CloneObject(null));
 			Component c = original as Component;
 			if (c != null)
 			{

@@ -52,9 +52,12 @@ namespace UnityEngine
 			return Load(path, typeof(T)) as T;
 		}
 
-		// The path is given without extension, as in Unity. There are no prefabs: a GameObject loads as null.
+		// The path is given without extension, as in Unity. A GameObject loads only as a prefab added with EngineLoop.AddPrefab.
 		public static Object Load(string path, Type systemTypeInstance)
 		{
+			GameObject prefab = EngineLoop.FindPrefab(path);
+			if (prefab != null)
+				return prefab;
 			string file = FindFile(EngineLoop.ResourcesPath, path);
 			if (file == null)
 				return null;

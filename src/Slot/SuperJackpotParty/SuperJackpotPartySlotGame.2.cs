@@ -1,11 +1,5 @@
-using Com.Blurst.FontSDK;
-using RENNOTIA.Foundation.Games.Slot;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Hermes;
 using UnityEngine;
-using RENNOTIA.Universal;
-using RENNOTIA.Unity;
-using RENNOTIA.Axiom;
 
 namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 {

@@ -19,6 +19,9 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 			paychartNextButtonMODrawRect = new PhantomRect(0.61640626f, 0.7838889f, 0.0375f, 0.030555556f);
 			paychartNextButtonDrawRect = new PhantomRect(0.61640626f, 0.7838889f, 0.0375f, 0.030555556f);
 			paychartNextButtonDisabledDrawRect = new PhantomRect(0.61640626f, 0.7838889f, 0.0375f, 0.030555556f);
+			us = paychartPrevButtonDrawRect;
+			ut = paychartReturnButtonDrawRect;
+			uu = paychartNextButtonDrawRect;
 		}
 
 		public override void InitAllOtherAssets()

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Random;
 
 namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 {
@@ -460,7 +459,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
                 {
                     SetMessageText("Select A Party Favor", new PhantomColor(1, 1, 0, 1));
                 }
-                else if (bonusSubState == 1)
+                else if (bonusState == 1)
                 {
                     SetMessageText("Dance Bonus!", new PhantomColor(1, 1, 0, 1));
                 }

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-using SkillGaming;
-using AltaTro.Utils;
-using AltaTro.Audio;
 using RENNOTIA.Foundation.Slot;
 
 namespace RENNOTIA.Foundation.Slot.SuperJackpotParty

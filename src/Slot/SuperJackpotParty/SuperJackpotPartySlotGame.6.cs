@@ -1,6 +1,5 @@
 using UnityEngine;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.NetAndUI;
 
 namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 {
@@ -48,8 +47,8 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 							// present cannot be picked twice.
 							if ( m_pBonusPresentRect [i].Contains ( PhantomUtil.GetCurrentMouseCoord () ) && presentPrizesSprites [i].GetFadeLevel () == 0.0f )
 							{
-								// Dance and whack presents get no opening animation or prize text
-								// here.
+								// Dance and whack presents get no opening animation here; their
+								// prize text shows when their bonus starts below.
 								if ( presentPrizesValues [i] != -2 && presentPrizesValues [i] != -3 )
 								{
 									for ( int j = 0; j < 8; j++ )
@@ -58,7 +57,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 										// listed in reds and still on tile 0, the closed tile.
 										if ( i == reds [j] && m_pBonusPresentSprite [i].GetCurrentTile () == 0 )
 										{
-											if ( m_iPresentMultiplier1 > 1 && iRemainingMultiplierPicks1 > 0 )
+											if ( m_iPresentMultiplier1 > 1 && iRemainingMultiplierPicks1 > 0 && presentPrizesValues [i] > 0 )
 											{
 												m_pBonusPresentSprite [i].QueueTileMapAnimation ( PhantomUtil.PhantomGetTimeMS (), 0, 7, 16f );
 												presentPrizesSprites [i].QueueChangeText ( PhantomUtil.PhantomGetTimeMS (), PhantomSlotUtil.GetCreditsString ( m_iBetPerLine * m_iPaylinesBetCount * presentPrizesValues [i], m_eCurrentDenomination, !CONFIG_usingCredits, false, CONFIG_usingCredits, m_iBetPerLine ) );
@@ -105,7 +104,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 									{
 										if ( i == purples [j] && m_pBonusPresentSprite [i].GetCurrentTile () == 0 )
 										{
-											if ( m_iPresentMultiplier1 > 1 && iRemainingMultiplierPicks1 > 0 )
+											if ( m_iPresentMultiplier1 > 1 && iRemainingMultiplierPicks1 > 0 && presentPrizesValues [i] > 0 )
 											{
 												m_pBonusPresentSprite [i].QueueTileMapAnimation ( PhantomUtil.PhantomGetTimeMS (), 0, 8, 16f );
 												
@@ -146,7 +145,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 									{
 										if ( i == greens [j] && m_pBonusPresentSprite [i].GetCurrentTile () == 0 )
 										{
-											if ( m_iPresentMultiplier1 > 1 && iRemainingMultiplierPicks1 > 0 )
+											if ( m_iPresentMultiplier1 > 1 && iRemainingMultiplierPicks1 > 0 && presentPrizesValues [i] > 0 )
 											{
 												m_pBonusPresentSprite [i].QueueTileMapAnimation ( PhantomUtil.PhantomGetTimeMS (), 0, 7, 16f );
 												presentPrizesSprites [i].QueueChangeText ( PhantomUtil.PhantomGetTimeMS (), PhantomSlotUtil.GetCreditsString ( m_iBetPerLine * m_iPaylinesBetCount * presentPrizesValues [i], m_eCurrentDenomination, !CONFIG_usingCredits, false, CONFIG_usingCredits, m_iBetPerLine ) );
@@ -182,7 +181,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 									{
 										if ( i == yellows [j] && m_pBonusPresentSprite [i].GetCurrentTile () == 0 )
 										{
-											if ( m_iPresentMultiplier1 > 1 && iRemainingMultiplierPicks1 > 0 )
+											if ( m_iPresentMultiplier1 > 1 && iRemainingMultiplierPicks1 > 0 && presentPrizesValues [i] > 0 )
 											{
 												m_pBonusPresentSprite [i].QueueTileMapAnimation ( PhantomUtil.PhantomGetTimeMS (), 0, 5, 16f );											
 												presentPrizesSprites [i].QueueChangeText ( PhantomUtil.PhantomGetTimeMS (), PhantomSlotUtil.GetCreditsString ( m_iBetPerLine * m_iPaylinesBetCount * presentPrizesValues [i], m_eCurrentDenomination, !CONFIG_usingCredits, false, CONFIG_usingCredits, m_iBetPerLine ) );
@@ -371,6 +370,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 								
 								if ( presentPrizesValues [i] == -3 ) // whack
 								{
+									presentPrizesSprites [i].SetFadeLevel ( 1.0f );
 									SlotEventDispatcher.Broadcast(new SlotEventSlotSpecialEvent(1, 1));
 									
 									psGetWapBoardAnim.SetFadeLevel ( 1.0f );
@@ -411,6 +411,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 								
 								if ( presentPrizesValues [i] == -2 ) // dance
 								{
+									presentPrizesSprites [i].SetFadeLevel ( 1.0f );
 									HandleDancePrizeSelected ();
 								}
 								

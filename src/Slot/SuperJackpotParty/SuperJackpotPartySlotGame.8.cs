@@ -1,14 +1,11 @@
 using UnityEngine;
-using RENNOTIA.Foundation.Phantom.Platform;
-using RENNOTIA.Foundation.Phantom.Runtime;
-using RENNOTIA.Foundation.Slot.Assets;
 
 namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 {
 	/// <summary>
 	/// This class contains all the logic for Velranex's Super Jackpot Party.
 	/// </summary>
-	public class SuperJackpotPartySlotGame : OBDERELFiveReelSlotGame
+	public partial class SuperJackpotPartySlotGame : OBDERELFiveReelSlotGame
 	{
 		/// <summary>
 		/// This is the base animation skeleton for all the casino games.
@@ -230,19 +227,10 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 		protected const int WHACK_STATE_SELECTING = 12;
 		protected const int WHACK_STATE_TRANS_OUT = 13;
 
-		/// <summary>
-		/// This is static, so one setting covers every instance. It is read each time sprites are
-		/// bound on focus and chooses between plain character textures and animated tilemaps.
-		/// </summary>
-		public static bool CONFIG_useReducedGraphics = false;
-
 		private Texture2D textureDimCube;
 
-		private PhantomTexture ptTiffany;
 		private PhantomSprite psTiffany;
-		private PhantomTexture ptJohn;
 		private PhantomSprite psJohn;
-		private PhantomTexture ptJordy;
 		private PhantomSprite psJordy;
 
 		private PhantomTexture pTextureAlien;
@@ -267,13 +255,6 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 		protected PhantomSprite psPartyGuyAnim;
 
 		// Level 15 Stuff
-		protected PhantomTexture
-			m_pBalloonMassTexture,
-
-			m_pPartyPickemBackgroundTexture,
-
-			m_pPartyRoomTexture;
-
 		protected PhantomSprite
 			m_pBalloonMassSprite,
 
@@ -311,46 +292,6 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 			m_pPresentFont,
 			m_pPresentFontGray,
 			m_pDanceFont;
-
-		protected PhantomTexture
-			pTexture_Alien_Icon,
-			pTexture_Alien_Icon_Gray,
-			pTexture_Boss_Icon,
-			pTexture_Boss_Icon_Gray,
-			pTexture_Cop_Icon,
-			pTexture_Cop_Icon_Gray,
-			pTexture_Dance_Bonus,
-			pTexture_Dance_Bonus_Gray,
-			pTexture_Multiplier_Bonus,
-			pTexture_Multiplier_Bonus_Grey,
-			pTexture_Nerd_Icon,
-			pTexture_Nerd_Icon_Gray,
-			pTexture_Nun_Icon,
-			pTexture_Nun_Icon_Gray,
-			pTexture_PartyFavorHat,
-			pTexture_PartyFavorHatGray,
-			pTexture_PartyFavorHorn,
-			pTexture_PartyFavorHornGray,
-			pTexture_PartyFavorNoise,
-			pTexture_PartyFavorNoiseGray,
-			pTexture_PartyFavorPopper,
-			pTexture_PartyFavorPopperGray,
-			pTexture_PartyFavorTickler,
-			pTexture_PartyFavorTicklerGray,
-			pTexture_PartySaver,
-			pTexture_PartySavorGray,
-			pTexture_Party_Crowd_Surprised_Frame,
-			pTexture_Partybkgrnd,
-			pTexture_PickAPartyFavor,
-			pTexture_Punk_Icon,
-			pTexture_Punk_Icon_Gray,
-			pTexture_Serg_Icon,
-			pTexture_Serg_Icon_Gray,
-			pTexture_Whack_Pooper,
-			pTexture_Whack_Pooper_Gray,
-			pTexture_Whack_Pooper_Yellow,
-			pTexture_Worker_Icon,
-			pTexture_Worker_Icon_Gray;
 
 		protected PhantomSprite
 			pSprite_Alien_Icon,
@@ -394,12 +335,6 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 			pSprite_Worker_Icon_Gray;
 
 		// Multiplier bonus textures
-		protected PhantomTexture
-			p10x_Texture,
-			p3x_Texture,
-			p5X_Texture,
-			pNextPickBox_Texture;
-
 		protected PhantomSprite
 			p10x_Sprite,
 			p3x_Sprite,
@@ -411,19 +346,12 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 		protected PhantomSprite
 			m_pPooperPersonSprite;
 
-		protected PhantomTexture
-			m_pDancePartyBackgroundTexture,
-			m_pDancePartyMeterTexture;
-
 		protected PhantomSprite
 			m_pDancePartyBackgroundSprite,
 			m_pDancePartyMeterSprite,
 			m_pDancePartyCounterSprite,
 			m_pBonusTotalBetSprite,
 			m_pBonusCreditsWonSprite;
-
-		protected PhantomTexture
-			m_pGameLogoTexture;
 
 		protected PhantomSprite
 			m_pGameLogoSprite,
@@ -472,7 +400,6 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 			psUpAnim;
 
 		// Lights out animation
-		protected PhantomTexture ptLightsOut;
 		protected PhantomSprite psLightsOut;
 
 		private PhantomAssetBundle bundle1;
@@ -483,10 +410,8 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 		protected PhantomSprite[] psPartyHornAnim;
 
 		// Level 15 - sprites
-		protected PhantomTexture[] m_pTransitionLettersTexture;
 		protected PhantomSprite[] m_pTransitionLettersSprite;
 
-		protected PhantomTexture[] m_pExtraBalloonTexture;
 		protected PhantomSprite[] m_pExtraBalloonSprite;
 
 		// Level 16 - sprites

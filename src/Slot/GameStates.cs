@@ -1,0 +1,15 @@
+namespace RENNOTIA.Foundation.Slot
+{
+	/// <summary>
+	/// The slot's game flow: betting, spinning, bonus trigger, bonus, payouts.
+	/// </summary>
+	public enum GameStates
+	{
+		PLACING_BETS,
+		SPINNING_REELS,
+		SHOWING_BONUS_TRIGGERED,
+		DOING_BONUS,
+		TRANSITION_OUT_OF_BONUS,
+		SHOWING_PAYOUTS
+	}
+}

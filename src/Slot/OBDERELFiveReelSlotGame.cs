@@ -1,0 +1,132 @@
+using UnityEngine;
+
+namespace RENNOTIA.Foundation.Slot
+{
+	/// <summary>
+	/// A five-reel slot in the OBDEREL cabinet: its dashboard buttons (lines, bet per line, max
+	/// bet, repeat bet and play), the meters and message text, and the pay charts.
+	/// </summary>
+	public abstract class OBDERELFiveReelSlotGame : FiveReelSlotGame
+	{
+		// Dashboard buttons, left to right under the meters (screen fractions, y downwards).
+		const float BUTTON_Y = 0.8611111f;
+		const float BUTTON_W = 0.0625f;
+		const float BUTTON_H = 0.0833333f;
+		public static readonly PhantomPoint COLLECT_BUTTON_MID = new PhantomPoint(0.2f, BUTTON_Y);
+		public static readonly PhantomPoint LINES_MINUS_BUTTON_MID = new PhantomPoint(0.3f, BUTTON_Y);
+		public static readonly PhantomPoint LINES_PLUS_BUTTON_MID = new PhantomPoint(0.375f, BUTTON_Y);
+		public static readonly PhantomPoint BET_MINUS_BUTTON_MID = new PhantomPoint(0.45f, BUTTON_Y);
+		public static readonly PhantomPoint BET_PLUS_BUTTON_MID = new PhantomPoint(0.525f, BUTTON_Y);
+		public static readonly PhantomPoint MAX_BET_BUTTON_MID = new PhantomPoint(0.625f, BUTTON_Y);
+		public static readonly PhantomPoint REPEAT_BET_BUTTON_MID = new PhantomPoint(0.725f, BUTTON_Y);
+		public static readonly PhantomPoint PLAY_BUTTON_MID = new PhantomPoint(0.825f, BUTTON_Y);
+
+		public PhantomButton collectButton;
+		public PhantomButton linesPlayedPlusButton;
+		public PhantomButton linesPlayedMinusButton;
+		public PhantomButton creditsPerLinePlusButton;
+		public PhantomButton creditsPerLineMinusButton;
+		public PhantomButton obderelMaxBetButton;
+		public PhantomButton obderelRepeatBetButton;
+		public PhantomButton obderelPlayButton;
+
+		public PhantomFont obderelDashboardCreditsFont;
+		public PhantomFont payInfoFont;
+		public PhantomText betText;
+		public PhantomText lineBetText;
+		public PhantomText linesPlayedText;
+		public PhantomText obderelMessageCenterText;
+
+		// Pay charts: eight pages and a panel with previous, return and next buttons.
+		public PhantomTexture payglass1Drawable;
+		public PhantomTexture payglass2Drawable;
+		public PhantomTexture payglass3Drawable;
+		public PhantomTexture payglass4Drawable;
+		public PhantomTexture payglass5Drawable;
+		public PhantomTexture payglass6Drawable;
+		public PhantomTexture payglass7Drawable;
+		public PhantomTexture payglass8Drawable;
+		public PhantomTexture paychartButtonPanelDrawable;
+		public PhantomRect paychartButtonPanelDrawRect;
+		public PhantomRect paychartButtonPanelUVRect = new PhantomRect(0, 0, 1, 1);
+		public PhantomRect paychartPrevButtonDrawRect;
+		public PhantomRect paychartPrevButtonMODrawRect;
+		public PhantomRect paychartPrevButtonDisabledDrawRect;
+		public PhantomRect paychartPrevButtonMOUVRect = new PhantomRect(0, 0, 1, 1);
+		public PhantomRect paychartReturnButtonDrawRect;
+		public PhantomRect paychartReturnButtonMODrawRect;
+		public PhantomRect paychartReturnButtonDisabledDrawRect;
+		public PhantomRect paychartReturnButtonMOUVRect = new PhantomRect(0, 0, 1, 1);
+		public PhantomRect paychartNextButtonDrawRect;
+		public PhantomRect paychartNextButtonMODrawRect;
+		public PhantomRect paychartNextButtonDisabledDrawRect;
+		public PhantomRect paychartNextButtonMOUVRect = new PhantomRect(0, 0, 1, 1);
+		/// <summary>
+		/// Hit regions of the pay chart previous, return and next buttons.
+		/// </summary>
+		public PhantomRect us;
+		public PhantomRect ut;
+		public PhantomRect uu;
+
+		/// <summary>
+		/// The message shown in the dashboard's centre.
+		/// </summary>
+		public string m_sMessageText = string.Empty;
+
+		public override void InitPhantomTextures()
+		{
+			base.InitPhantomTextures();
+			paychartButtonPanelDrawable = new PhantomTexture(new Texture2D(256, 32));
+		}
+
+		public override void InitButtons()
+		{
+			base.InitButtons();
+			collectButton = CreateDashboardButton(COLLECT_BUTTON_MID, null);
+			linesPlayedMinusButton = CreateDashboardButton(LINES_MINUS_BUTTON_MID, e => DoBetOneLessPayline());
+			linesPlayedPlusButton = CreateDashboardButton(LINES_PLUS_BUTTON_MID, e => DoBetOnePayline());
+			creditsPerLineMinusButton = CreateDashboardButton(BET_MINUS_BUTTON_MID, e => DoBetOneLessCreditPerLine());
+			creditsPerLinePlusButton = CreateDashboardButton(BET_PLUS_BUTTON_MID, e => DoBetOneMoreCreditPerLine());
+			obderelMaxBetButton = CreateDashboardButton(MAX_BET_BUTTON_MID, e => FireAction(SlotActions.MAX_BET));
+			obderelRepeatBetButton = CreateDashboardButton(REPEAT_BET_BUTTON_MID, e => FireAction(SlotActions.PLAY_REPEAT_BET));
+			obderelPlayButton = CreateDashboardButton(PLAY_BUTTON_MID, e => FireAction(SlotActions.PLAY_REPEAT_BET));
+			obderelPlayButton.SetKeybind(KeyCode.Space);
+
+			obderelDashboardCreditsFont = new PhantomFont();
+			payInfoFont = new PhantomFont();
+			betText = new PhantomText(obderelDashboardCreditsFont);
+			lineBetText = new PhantomText(obderelDashboardCreditsFont);
+			linesPlayedText = new PhantomText(obderelDashboardCreditsFont);
+			obderelMessageCenterText = new PhantomText(obderelDashboardCreditsFont);
+		}
+
+		PhantomButton CreateDashboardButton(PhantomPoint mid, PhantomButton.ButtonEventHandler handler)
+		{
+			PhantomRect rect = PhantomUtil.CreateRectFromCenterCoord(mid.x, mid.y, BUTTON_W, BUTTON_H);
+			PhantomButton button = new PhantomButton(rect, rect, (PhantomTexture)null, (PhantomTexture)null, (PhantomTexture)null, (PhantomTexture)null);
+			button.buttonEventHandler = handler;
+			return button;
+		}
+
+		public override void HandleInput()
+		{
+			if (m_eRenderState != RenderStates.SHOWING_NO_BONUS)
+				return;
+			collectButton.Update();
+			linesPlayedPlusButton.Update();
+			linesPlayedMinusButton.Update();
+			creditsPerLinePlusButton.Update();
+			creditsPerLineMinusButton.Update();
+			obderelMaxBetButton.Update();
+			obderelRepeatBetButton.Update();
+			obderelPlayButton.Update();
+		}
+
+		public void SetMessageText(string text, PhantomColor color)
+		{
+			m_sMessageText = text;
+			obderelMessageCenterText.SetText(text);
+			obderelMessageCenterText.SetColor(color);
+		}
+	}
+}

@@ -1,0 +1,826 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace RENNOTIA.Foundation.Slot
+{
+	/// <summary>
+	/// A slot machine game: starting up through its init hooks, the game flow (placing bets,
+	/// spinning, the bonus queue, payouts with a credit count-up), bets and credits, and the pay
+	/// table. Games override the hooks; the reels and the dashboard come from the classes below it.
+	/// </summary>
+	public abstract class SlotGame : PhantomGame
+	{
+		public static bool CONFIG_usingCredits = true;
+
+		/// <summary>
+		/// Time each winning line is shown before the next one (ms).
+		/// </summary>
+		protected const float WINNING_LINE_SHOW_TIME = 2000.0f;
+		/// <summary>
+		/// The count-up pays this share of what is left each frame (at least one credit).
+		/// </summary>
+		protected const long COUNTUP_DIVISOR = 20;
+
+		//==========================================================================
+		// Bets and credits
+
+		public SlotTypes m_eSlotType = SlotTypes.OBDEREL_5X3;
+		public Denominations m_eCurrentDenomination = Denominations.ONE_CENT;
+		public int m_iBetPerLine = 1;
+		public int m_iMaxBetPerLine = 10;
+		public int m_iPaylinesBetCount = 20;
+		public int m_iNumberOfPaylines = 20;
+		public int m_iLinesPerBet = 1;
+		public int m_iNumberOfReels = 5;
+		public long m_iCredits;
+		public long m_iWinAmount;
+		public int m_iPowerMultiplier = 1;
+		public bool m_bShowingSolidPaylines;
+		public int m_iMaxRepeatPlayState;
+		public bool m_bIncreasedPaylineBetCount;
+
+		//==========================================================================
+		// State
+
+		public GameStates m_eGameState = GameStates.PLACING_BETS;
+		public RenderStates m_eRenderState = RenderStates.SHOWING_NO_BONUS;
+		public float m_fStateUpdateTimer;
+		public bool m_bInitialized;
+		public bool bInstaSpinsEnabled;
+		public bool bShouldNextSpinBeCheat;
+		public bool bDoingAnticipation;
+		public bool bDreamWorld;
+		public bool m_bDoingFreeSpins;
+		public bool m_bDoingSkillStop;
+		/// <summary>
+		/// One reel stop per reel, used for the next spin when bShouldNextSpinBeCheat is set.
+		/// </summary>
+		public int[] iCheatSymbols = new int[5];
+		public int m_iCurrentPaychartIndex;
+		public const int PAYCHART_COUNT = 8;
+
+		//==========================================================================
+		// Payouts
+
+		public long m_i64CreditsToPayout;
+		public long m_i64BonusWinAmount;
+		public long m_i64FreeSpinWinAmount;
+		public long m_iCreditCounterStartValue;
+		public long m_iCreditCounterWinValue;
+		public bool m_bPaidOutThisSpin;
+		public PhantomArrayList<WinningLineInfo> currentWinningLines = new PhantomArrayList<WinningLineInfo>();
+		/// <summary>
+		/// The winning line being shown; -1 while there is none.
+		/// </summary>
+		public int m_iCurrentWinningLineIndex = -1;
+		public bool m_bShownAllWinningPaylines;
+		public bool m_bChangedPaylines;
+		public bool m_bShouldDoFreeSpinMusicFadeIn;
+		public float m_fPaylineChangedTimer;
+		public float m_fCreditPaidOutTimer;
+		public float m_fCreditCounterStartTime;
+		public float m_fFreeSpinsMusicFadeInDelay;
+		public float m_fFreeSpinsMusicFadeInTimer;
+		public bool bShowingBigWin;
+		public float bigWinTimer;
+		public bool bigWinSoundDone;
+		public PhantomSample bigWinSound;
+		public bool bShowingWinAnimation;
+		public bool bWinAnimFirstLoop;
+		public int currentWinAnimFrame;
+
+		//==========================================================================
+		// Pay table: pays for 1 to 5 of a kind, per symbol; ranks as reported in line pay events.
+
+		protected Dictionary<int, int[]> symbolPays = new Dictionary<int, int[]>();
+		public int[] iSymbolRank = new int[32];
+
+		//==========================================================================
+		// Bonus queue
+
+		protected PhantomArrayList<BonusInformation> m_BonusQueue = new PhantomArrayList<BonusInformation>();
+		protected BonusInformation m_CurrentBonus;
+
+		//==========================================================================
+		// Sessions and sounds
+
+		public int m_iSpinCount;
+		public int m_iWinningSpinCount;
+		public long m_i64TotalBet;
+		public long m_i64TotalWon;
+		public PhantomSample m_pLineBetSound;
+		/// <summary>
+		/// Indexed by SoundTypes; entries a game leaves unset stay silent.
+		/// </summary>
+		public PhantomSample[] slotSoundEffects = new PhantomSample[Enum.GetValues(typeof(SoundTypes)).Length];
+		public PhantomSample storyboardMusic;
+
+		/// <summary>
+		/// Coroutines run one after another before the init hooks (asset loading).
+		/// </summary>
+		public List<IEnumerator> InitCoroutineQueue = new List<IEnumerator>();
+
+		//==========================================================================
+		// Start-up
+
+		/// <summary>
+		/// Called by the controller: queues the asset coroutines and starts the init chain. The
+		/// chain waits a frame first, so settings the controller makes after this call apply.
+		/// </summary>
+		public virtual void Init()
+		{
+			AddInitAssetBundlesMethods();
+			StartCoroutine(InitCoroutine());
+		}
+
+		public virtual void AddInitAssetBundlesMethods()
+		{
+		}
+
+		IEnumerator InitCoroutine()
+		{
+			yield return null;
+			InitPreAssetVariables();
+			foreach (IEnumerator routine in InitCoroutineQueue)
+				yield return StartCoroutine(routine);
+			InitCoroutineQueue.Clear();
+
+			InitPhantomTextures();
+			InitPhantomSprites();
+			InitButtons();
+			InitAllOtherAssets();
+			InitPostAssetVariables();
+			InitSymbolPays();
+			InitReels();
+			InitReelProbs();
+			InitPhantomSpritesOnFocus();
+			InitAnimatingTileMapsOnFocus();
+			InitPhantomTextsOnFocus();
+
+			m_iCredits = PlayerInfo.Credits;
+			m_eGameState = GameStates.PLACING_BETS;
+			m_bInitialized = true;
+			BroadcastDashInfo();
+		}
+
+		public virtual void InitPreAssetVariables()
+		{
+		}
+
+		public virtual void InitPhantomTextures()
+		{
+		}
+
+		public virtual void InitPhantomSprites()
+		{
+		}
+
+		public virtual void InitButtons()
+		{
+		}
+
+		public virtual void InitAllOtherAssets()
+		{
+		}
+
+		public virtual void InitPostAssetVariables()
+		{
+		}
+
+		public virtual void InitSymbolPays()
+		{
+			symbolPays.Clear();
+		}
+
+		public virtual void InitReels()
+		{
+		}
+
+		public virtual void InitReelProbs()
+		{
+		}
+
+		public virtual void InitPhantomSpritesOnFocus()
+		{
+		}
+
+		public virtual void InitAnimatingTileMapsOnFocus()
+		{
+		}
+
+		public virtual void InitPhantomTextsOnFocus()
+		{
+		}
+
+		//==========================================================================
+		// Frame loop
+
+		protected virtual void Update()
+		{
+			if (!m_bInitialized)
+				return;
+			HandleInput();
+			UpdateGame();
+			RenderGame();
+		}
+
+		public virtual void HandleInput()
+		{
+		}
+
+		public virtual void HandleCheatInput()
+		{
+		}
+
+		public virtual void HandleBonusInput()
+		{
+		}
+
+		/// <summary>
+		/// Moves the game flow on: reels landing, the bonus trigger and the bonus, leaving it, and
+		/// the count-up and winning-line cycling of payouts.
+		/// </summary>
+		public virtual void UpdateGame()
+		{
+			float fNow = PhantomUtil.PhantomGetTimeMS();
+			switch (m_eGameState)
+			{
+			case GameStates.SPINNING_REELS:
+				UpdateReels();
+				if (AllReelsStopped())
+					HandleAllReelsStopped();
+				break;
+			case GameStates.SHOWING_BONUS_TRIGGERED:
+				if (fNow - m_fStateUpdateTimer >= m_CurrentBonus.fTimeToShowTriggered)
+					StartCurrentBonus();
+				break;
+			case GameStates.DOING_BONUS:
+				UpdateBonus();
+				break;
+			case GameStates.TRANSITION_OUT_OF_BONUS:
+				if (fNow - m_fStateUpdateTimer >= m_CurrentBonus.fTimeToTransitionOutOf)
+					EndCurrentBonus();
+				break;
+			case GameStates.SHOWING_PAYOUTS:
+				UpdateCountup();
+				if (currentWinningLines.Size() > 1 && fNow - m_fPaylineChangedTimer >= WINNING_LINE_SHOW_TIME)
+					AdvanceWinningLines();
+				break;
+			}
+		}
+
+		public virtual void UpdateReels()
+		{
+		}
+
+		public virtual bool AllReelsStopped()
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// All reels have landed: queued bonuses show their trigger first; otherwise the spin pays.
+		/// </summary>
+		protected virtual void HandleAllReelsStopped()
+		{
+			m_BonusQueue.Clear();
+			AddPrePayBonusRoundsToQueue(m_BonusQueue);
+			if (m_BonusQueue.Size() > 0)
+				ShowNextBonusTriggered();
+			else
+				SetSlotToPayout(true, true, false);
+		}
+
+		protected virtual void AddPrePayBonusRoundsToQueue(PhantomArrayList<BonusInformation> pQueue)
+		{
+		}
+
+		public void AddBonusToQueue(BonusInformation pBonusInfo, PhantomArrayList<BonusInformation> pQueue)
+		{
+			pQueue.Add(pBonusInfo);
+		}
+
+		protected void ShowNextBonusTriggered()
+		{
+			m_CurrentBonus = m_BonusQueue[0];
+			m_BonusQueue.RemoveAt(0);
+			m_eGameState = GameStates.SHOWING_BONUS_TRIGGERED;
+			m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
+		}
+
+		/// <summary>
+		/// The id of the bonus being triggered, played or left; -1 when there is none.
+		/// </summary>
+		public int GetCurrentBonusID()
+		{
+			return m_CurrentBonus != null ? m_CurrentBonus.iUniqueID : -1;
+		}
+
+		void StartCurrentBonus()
+		{
+			m_eGameState = GameStates.DOING_BONUS;
+			m_eRenderState = RenderStates.SHOWING_BONUS;
+			m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
+			SlotEventDispatcher.Broadcast(new SlotEventBonusStarted(true));
+			InitBonus();
+		}
+
+		public virtual void InitBonus()
+		{
+		}
+
+		public virtual void UpdateBonus()
+		{
+		}
+
+		public virtual void RenderBonusRound()
+		{
+		}
+
+		/// <summary>
+		/// Called when a bonus has finished: leaves it (after its transition time). Outside a bonus
+		/// there is nothing left to pay out, so the game stays where it is.
+		/// </summary>
+		public virtual void CheckPayoutStatus()
+		{
+			if (m_eGameState == GameStates.DOING_BONUS)
+			{
+				m_eGameState = GameStates.TRANSITION_OUT_OF_BONUS;
+				m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
+			}
+		}
+
+		/// <summary>
+		/// Leaves the bonus; what it won pays with the spin as its own winning line, which shows
+		/// the symbols that triggered it.
+		/// </summary>
+		void EndCurrentBonus()
+		{
+			TransitionOutOfBonus();
+			SlotEventDispatcher.Broadcast(new SlotEventBonusEnded(m_i64BonusWinAmount));
+			if (m_i64BonusWinAmount > 0)
+			{
+				WinningLineInfo wli = m_CurrentBonus.line;
+				wli.paylineIndex = -1;
+				wli.creditsWon = m_i64BonusWinAmount;
+				wli.text = "Bonus pays " + PhantomSlotUtil.GetCreditsString(m_i64BonusWinAmount, m_eCurrentDenomination, !CONFIG_usingCredits, false, CONFIG_usingCredits, m_iBetPerLine);
+				AddWinningLine(wli);
+			}
+			m_CurrentBonus = null;
+			if (m_BonusQueue.Size() > 0)
+				ShowNextBonusTriggered();
+			else
+				SetSlotToPayout(true, true, false);
+		}
+
+		public virtual void TransitionOutOfBonus()
+		{
+			m_eRenderState = RenderStates.SHOWING_NO_BONUS;
+		}
+
+		//==========================================================================
+		// Spinning
+
+		public long GetTotalBetAmount(bool bIncludeFeatureBet)
+		{
+			return (long)m_iBetPerLine * m_iPaylinesBetCount + (bIncludeFeatureBet ? GetTotalFeatureBet() : 0);
+		}
+
+		public long GetMaxBet()
+		{
+			return (long)m_iMaxBetPerLine * m_iNumberOfPaylines;
+		}
+
+		public virtual long GetTotalFeatureBet()
+		{
+			return 0;
+		}
+
+		public bool PaidForSpin()
+		{
+			return !m_bDoingFreeSpins;
+		}
+
+		/// <summary>
+		/// Spins from placing bets or from showing payouts; while a win is still counting up the
+		/// press pays the rest at once instead.
+		/// </summary>
+		public virtual void DoPlayRepeatBet()
+		{
+			if (m_eGameState != GameStates.PLACING_BETS && m_eGameState != GameStates.SHOWING_PAYOUTS)
+				return;
+			if (m_i64CreditsToPayout > 0)
+			{
+				PayCredits(m_i64CreditsToPayout);
+				return;
+			}
+			if (PaidForSpin())
+			{
+				if (m_iCredits < GetTotalBetAmount(true))
+				{
+					SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.INSUFFICIENT_FUNDS_BET));
+					return;
+				}
+				m_iCredits -= GetTotalBetAmount(true);
+				m_i64TotalBet += GetTotalBetAmount(true);
+				BroadcastDashInfo();
+			}
+			PreSpinCleanUp();
+			m_eGameState = GameStates.SPINNING_REELS;
+			m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
+			SetAllReelsToSpin();
+		}
+
+		public virtual void PreSpinCleanUp()
+		{
+			currentWinningLines.Clear();
+			m_iCurrentWinningLineIndex = -1;
+			m_iWinAmount = 0;
+			m_i64BonusWinAmount = 0;
+			m_bPaidOutThisSpin = false;
+			bShowingBigWin = false;
+			bShowingWinAnimation = false;
+			bDoingAnticipation = false;
+			SetAllSymbolsState(SymbolStates.IDLE);
+			ResetSpinBasedVariables();
+		}
+
+		public virtual void ResetSpinBasedVariables()
+		{
+		}
+
+		public virtual void SetAllReelsToSpin()
+		{
+		}
+
+		public virtual void SetAllSymbolsState(SymbolStates eState)
+		{
+		}
+
+		public virtual void HandleReelLandedEvent(int reel, int row)
+		{
+			PlaySymbolLandingSound(reel, row);
+		}
+
+		public virtual void PlaySymbolLandingSound(int reel, int row)
+		{
+		}
+
+		public virtual void DoReelAnticipation(int reel)
+		{
+			bDoingAnticipation = true;
+		}
+
+		public virtual float GetReelSpinDuration(int reel)
+		{
+			return 500.0f + reel * 250.0f;
+		}
+
+		//==========================================================================
+		// Pay table and wins
+
+		public void AddSymbolPay(int symbol, int pay1, int pay2, int pay3, int pay4, int pay5)
+		{
+			symbolPays[symbol] = new int[] { pay1, pay2, pay3, pay4, pay5 };
+		}
+
+		/// <summary>
+		/// Credits per line bet for count of a kind; 0 for unknown symbols and counts.
+		/// </summary>
+		public long GetSymbolPayout(int symbol, int count)
+		{
+			int[] pays;
+			if (count < 1 || !symbolPays.TryGetValue(symbol, out pays))
+				return 0;
+			return pays[Math.Min(count, pays.Length) - 1];
+		}
+
+		public virtual int GetMultiplierForPayline(int payline)
+		{
+			return 1;
+		}
+
+		public virtual int GetMultiplierForPayout()
+		{
+			return 1;
+		}
+
+		public virtual int GetWildMultiplier(PhantomArrayList<int> paylineSymbols, int winningSymbolCount)
+		{
+			return 1;
+		}
+
+		public virtual int GetWildSymbol()
+		{
+			return -1;
+		}
+
+		public virtual int GetScatterSymbol()
+		{
+			return -1;
+		}
+
+		public virtual int GetFreeSpinSymbol()
+		{
+			return -1;
+		}
+
+		public virtual int GetOnReelsSpecialSymbol()
+		{
+			return -1;
+		}
+
+		public virtual int GetJackpotPaySymbol()
+		{
+			return -1;
+		}
+
+		public virtual bool SymbolIsWild(int symbol)
+		{
+			return symbol >= 0 && symbol == GetWildSymbol();
+		}
+
+		/// <summary>
+		/// Wilds stand in for every symbol but the scatter.
+		/// </summary>
+		public virtual bool WildsCountForSymbol(int symbol)
+		{
+			return symbol != GetScatterSymbol();
+		}
+
+		public string GetLinePayText(int lineNumber, long credits)
+		{
+			return "Line " + lineNumber + " pays " + PhantomSlotUtil.GetCreditsString(credits, m_eCurrentDenomination, !CONFIG_usingCredits, false, CONFIG_usingCredits, m_iBetPerLine);
+		}
+
+		public void AddWinningLine(WinningLineInfo wli)
+		{
+			currentWinningLines.Add(wli);
+		}
+
+		/// <summary>
+		/// What the spin pays: the sum of its winning lines.
+		/// </summary>
+		public long GetTotalWinAmount()
+		{
+			long iTotal = 0;
+			for (int i = 0; i < currentWinningLines.Size(); i++)
+				iTotal += currentWinningLines[i].creditsWon;
+			return iTotal;
+		}
+
+		public virtual void DoPaylinePayouts()
+		{
+		}
+
+		public virtual void SetPaylinePayout(PhantomArrayList<int> paylineSymbols, int payline)
+		{
+		}
+
+		public virtual void SetScatterPayout()
+		{
+		}
+
+		public virtual void SetSlotToPayout(bool bDoPaylinePayouts, bool bDoScatterPayouts, bool bDoBonusOnlyPayout)
+		{
+			m_bPaidOutThisSpin = true;
+			if (bDoPaylinePayouts)
+				DoPaylinePayouts();
+			if (bDoScatterPayouts)
+				SetScatterPayout();
+			StartCountup();
+		}
+
+		/// <summary>
+		/// Starts paying the spin's win: the credits count up from m_i64CreditsToPayout while the
+		/// winning lines are shown in turn.
+		/// </summary>
+		public virtual void StartCountup()
+		{
+			long iWin = GetTotalWinAmount();
+			SlotEventDispatcher.Broadcast(new SlotEventPayout(iWin, m_iNumberOfPaylines * m_iBetPerLine, (int)m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
+			m_i64CreditsToPayout += iWin;
+			if (iWin > 0)
+				HandleWinningSpin();
+			else
+				HandleLosingSpin();
+			UpdateSessionStats(PaidForSpin());
+			if (m_i64CreditsToPayout > 0 || currentWinningLines.Size() > 0)
+			{
+				m_eGameState = GameStates.SHOWING_PAYOUTS;
+				m_iCurrentWinningLineIndex = 0;
+				m_fPaylineChangedTimer = PhantomUtil.PhantomGetTimeMS();
+				SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(currentWinningLines, m_iCurrentWinningLineIndex, false));
+				SetAllWinningSymbolsToAnimate();
+			}
+			else
+			{
+				m_eGameState = GameStates.PLACING_BETS;
+				CheckPayoutStatus();
+			}
+			m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
+		}
+
+		void UpdateCountup()
+		{
+			if (m_i64CreditsToPayout > 0)
+				PayCredits(Math.Max(1, m_i64CreditsToPayout / COUNTUP_DIVISOR));
+		}
+
+		/// <summary>
+		/// Moves credits from the payout still owed onto the credit and win meters.
+		/// </summary>
+		protected void PayCredits(long amount)
+		{
+			m_i64CreditsToPayout -= amount;
+			m_iCredits += amount;
+			m_iWinAmount += amount;
+			m_i64TotalWon += amount;
+			m_fCreditPaidOutTimer = PhantomUtil.PhantomGetTimeMS();
+			BroadcastDashInfo();
+		}
+
+		public virtual void AdvanceWinningLines()
+		{
+			m_iCurrentWinningLineIndex++;
+			if (m_iCurrentWinningLineIndex >= currentWinningLines.Size())
+			{
+				m_iCurrentWinningLineIndex = 0;
+				m_bShownAllWinningPaylines = true;
+			}
+			m_bChangedPaylines = true;
+			m_fPaylineChangedTimer = PhantomUtil.PhantomGetTimeMS();
+			SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(currentWinningLines, m_iCurrentWinningLineIndex, m_bShownAllWinningPaylines));
+		}
+
+		public virtual void SetAllWinningSymbolsToAnimate()
+		{
+		}
+
+		public virtual void RestartSymbolAnimations()
+		{
+		}
+
+		public virtual void HandleWinningSpin()
+		{
+			m_iWinningSpinCount++;
+		}
+
+		public virtual void HandleLosingSpin()
+		{
+		}
+
+		public virtual void UpdateSessionStats(bool bPaidForSpin)
+		{
+			if (bPaidForSpin)
+				m_iSpinCount++;
+		}
+
+		/// <summary>
+		/// Tells the dashboard and the player's record the credits in the machine.
+		/// </summary>
+		public void BroadcastDashInfo()
+		{
+			PlayerInfo.Credits = m_iCredits;
+			SlotEventDispatcher.Broadcast(new SlotEventDashInfo(m_iCredits, m_eGameState == GameStates.PLACING_BETS || m_eGameState == GameStates.SHOWING_PAYOUTS, m_eRenderState != RenderStates.SHOWING_BONUS));
+		}
+
+		//==========================================================================
+		// Bets and actions
+
+		public virtual void FireAction(SlotActions eAction)
+		{
+			switch (eAction)
+			{
+			case SlotActions.PLAY_REPEAT_BET:
+				DoPlayRepeatBet();
+				break;
+			case SlotActions.MAX_BET:
+				DoMaxBet();
+				break;
+			case SlotActions.SHOW_PAYCHART:
+				m_iCurrentPaychartIndex = 0;
+				m_eRenderState = RenderStates.SHOWING_PAYCHARTS;
+				break;
+			case SlotActions.SHOW_PREVIOUS_PAYCHART:
+				m_iCurrentPaychartIndex = (m_iCurrentPaychartIndex + PAYCHART_COUNT - 1) % PAYCHART_COUNT;
+				break;
+			case SlotActions.SHOW_NEXT_PAYCHART:
+				m_iCurrentPaychartIndex = (m_iCurrentPaychartIndex + 1) % PAYCHART_COUNT;
+				break;
+			case SlotActions.CLOSE_PAYCHARTS:
+				m_eRenderState = RenderStates.SHOWING_NO_BONUS;
+				break;
+			}
+		}
+
+		/// <summary>
+		/// Bets the most per line on every line; only while placing bets or showing payouts.
+		/// </summary>
+		public virtual void DoMaxBet()
+		{
+			if (!CanChangeBet())
+				return;
+			m_iBetPerLine = m_iMaxBetPerLine;
+			m_iPaylinesBetCount = m_iNumberOfPaylines;
+			BetChanged();
+		}
+
+		/// <summary>
+		/// One more credit per line, wrapping from the most back to one.
+		/// </summary>
+		public virtual void DoBetOneMoreCreditPerLine()
+		{
+			if (!CanChangeBet())
+				return;
+			if (++m_iBetPerLine > m_iMaxBetPerLine)
+				m_iBetPerLine = 1;
+			BetChanged();
+		}
+
+		public virtual void DoBetOneLessCreditPerLine()
+		{
+			if (!CanChangeBet())
+				return;
+			if (--m_iBetPerLine < 1)
+				m_iBetPerLine = m_iMaxBetPerLine;
+			BetChanged();
+		}
+
+		public virtual void DoBetOnePayline()
+		{
+			if (++m_iPaylinesBetCount > m_iNumberOfPaylines)
+				m_iPaylinesBetCount = 1;
+		}
+
+		public virtual void DoBetOneLessPayline()
+		{
+			if (--m_iPaylinesBetCount < 1)
+				m_iPaylinesBetCount = m_iNumberOfPaylines;
+		}
+
+		protected bool CanChangeBet()
+		{
+			return m_eGameState == GameStates.PLACING_BETS || m_eGameState == GameStates.SHOWING_PAYOUTS;
+		}
+
+		void BetChanged()
+		{
+			m_eGameState = GameStates.PLACING_BETS;
+			SetAllSymbolsState(SymbolStates.IDLE);
+			BroadcastDashInfo();
+		}
+
+		//==========================================================================
+		// Sound
+
+		public virtual void StartStoryboardMusic()
+		{
+			StartStoryboardMusic(0);
+		}
+
+		public virtual void StartStoryboardMusic(float fFadeInTime)
+		{
+			if (storyboardMusic != null && !storyboardMusic.IsPlaying())
+				storyboardMusic.Loop();
+		}
+
+		public virtual void StopFreeSpinMusic()
+		{
+		}
+
+		public void PlaySlotSoundEffect(SoundTypes eType)
+		{
+			PhantomSample sample = slotSoundEffects[(int)eType];
+			if (sample != null)
+				sample.Play();
+		}
+
+		public virtual void PlayPayingOutSound()
+		{
+		}
+
+		public virtual void PlayWinningSymbolSound()
+		{
+		}
+
+		//==========================================================================
+		// Drawing (the Phantom renderer draws in the order of these layers)
+
+		public virtual void RenderGame()
+		{
+		}
+
+		public virtual void KillAllParticleSystems()
+		{
+		}
+
+		public virtual void FlushAllTextures(float fTime)
+		{
+		}
+
+		public abstract string GetSlotName();
+	}
+}

@@ -1,0 +1,9 @@
+namespace RENNOTIA.Foundation.Slot
+{
+	/// <summary>
+	/// Named by the slot interface only.
+	/// </summary>
+	public class SlotLinePay
+	{
+	}
+}

@@ -1,0 +1,99 @@
+namespace RENNOTIA.Foundation.Slot
+{
+	/// <summary>
+	/// One reel: its strip, the symbols it shows (rows 0 to 5; 1 to 3 are visible) and its spin.
+	/// A spin lands on its stop when its time is up and tells the game through HandleReelLandedEvent.
+	/// </summary>
+	public class SlotReel
+	{
+		public const int ROW_COUNT = 6;
+		/// <summary>
+		/// Time a slow-down adds to a spin still running (ms).
+		/// </summary>
+		public const float SLOW_DOWN_TIME = 3000.0f;
+
+		public int[] reelStrip = new int[0];
+		public int iMaxReelStop;
+		public int iReelPosition;
+		public int[] slotSymbolTypes = new int[ROW_COUNT];
+		public SymbolAnimStates[] slotSymbolAnimStates = new SymbolAnimStates[ROW_COUNT];
+		public ReelFadeStates iFadeState = ReelFadeStates.NOT_FADING;
+		public float fFadeTimer;
+		public float fFadeLength = 1.0f;
+		public float fCurrentYOffset;
+		public bool bDoingReelSlowDown;
+		public bool bAlwaysAdjustWhenStopping;
+		public bool bSpinning;
+
+		SlotGame m_pGame;
+		int m_iReelIndex;
+		float m_fSpinStartTime;
+		float m_fSpinStopTime;
+		int m_iTargetStop;
+
+		public SlotReel(SlotGame game, int reelIndex)
+		{
+			m_pGame = game;
+			m_iReelIndex = reelIndex;
+		}
+
+		public void InitReelStrip(int[] strip, int length)
+		{
+			reelStrip = new int[length];
+			System.Array.Copy(strip, reelStrip, length);
+			iMaxReelStop = length;
+			SetReelPosition(0);
+		}
+
+		public int GetNumberOfStops()
+		{
+			return iMaxReelStop;
+		}
+
+		/// <summary>
+		/// Puts the strip's stop on the top visible row (row 1).
+		/// </summary>
+		public void SetReelPosition(int stop)
+		{
+			iReelPosition = stop;
+			for (int iRow = 0; iRow < ROW_COUNT; iRow++)
+				slotSymbolTypes[iRow] = reelStrip[((stop + iRow - 1) % iMaxReelStop + iMaxReelStop) % iMaxReelStop];
+			fCurrentYOffset = 0;
+		}
+
+		public void SpinReel(float fStartTime, float fDuration, int stop, ReelSpinDirections eDirection)
+		{
+			m_fSpinStartTime = fStartTime;
+			m_fSpinStopTime = fStartTime + fDuration;
+			m_iTargetStop = stop;
+			bSpinning = true;
+		}
+
+		public void StartSlowDown()
+		{
+			if (bSpinning && !bDoingReelSlowDown)
+				m_fSpinStopTime += SLOW_DOWN_TIME;
+			bDoingReelSlowDown = true;
+		}
+
+		/// <summary>
+		/// Scrolls the strip while spinning and lands it on its stop when the spin time is up.
+		/// </summary>
+		public void Update()
+		{
+			if (!bSpinning)
+				return;
+			float fNow = PhantomUtil.PhantomGetTimeMS();
+			if (fNow < m_fSpinStopTime)
+			{
+				if (fNow >= m_fSpinStartTime)
+					SetReelPosition((int)((fNow - m_fSpinStartTime) / 50.0f) % iMaxReelStop);
+				return;
+			}
+			SetReelPosition(m_iTargetStop);
+			bSpinning = false;
+			bDoingReelSlowDown = false;
+			m_pGame.HandleReelLandedEvent(m_iReelIndex, 1);
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace RENNOTIA.Foundation.Slot
+{
+	/// <summary>
+	/// Reel layouts; selects geometry and payline shapes.
+	/// </summary>
+	public enum SlotTypes
+	{
+		OBDEREL_5X3
+	}
+}

@@ -1,0 +1,103 @@
+namespace RENNOTIA.Foundation.Slot
+{
+	/// <summary>
+	/// Layout of a slot type on screen (fractions of the screen, y downwards) and its paylines.
+	/// </summary>
+	public static class SlotUtilityFunctions
+	{
+		// OBDEREL 5x3: five reels 0.125 wide, three visible rows 0.16666667 tall.
+		const float REEL_PLATE_MID_X = 0.5f;
+		const float REEL_PLATE_MID_Y = 0.3611111f;
+		const float REEL_PLATE_WIDTH = 0.625f;
+		const float REEL_PLATE_HEIGHT = 0.7222222f;
+		const float REEL_WIDTH = 0.125f;
+		const float ROW_HEIGHT = 0.16666667f;
+		const float FIRST_ROW_Y = 0.2f;
+
+		static readonly PaylineShape[] paylines5x3 =
+		{
+			new PaylineShape(new int[] { 2, 2, 2, 2, 2 }),
+			new PaylineShape(new int[] { 1, 1, 1, 1, 1 }),
+			new PaylineShape(new int[] { 3, 3, 3, 3, 3 }),
+			new PaylineShape(new int[] { 1, 2, 3, 2, 1 }),
+			new PaylineShape(new int[] { 3, 2, 1, 2, 3 }),
+			new PaylineShape(new int[] { 2, 1, 1, 1, 2 }),
+			new PaylineShape(new int[] { 2, 3, 3, 3, 2 }),
+			new PaylineShape(new int[] { 1, 1, 2, 3, 3 }),
+			new PaylineShape(new int[] { 3, 3, 2, 1, 1 }),
+			new PaylineShape(new int[] { 2, 3, 2, 1, 2 }),
+			new PaylineShape(new int[] { 2, 1, 2, 3, 2 }),
+			new PaylineShape(new int[] { 1, 2, 2, 2, 1 }),
+			new PaylineShape(new int[] { 3, 2, 2, 2, 3 }),
+			new PaylineShape(new int[] { 1, 2, 1, 2, 1 }),
+			new PaylineShape(new int[] { 3, 2, 3, 2, 3 }),
+			new PaylineShape(new int[] { 2, 2, 1, 2, 2 }),
+			new PaylineShape(new int[] { 2, 2, 3, 2, 2 }),
+			new PaylineShape(new int[] { 1, 1, 3, 1, 1 }),
+			new PaylineShape(new int[] { 3, 3, 1, 3, 3 }),
+			new PaylineShape(new int[] { 1, 3, 3, 3, 1 })
+		};
+
+		static readonly PhantomColor[] paylineColors =
+		{
+			new PhantomColor(1, 0, 0, 1), new PhantomColor(0, 0, 1, 1), new PhantomColor(0, 1, 0, 1),
+			new PhantomColor(1, 1, 0, 1), new PhantomColor(1, 0, 1, 1), new PhantomColor(0, 1, 1, 1)
+		};
+
+		public static float GetReelPlateDrawWidth(SlotTypes eSlotType)
+		{
+			return REEL_PLATE_WIDTH;
+		}
+
+		public static float GetReelPlateDrawHeight(SlotTypes eSlotType)
+		{
+			return REEL_PLATE_HEIGHT;
+		}
+
+		public static PhantomPoint GetReelPlateMidCoord(SlotTypes eSlotType)
+		{
+			return new PhantomPoint(REEL_PLATE_MID_X, REEL_PLATE_MID_Y);
+		}
+
+		public static int GetSlotRowCount(SlotTypes eSlotType)
+		{
+			return 3;
+		}
+
+		/// <summary>
+		/// Row 0 lies above the visible rows 1 to 3, rows 4 and 5 below them.
+		/// </summary>
+		public static PhantomPoint GetSymbolMidPosition(int reel, int row, SlotTypes eSlotType)
+		{
+			return new PhantomPoint(REEL_PLATE_MID_X - 2 * REEL_WIDTH + reel * REEL_WIDTH, FIRST_ROW_Y + (row - 1) * ROW_HEIGHT);
+		}
+
+		public static PhantomRect GetSlotReelsClipRect(SlotTypes eSlotType)
+		{
+			return new PhantomRect(REEL_PLATE_MID_X - 2.5f * REEL_WIDTH, FIRST_ROW_Y - ROW_HEIGHT / 2, 5 * REEL_WIDTH, 3 * ROW_HEIGHT);
+		}
+
+		public static int GetPaylineCount(SlotTypes eSlotType)
+		{
+			return paylines5x3.Length;
+		}
+
+		public static PaylineShape GetPaylineShape(int paylineIndex, SlotTypes eSlotType)
+		{
+			return paylines5x3[paylineIndex];
+		}
+
+		/// <summary>
+		/// Cycles the lines through six colours.
+		/// </summary>
+		public static PhantomColor GetPaylineColor(int payline, SlotTypes eSlotType, int numPaylines)
+		{
+			return paylineColors[payline % paylineColors.Length];
+		}
+
+		public static PhantomColor GetBonusPayboxColor(SlotTypes eSlotType)
+		{
+			return new PhantomColor(1, 1, 0, 1);
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace RENNOTIA.Foundation.Slot
+{
+	/// <summary>
+	/// Shared slot sound effects.
+	/// </summary>
+	public enum SoundTypes
+	{
+		LEVER_PULL
+	}
+}
