@@ -173,6 +173,7 @@ namespace Host
 
 			string result = null;
 			AnalyticsLog.Echo = Output;
+			AssetBundleDownloadManager.Init();
 			AssetBundleDownloadManager.LoadGameAssets(info, () => result = "done", error => result = "failed: " + error,
 				progress => Output.WriteLine("download " + name + ": " + (int)(progress * 100) + "%"));
 			EngineLoop.RunUntil(() => result != null, 30);

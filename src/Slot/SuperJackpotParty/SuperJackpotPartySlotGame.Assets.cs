@@ -259,6 +259,8 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 			goSample = LoadSample("go");
 			bupEnd2Sample = LoadSample("bupEnd2");
 			bigWinSound = LoadSample("bigWin");
+			storyboardMusic = LoadSample("storyboardMusic");
+			slotSoundEffects[(int)SoundTypes.LEVER_PULL] = LoadSample("leverPull");
 
 			malletPoints = new PhantomPoint[6, 5];
 			payTableButtonTexture = new PhantomTexture[3];
