@@ -77,11 +77,6 @@ namespace RENNOTIA.Foundation.Slot
 			return new PhantomRect(REEL_PLATE_MID_X - 2.5f * REEL_WIDTH, FIRST_ROW_Y - ROW_HEIGHT / 2, 5 * REEL_WIDTH, 3 * ROW_HEIGHT);
 		}
 
-		public static int GetPaylineCount(SlotTypes eSlotType)
-		{
-			return paylines5x3.Length;
-		}
-
 		public static PaylineShape GetPaylineShape(int paylineIndex, SlotTypes eSlotType)
 		{
 			return paylines5x3[paylineIndex];

@@ -11,9 +11,5 @@ namespace RENNOTIA.Foundation
 			m_Frames = frames;
 		}
 
-		public PhantomAfterEffectsFrameInfo GetCurrentFrameInfo()
-		{
-			return m_Frames.At(GetCurrentFrame());
-		}
 	}
 }

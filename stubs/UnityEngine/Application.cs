@@ -25,8 +25,6 @@ namespace UnityEngine
 
 		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
 		public static string version = "1.0";
-		public static int targetFrameRate = -1;
-		public static bool isQuitting;
 
 		internal static void Notify(string condition, string stackTrace, LogType type)
 		{
@@ -44,20 +42,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static string dataPath
-		{
-			get { return AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar); }
-		}
-
-		public static bool isEditor
-		{
-			get { return false; }
-		}
-
-		public static void Quit()
-		{
-			isQuitting = true;
-		}
 	}
 
 	//==========================================================================
@@ -79,9 +63,5 @@ namespace UnityEngine
 			get { return Environment.OSVersion.ToString(); }
 		}
 
-		public static string deviceUniqueIdentifier
-		{
-			get { return Environment.MachineName + "-" + Environment.UserName; }
-		}
 	}
 }

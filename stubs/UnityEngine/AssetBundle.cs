@@ -79,17 +79,6 @@ namespace UnityEngine
 			return Resources.FindFile(m_Folder, name) != null;
 		}
 
-		public string[] GetAllAssetNames()
-		{
-			List<string> names = new List<string>();
-			if (m_Folder != null)
-			{
-				foreach (string f in Directory.GetFiles(m_Folder))
-					names.Add(Path.GetFileName(f).ToLowerInvariant());
-			}
-			return names.ToArray();
-		}
-
 		public void Unload(bool unloadAllLoadedObjects)
 		{
 			m_bUnloaded = true;

@@ -84,9 +84,5 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isActiveAndEnabled
-		{
-			get { return m_bEnabled && m_GameObject != null && m_GameObject.activeInHierarchy; }
-		}
 	}
 }

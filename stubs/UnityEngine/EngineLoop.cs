@@ -153,12 +153,6 @@ namespace UnityEngine
 				Input.s_Keys.Remove(key);
 		}
 
-		public static void SetScreenSize(int width, int height)
-		{
-			Screen.s_Width = width;
-			Screen.s_Height = height;
-		}
-
 		// A prefab the project ships under Resources/: it leaves the scene and Resources.Load(path) hands it out.
 		public static void AddPrefab(string path, GameObject prefab)
 		{

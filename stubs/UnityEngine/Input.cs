@@ -12,7 +12,6 @@ namespace UnityEngine
 		static readonly bool[] s_ButtonsUp = new bool[3];
 		internal static readonly HashSet<KeyCode> s_Keys = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> s_LastKeys = new HashSet<KeyCode>();
-		static readonly HashSet<KeyCode> s_KeysDown = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> s_KeysUp = new HashSet<KeyCode>();
 
 		internal static void Clear()
@@ -27,7 +26,6 @@ namespace UnityEngine
 			}
 			s_Keys.Clear();
 			s_LastKeys.Clear();
-			s_KeysDown.Clear();
 			s_KeysUp.Clear();
 		}
 
@@ -40,13 +38,7 @@ namespace UnityEngine
 				s_ButtonsUp[i] = !s_Buttons[i] && s_LastButtons[i];
 				s_LastButtons[i] = s_Buttons[i];
 			}
-			s_KeysDown.Clear();
 			s_KeysUp.Clear();
-			foreach (KeyCode k in s_Keys)
-			{
-				if (!s_LastKeys.Contains(k))
-					s_KeysDown.Add(k);
-			}
 			foreach (KeyCode k in s_LastKeys)
 			{
 				if (!s_Keys.Contains(k))
@@ -74,16 +66,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button)
 		{
 			return s_ButtonsUp[button];
-		}
-
-		public static bool GetKey(KeyCode key)
-		{
-			return s_LastKeys.Contains(key);
-		}
-
-		public static bool GetKeyDown(KeyCode key)
-		{
-			return s_KeysDown.Contains(key);
 		}
 
 		public static bool GetKeyUp(KeyCode key)

@@ -73,12 +73,6 @@ namespace UnityEngine
 				EngineLoop.QueueDestroy(obj, t);
 		}
 
-		public static void DestroyImmediate(Object obj)
-		{
-			if (IsAlive(obj))
-				EngineLoop.DestroyNow(obj);
-		}
-
 		// There are no scene loads here, so nothing to keep the object through.
 		public static void DontDestroyOnLoad(Object target)
 		{

@@ -1,34 +1,10 @@
 // Stand-in for the Unity engine (part: Texture, Texture2D). Blank textures: only the size and settings are kept.
 namespace UnityEngine
 {
-	public enum TextureFormat
-	{
-		Alpha8 = 1,
-		RGB24 = 3,
-		RGBA32 = 4,
-		ARGB32 = 5
-	}
-
-	public enum FilterMode
-	{
-		Point = 0,
-		Bilinear = 1,
-		Trilinear = 2
-	}
-
-	public enum TextureWrapMode
-	{
-		Repeat = 0,
-		Clamp = 1
-	}
-
 	public class Texture : Object
 	{
 		internal int m_Width;
 		internal int m_Height;
-
-		public FilterMode filterMode = FilterMode.Bilinear;
-		public TextureWrapMode wrapMode = TextureWrapMode.Repeat;
 
 		public virtual int width
 		{
@@ -51,10 +27,6 @@ namespace UnityEngine
 			m_Height = height;
 		}
 
-		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height)
-		{
-		}
-
 		// Takes the width and height from a PNG or JPEG header; other data keeps the size.
 		public bool LoadImage(byte[] data)
 		{
@@ -64,14 +36,6 @@ namespace UnityEngine
 			m_Width = w;
 			m_Height = h;
 			return true;
-		}
-
-		public void SetPixel(int x, int y, Color color)
-		{
-		}
-
-		public void Apply()
-		{
 		}
 
 		// A blank texture sized from the image's header, or 1x1 when the header is not PNG or JPEG.

@@ -13,29 +13,5 @@ namespace UnityEngine
 			get { return EngineLoop.FrameSeconds; }
 		}
 
-		public static float unscaledTime
-		{
-			get { return (float)EngineLoop.s_Time; }
-		}
-
-		public static float unscaledDeltaTime
-		{
-			get { return EngineLoop.FrameSeconds; }
-		}
-
-		public static float realtimeSinceStartup
-		{
-			get { return (float)EngineLoop.s_Time; }
-		}
-
-		public static float timeSinceLevelLoad
-		{
-			get { return (float)EngineLoop.s_Time; }
-		}
-
-		public static int frameCount
-		{
-			get { return EngineLoop.FrameCount; }
-		}
 	}
 }

@@ -72,16 +72,6 @@ namespace UnityEngine
 				EngineLoop.HierarchyActiveChanged(gameObject, !bWasActive);
 		}
 
-		public int childCount
-		{
-			get { return m_Children.Count; }
-		}
-
-		public Transform GetChild(int index)
-		{
-			return m_Children[index];
-		}
-
 		// Finds a child by name, or by a path "Child/GrandChild".
 		public Transform Find(string childName)
 		{

@@ -23,15 +23,6 @@ namespace UnityEngine.Events
 			m_Listeners.Remove(call);
 		}
 
-		public void RemoveAllListeners()
-		{
-			m_Listeners.Clear();
-		}
-
-		public int GetPersistentEventCount()
-		{
-			return 0;
-		}
 	}
 
 	public class UnityEvent : UnityEventBase

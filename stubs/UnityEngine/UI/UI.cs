@@ -14,7 +14,6 @@ namespace UnityEngine.UI
 	public class Graphic : EventSystems.UIBehaviour
 	{
 		public Color color = Color.white;
-		public bool raycastTarget = true;
 
 		public RectTransform rectTransform
 		{
@@ -33,13 +32,11 @@ namespace UnityEngine.UI
 	public class Text : MaskableGraphic
 	{
 		public string text = "";
-		public int fontSize = 14;
 	}
 
 	public class Image : MaskableGraphic
 	{
 		public Sprite sprite;
-		public float fillAmount = 1f;
 
 		// The rectangle takes the sprite's size in pixels.
 		public override void SetNativeSize()
