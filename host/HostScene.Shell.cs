@@ -167,9 +167,7 @@ namespace Host
 				}
 			}
 
-			ClientSlotInfo client = new ClientSlotInfo();
-			client.assetBundles.Add(new AssetInfo { name = name, type = AssetDownloadType.AssetBundle, version = new AssetVersion { major = 1, minor = 0, build = 1 } });
-			SlotInfo info = new SlotInfo(client, new MobileSlotInfo { shortName = name, niceName = name });
+			SlotInfo info = GameInfo(name);
 
 			string result = null;
 			AnalyticsLog.Echo = Output;
@@ -179,6 +177,14 @@ namespace Host
 			EngineLoop.RunUntil(() => result != null, 30);
 			AnalyticsLog.Echo = null;
 			Output.WriteLine("download " + name + ": " + (result ?? "still running"));
+		}
+
+		// The game NAME as the game server lists it: one asset bundle, version 1.0.1.
+		public static SlotInfo GameInfo(string name)
+		{
+			ClientSlotInfo client = new ClientSlotInfo();
+			client.assetBundles.Add(new AssetInfo { name = name, type = AssetDownloadType.AssetBundle, version = new AssetVersion { major = 1, minor = 0, build = 1 } });
+			return new SlotInfo(client, new MobileSlotInfo { shortName = name, niceName = name });
 		}
 
 		// The local folder behind a file:// data server setting, created on first use; null for http.

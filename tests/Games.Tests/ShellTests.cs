@@ -41,13 +41,6 @@ namespace Games.Tests
 			Directory.Delete(m_cdn, true);
 		}
 
-		static SlotInfo Game(string name)
-		{
-			ClientSlotInfo client = new ClientSlotInfo();
-			client.assetBundles.Add(new AssetInfo { name = name, type = AssetDownloadType.AssetBundle, version = new AssetVersion { major = 1, minor = 0, build = 1 } });
-			return new SlotInfo(client, new MobileSlotInfo { shortName = name, niceName = name });
-		}
-
 		// What Kontagent was last sent for an event: its fields, and the fields packed in "data".
 		static Dictionary<string, string> LastKontagent(string eventName, out Dictionary<string, string> data)
 		{
@@ -61,7 +54,7 @@ namespace Games.Tests
 		string LoadGameAssets(string name)
 		{
 			string result = null;
-			AssetBundleDownloadManager.LoadGameAssets(Game(name), () => result = "done", error => result = error);
+			AssetBundleDownloadManager.LoadGameAssets(Host.HostScene.GameInfo(name), () => result = "done", error => result = error);
 			EngineLoop.RunUntil(() => result != null, 1);
 			return result;
 		}
@@ -136,7 +129,7 @@ namespace Games.Tests
 		[Fact]
 		public void SpinTelemetryCarriesTheGamesAdminNameAndTheBet()
 		{
-			TelemetryManager.TrackSlotSpinStarted(250, 10000, Game("SuperJackpotParty"), 1200, 3);
+			TelemetryManager.TrackSlotSpinStarted(250, 10000, Host.HostScene.GameInfo("SuperJackpotParty"), 1200, 3);
 
 			Dictionary<string, string> data;
 			Dictionary<string, string> fields = LastKontagent("spin_started", out data);
