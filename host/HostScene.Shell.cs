@@ -6,6 +6,7 @@ using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.CALTANEX;
 using RENNOTIA.Foundation.CALTANEX.Api;
 using RENNOTIA.Foundation.CALTANEX.Purchasing;
+using RENNOTIA.Foundation.CALTANEX.Telemetry;
 using RENNOTIA.Foundation.Slot;
 using Solmevio;
 using UnityEngine;
@@ -20,6 +21,11 @@ namespace Host
 		public SysaNoBar TopBar { get; private set; }
 		Button m_hideButton;
 		Button m_showButton;
+		bool m_bLoggedIn;
+
+		// The game server's answers at login: the player's ID and the Kontagent key.
+		public const long PLAYER_ID = 1001;
+		public const string KONTAGENT_KEY = "host-kontagent-key";
 
 		// The scene's top bar: the bar object with its texts, buttons and rects under "TopBar", and the
 		// hidden bar beside it; the buttons call the bar's handlers, as the scene wires them.
@@ -29,6 +35,12 @@ namespace Host
 			APIHandler.IsReady = true;
 			PlayerInfo.Level = 1;
 			HotOfferManager.OfferEndTime = Time.time + 3600;
+			PlayerInfo.PlayerID = PLAYER_ID;
+			CasinoInfo.KontagentKey = KONTAGENT_KEY;
+			AnalyticsLog.Echo = Output;
+			TelemetryManager.LoginComplete();
+			TelemetryManager.RetrievedCasinoData();
+			m_bLoggedIn = true;
 
 			// The project's prefab the loading modal is made from (Resources/prefabs/SysaNoLoadingModal).
 			GameObject modal = new GameObject("SysaNoLoadingModal");
@@ -175,8 +187,22 @@ namespace Host
 			AssetBundleDownloadManager.LoadGameAssets(info, () => result = "done", error => result = "failed: " + error,
 				progress => Output.WriteLine("download " + name + ": " + (int)(progress * 100) + "%"));
 			EngineLoop.RunUntil(() => result != null, 30);
-			AnalyticsLog.Echo = null;
 			Output.WriteLine("download " + name + ": " + (result ?? "still running"));
+		}
+
+		// The game server's part: it reports the player's credits changed once a spin is settled.
+		static void ReportCreditsChange()
+		{
+			SlotEventDispatcher.Broadcast(new SlotEventServerEvent(ServerEventType.CREDITS_CHANGE));
+		}
+
+		// `quit` and the end of input end the logged-in player's session.
+		void EndSession()
+		{
+			if (m_bLoggedIn)
+				TelemetryManager.EndSession();
+			m_bLoggedIn = false;
+			AnalyticsLog.Echo = null;
 		}
 
 		// The game NAME as the game server lists it: one asset bundle, version 1.0.1.

@@ -51,6 +51,7 @@ namespace Host
 				EngineLoop.RunUntil(() => slot.m_eGameState != GameStates.SPINNING_REELS
 					&& (slot.m_eGameState != GameStates.SHOWING_PAYOUTS || slot.m_i64CreditsToPayout == 0), SPIN_TIMEOUT);
 				Output.WriteLine("spin");
+				ReportCreditsChange();
 			}
 			else
 			{

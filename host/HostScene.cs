@@ -105,6 +105,7 @@ namespace Host
 
 		public void Close()
 		{
+			EndSession();
 			EngineLoop.Reset();
 		}
 	}

@@ -171,6 +171,21 @@ namespace Games.Tests
 		}
 
 		[Fact]
+		public void TelemetrySessionStartsAtLoginFollowsTheCreditsAfterASpinAndStopsAtQuit()
+		{
+			Assert.Contains("kontagent startSession 0" + Host.HostScene.PLAYER_ID, m_output.ToString());
+			Assert.Contains("adjust start", m_output.ToString());
+
+			m_scene.Execute("spin");
+			Assert.Equal("appboy attribute bankroll=" + m_scene.Slot.m_iCredits, AnalyticsLog.Calls.Last(c => c.StartsWith("appboy attribute bankroll=", StringComparison.Ordinal)));
+			Assert.NotEqual(Host.HostScene.STARTING_CREDITS, m_scene.Slot.m_iCredits);
+
+			m_scene.Execute("quit");
+			m_scene.Close();
+			Assert.Equal("kontagent stopSession", AnalyticsLog.Calls.Last());
+		}
+
+		[Fact]
 		public void HidingTheBarTurnsCheatsOnAndShowingItTurnsThemOff()
 		{
 			m_scene.Execute("bar hide");
