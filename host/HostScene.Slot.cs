@@ -118,6 +118,8 @@ namespace Host
 			sb.Append("  win ").Append(slot.m_iWinAmount + slot.m_i64CreditsToPayout);
 			sb.Append("  free spins ").Append(slot.m_bDoingFreeSpins ? "on" : "off");
 			sb.Append("  bonus ").Append(slot.GetCurrentBonusID() < 0 ? "none" : slot.GetCurrentBonusID() + " won " + slot.m_i64BonusWinAmount);
+			if (slot.m_eRenderState == RenderStates.SHOWING_PAYCHARTS)
+				sb.Append("  paycharts page ").Append(slot.m_iCurrentPaychartIndex + 1).Append("/").Append(SlotGame.PAYCHART_COUNT);
 			if (slot.m_sMessageText.Length > 0)
 				sb.Append("  \"").Append(slot.m_sMessageText).Append("\"");
 			return sb.ToString();

@@ -17,6 +17,8 @@ namespace Host
 		{
 			// games register here
 			{ "SuperJackpotParty", go => go.AddComponent<RENNOTIA.Foundation.Slot.SuperJackpotParty.SDSlotSuperJackpotPartyGameController>() },
+			{ "Kiss", go => go.AddComponent<RENNOTIA.Foundation.Slot.Kiss.ColossalKissSlotGame>().Init() },
+			{ "ColossalWonderland", go => go.AddComponent<RENNOTIA.Foundation.Slot.ColossalWonderland.SDSlotColossalWonderlandGameController>() },
 		};
 
 		public static IEnumerable<string> GameNames { get { return games.Keys; } }
@@ -39,6 +41,7 @@ namespace Host
 			commands["bet"] = Bet;
 			commands["state"] = a => PrintState();
 			commands["particles"] = Particles;
+			commands["paychart"] = Paychart;
 			SetSlotPlayerState();
 			RegisterCommands();
 		}
@@ -52,7 +55,9 @@ namespace Host
 				return false;
 			ParentObject = new GameObject("ParentObject");
 			build(ParentObject);
-			BuildTopBar();
+			// The top bar installs itself on the game's controller; a game component alone has none.
+			if (ParentObject.GetComponent(typeof(RENNOTIA.Foundation.Slot.ISGSlotGameController)) != null)
+				BuildTopBar();
 			EngineLoop.Step();
 			return true;
 		}

@@ -73,6 +73,15 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public string m_sMessageText = string.Empty;
 
+		/// <summary>
+		/// Cabinet settings a controller may change: whether the pay charts draw the slot behind
+		/// them, whether the help screens use a sub-region, and whether the retail dashboard
+		/// buttons show.
+		/// </summary>
+		public static bool drawSlotInPaycharts = true;
+		public static bool useHelpScreenSubRegion = false;
+		public static bool CONFIG_ShowRetailDashboardButtons = true;
+
 		public override void InitPhantomTextures()
 		{
 			base.InitPhantomTextures();

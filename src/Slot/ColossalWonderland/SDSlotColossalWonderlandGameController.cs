@@ -1,7 +1,6 @@
 namespace RENNOTIA.Foundation.Slot.ColossalWonderland
 {
     using UnityEngine;
-    using P4F.Core;
     using RENNOTIA.Foundation.Slot;
 
     [RequireComponent(typeof(ColossalWonderlandSlotGame))]
