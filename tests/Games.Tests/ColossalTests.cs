@@ -98,6 +98,24 @@ namespace Games.Tests
 		}
 
 		[Fact]
+		public void KissBigWinCountsUpUnderTheBigWinMusicAndEndsWithItsStinger()
+		{
+			ColossalKissSlotGame game = Start<ColossalKissSlotGame>("Kiss");
+			// Five wilds on the middle row: 1000 per line bet, 50 times the total bet.
+			Cheat(game, 15, 12, 14, 12, 12);
+			game.FireAction(SlotActions.PLAY_REPEAT_BET);
+			Assert.True(EngineLoop.RunUntil(() => game.m_eGameState == GameStates.SHOWING_PAYOUTS, 10));
+
+			Assert.True(game.bShowingBigWin);
+			Assert.Equal(14500f, game.m_fFreeSpinsMusicFadeInDelay);
+			Assert.True(game.pSample_Biggest_Big_Win.IsPlaying());
+			Assert.True(EngineLoop.RunUntil(() => game.m_i64CreditsToPayout == 0, 20));
+			Assert.False(game.pSample_Biggest_Big_Win.IsPlaying());
+			Assert.True(game.pSampleBigWinStinger3.IsPlaying());
+			Assert.Equal(HostScene.STARTING_CREDITS - 20 + game.GetTotalWinAmount(), game.m_iCredits);
+		}
+
+		[Fact]
 		public void ColossalWonderlandPaysFromItsMathModel()
 		{
 			ColossalWonderlandSlotGame game = Start<ColossalWonderlandSlotGame>("ColossalWonderland");

@@ -112,6 +112,21 @@ namespace RENNOTIA.Foundation.Slot.Kiss
             }
         }
 
+        public override void InitPostAssetVariables()
+        {
+            base.InitPostAssetVariables();
+            bigWinSound = new PhantomSample();
+        }
+
+        /// <summary>
+        /// A win of 25 times the total bet or more counts up as a big win.
+        /// </summary>
+        public override void StartCountup()
+        {
+            bShowingBigWin = GetTotalWinAmount() >= 25L * GetTotalBetAmount();
+            base.StartCountup();
+        }
+
         /// <summary>
         /// Runs the big-win music's timed stinger and its stop timer.
         /// </summary>
