@@ -41,6 +41,9 @@ namespace Host
 			TelemetryManager.LoginComplete();
 			TelemetryManager.RetrievedCasinoData();
 			m_bLoggedIn = true;
+			// The top bar installs itself on the game's controller; a game component alone has none.
+			if (ParentObject.GetComponent(typeof(ISGSlotGameController)) == null)
+				return;
 
 			// The project's prefab the loading modal is made from (Resources/prefabs/SysaNoLoadingModal).
 			GameObject modal = new GameObject("SysaNoLoadingModal");

@@ -168,7 +168,8 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// While payouts show, the count-up runs through UpdatePayingOutState.
+		/// While payouts show, the count-up runs through UpdatePayingOutState; the credits it pays
+		/// go on to the dashboard.
 		/// </summary>
 		public override void UpdateGame()
 		{
@@ -177,7 +178,10 @@ namespace RENNOTIA.Foundation.Slot
 				base.UpdateGame();
 				return;
 			}
+			long iCredits = m_iCredits;
 			UpdatePayingOutState();
+			if (m_iCredits != iCredits)
+				BroadcastDashInfo();
 			if (currentWinningLines.Size() > 1 && PhantomUtil.PhantomGetTimeMS() - m_fPaylineChangedTimer >= WINNING_LINE_SHOW_TIME)
 				AdvanceWinningLines();
 		}
@@ -202,6 +206,7 @@ namespace RENNOTIA.Foundation.Slot
 			if (m_eGameState == GameStates.SHOWING_PAYOUTS && m_i64CreditsToPayout > 0)
 			{
 				AwardRemainingCredits();
+				BroadcastDashInfo();
 				return;
 			}
 			base.DoPlayRepeatBet();

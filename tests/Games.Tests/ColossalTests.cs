@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Host;
+using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.ColossalWonderland;
 using RENNOTIA.Foundation.Slot.Kiss;
@@ -55,6 +56,7 @@ namespace Games.Tests
 			Assert.Equal(game.GetAnySymbolPay(0, 3), Line(game, 0).creditsWon);
 			Assert.Equal(25, Line(game, 0).creditsWon);
 			Assert.Equal(HostScene.STARTING_CREDITS - 20 + game.GetTotalWinAmount(), game.m_iCredits);
+			Assert.Equal(game.m_iCredits, PlayerInfo.Credits);
 		}
 
 		[Fact]
@@ -94,6 +96,7 @@ namespace Games.Tests
 			Assert.Equal(0, game.m_i64CreditsToPayout);
 			Assert.Equal(GameStates.SHOWING_PAYOUTS, game.m_eGameState);
 			Assert.Equal(HostScene.STARTING_CREDITS - 200 + win, game.m_iCredits);
+			Assert.Equal(game.m_iCredits, PlayerInfo.Credits);
 			Assert.False(game.payoutMusic.IsPlaying());
 		}
 
