@@ -141,6 +141,7 @@ namespace Games.Tests
 			Assert.Equal(0, game.m_iCurrentPaychartIndex);
 			m_scene.Execute("paychart next");
 			Assert.Equal(1, game.m_iCurrentPaychartIndex);
+			Assert.Contains("paycharts page 2/8", m_scene.SlotLine());
 			m_scene.Execute("paychart prev");
 			Assert.Equal(0, game.m_iCurrentPaychartIndex);
 			m_scene.Execute("paychart close");
