@@ -15,6 +15,11 @@ namespace RENNOTIA.Foundation.Slot
 
 		public ISGSlotGameInterface SlotInterface { get; set; }
 
+		/// <summary>
+		/// The bar under the game.
+		/// </summary>
+		public P4FBottomBar p4fBottomBar = new P4FBottomBar();
+
 		protected SGSlotGameSubregionRect AspectSubregionRect { get { return m_aspectSubregionRect; } }
 
 		/// <summary>

@@ -16,10 +16,19 @@ namespace RENNOTIA.Foundation.Slot
 		public PhantomColor payboxColor = new PhantomColor(1, 1, 1, 1);
 		public PhantomArrayList<int> winningSymbols = new PhantomArrayList<int>();
 		public PhantomArrayList<SlotSymbolPosition> symbolsOfInterest = new PhantomArrayList<SlotSymbolPosition>();
+		/// <summary>
+		/// On a Hydra reel set: the symbol places along the payline, left to right.
+		/// </summary>
+		public PhantomArrayList<Hydra.HydraSymbol> symbolsInPayline = new PhantomArrayList<Hydra.HydraSymbol>();
 
 		public void AddWinningSymbol(int symbol)
 		{
 			winningSymbols.Add(symbol);
+		}
+
+		public PhantomArrayList<Hydra.HydraSymbol> GetSymbolsInPayline()
+		{
+			return symbolsInPayline;
 		}
 
 		public void AddSymbolOfInterest(int reel, int row)

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 
-using SimpleJSON;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.AfterShock
 {

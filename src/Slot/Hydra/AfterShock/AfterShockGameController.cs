@@ -14,7 +14,7 @@ public class AfterShockGameController : P4FSGSlotGameController<AfterShockSlotGa
     	base.Awake();
 		HydraReelSlotGame.CONFIG_DashboardControlsPaycharts = true;
 		HydraReelSlotGame.CONFIG_ShouldRenderGameBehindPaycharts = true;
-		caltanexBottomBar.SetHelpButtonEnabled(false); 
+		p4fBottomBar.SetHelpButtonEnabled(false); 
 	}
 }
 }
