@@ -110,7 +110,7 @@ namespace Host
 			for (int iReel = 0; iReel < slot.m_iNumberOfReels; iReel++)
 			{
 				sb.Append(iReel == 0 ? " " : " | ");
-				for (int iRow = 1; iRow <= 3; iRow++)
+				for (int iRow = 1; iRow <= VisibleRows(slot); iRow++)
 					sb.Append(iRow > 1 ? "," : "").Append(slot.GetSymbolImageIndex(iReel, iRow));
 			}
 			sb.Append("  credits ").Append(slot.m_iCredits);
@@ -118,6 +118,7 @@ namespace Host
 			sb.Append("  win ").Append(slot.m_iWinAmount + slot.m_i64CreditsToPayout);
 			sb.Append("  free spins ").Append(slot.m_bDoingFreeSpins ? "on" : "off");
 			sb.Append("  bonus ").Append(slot.GetCurrentBonusID() < 0 ? "none" : slot.GetCurrentBonusID() + " won " + slot.m_i64BonusWinAmount);
+			sb.Append(HydraLine(slot));
 			if (slot.m_sMessageText.Length > 0)
 				sb.Append("  \"").Append(slot.m_sMessageText).Append("\"");
 			return sb.ToString();

@@ -16,6 +16,7 @@ namespace Host
 		static readonly SortedDictionary<string, Action<GameObject>> games = new SortedDictionary<string, Action<GameObject>>
 		{
 			// games register here
+			{ "AfterShock", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.AfterShock.AfterShockGameController>() },
 			{ "SuperJackpotParty", go => go.AddComponent<RENNOTIA.Foundation.Slot.SuperJackpotParty.SDSlotSuperJackpotPartyGameController>() },
 		};
 
