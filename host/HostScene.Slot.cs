@@ -60,7 +60,8 @@ namespace Host
 			PrintState();
 		}
 
-		// `bet up|down|max`: presses the bet-per-line plus or minus button, or the max bet key.
+		// `bet up|down|max`: presses the bet-per-line plus or minus button, or the max bet key (on a
+		// Hydra slot, whose dashboard binds no key to it, the max bet button).
 		void Bet(string[] args)
 		{
 			string what = args.Length > 1 ? args[1] : "";
@@ -73,7 +74,7 @@ namespace Host
 			{
 				case "up": ClickAt(OBDERELFiveReelSlotGame.BET_PLUS_BUTTON_MID); break;
 				case "down": ClickAt(OBDERELFiveReelSlotGame.BET_MINUS_BUTTON_MID); break;
-				case "max": PressKey(KeyCode.M); break;
+				case "max": if (Slot is RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame) ClickAt(OBDERELFiveReelSlotGame.MAX_BET_BUTTON_MID); else PressKey(KeyCode.M); break;
 				default: Output.WriteLine("bet up|down|max"); return;
 			}
 			Output.WriteLine("bet " + what);
