@@ -16,7 +16,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.AfterShock
 		public override void Awake()
 		{
 			base.Awake();
-			m_iNumberOfReels = AfterShockSlotEnums.NUM_OF_REELS;
 			iNumberOfRows = AfterShockSlotEnums.NUM_OF_ROWS;
 			mathModel = new AfterShockMathModel();
 		}
