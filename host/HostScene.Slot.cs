@@ -60,7 +60,8 @@ namespace Host
 			PrintState();
 		}
 
-		// `bet up|down|max`: presses the bet-per-line plus or minus button, or the max bet key.
+		// `bet up|down|max`: presses the bet-per-line plus or minus button, or the max bet key (on a
+		// Hydra slot, whose dashboard binds no key to it, the max bet button).
 		void Bet(string[] args)
 		{
 			string what = args.Length > 1 ? args[1] : "";
@@ -73,7 +74,7 @@ namespace Host
 			{
 				case "up": ClickAt(OBDERELFiveReelSlotGame.BET_PLUS_BUTTON_MID); break;
 				case "down": ClickAt(OBDERELFiveReelSlotGame.BET_MINUS_BUTTON_MID); break;
-				case "max": PressKey(KeyCode.M); break;
+				case "max": if (Slot is RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame) ClickAt(OBDERELFiveReelSlotGame.MAX_BET_BUTTON_MID); else PressKey(KeyCode.M); break;
 				default: Output.WriteLine("bet up|down|max"); return;
 			}
 			Output.WriteLine("bet " + what);
@@ -110,7 +111,7 @@ namespace Host
 			for (int iReel = 0; iReel < slot.m_iNumberOfReels; iReel++)
 			{
 				sb.Append(iReel == 0 ? " " : " | ");
-				for (int iRow = 1; iRow <= 3; iRow++)
+				for (int iRow = 1; iRow <= VisibleRows(slot); iRow++)
 					sb.Append(iRow > 1 ? "," : "").Append(slot.GetSymbolImageIndex(iReel, iRow));
 			}
 			sb.Append("  credits ").Append(slot.m_iCredits);
@@ -120,6 +121,7 @@ namespace Host
 			sb.Append("  bonus ").Append(slot.GetCurrentBonusID() < 0 ? "none" : slot.GetCurrentBonusID() + " won " + slot.m_i64BonusWinAmount);
 			if (slot.m_eRenderState == RenderStates.SHOWING_PAYCHARTS)
 				sb.Append("  paycharts page ").Append(slot.m_iCurrentPaychartIndex + 1).Append("/").Append(SlotGame.PAYCHART_COUNT);
+			sb.Append(HydraLine(slot));
 			if (slot.m_sMessageText.Length > 0)
 				sb.Append("  \"").Append(slot.m_sMessageText).Append("\"");
 			return sb.ToString();
