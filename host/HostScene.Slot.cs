@@ -110,13 +110,13 @@ namespace Host
 			for (int iReel = 0; iReel < slot.m_iNumberOfReels; iReel++)
 			{
 				sb.Append(iReel == 0 ? " " : " | ");
-				for (int iRow = 1; iRow <= 3; iRow++)
+				for (int iRow = 1; iRow <= SlotUtilityFunctions.GetSlotRowCount(slot.m_eSlotType); iRow++)
 					sb.Append(iRow > 1 ? "," : "").Append(slot.GetSymbolImageIndex(iReel, iRow));
 			}
 			sb.Append("  credits ").Append(slot.m_iCredits);
 			sb.Append("  bet ").Append(slot.m_iBetPerLine).Append("x").Append(slot.m_iPaylinesBetCount).Append("=").Append(slot.GetTotalBetAmount(true));
 			sb.Append("  win ").Append(slot.m_iWinAmount + slot.m_i64CreditsToPayout);
-			sb.Append("  free spins ").Append(slot.m_bDoingFreeSpins ? "on" : "off");
+			sb.Append("  free spins ").Append(slot.m_bDoingFreeSpins ? "on, " + slot.m_iNumberOfFreeSpins + " left" : "off");
 			sb.Append("  bonus ").Append(slot.GetCurrentBonusID() < 0 ? "none" : slot.GetCurrentBonusID() + " won " + slot.m_i64BonusWinAmount);
 			if (slot.m_sMessageText.Length > 0)
 				sb.Append("  \"").Append(slot.m_sMessageText).Append("\"");

@@ -17,6 +17,10 @@ namespace Host
 		{
 			// games register here
 			{ "SuperJackpotParty", go => go.AddComponent<RENNOTIA.Foundation.Slot.SuperJackpotParty.SDSlotSuperJackpotPartyGameController>() },
+			{ "NordicSpirit", go => go.AddComponent<RENNOTIA.Foundation.Slot.NordicSpirit.NordicSpiritSlotGame>() },
+			{ "Plataea", go => go.AddComponent<RENNOTIA.Foundation.Slot.Plataea.SDSlotPlataeaGameController>() },
+			{ "LadyOfAthens", go => go.AddComponent<RENNOTIA.Foundation.Slot.LadyOfAthens.SDSlotLadyOfAthensGameController>() },
+			{ "ReelsOfDublin", go => go.AddComponent<RENNOTIA.Foundation.Slot.ReelsOfDublin.SDSlotReelsOfDublinGameController>() },
 		};
 
 		public static IEnumerable<string> GameNames { get { return games.Keys; } }

@@ -4,7 +4,7 @@ namespace RENNOTIA.Foundation.Slot
 	/// A slot with five reels of three visible rows: the reels and what they show, payline
 	/// evaluation over them, and the drawing layers in order.
 	/// </summary>
-	public abstract class FiveReelSlotGame : SlotGame
+	public abstract partial class FiveReelSlotGame : SlotGame
 	{
 		public SlotReel[] slotReels;
 		/// <summary>

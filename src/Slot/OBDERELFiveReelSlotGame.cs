@@ -91,6 +91,7 @@ namespace RENNOTIA.Foundation.Slot
 			obderelRepeatBetButton = CreateDashboardButton(REPEAT_BET_BUTTON_MID, e => FireAction(SlotActions.PLAY_REPEAT_BET));
 			obderelPlayButton = CreateDashboardButton(PLAY_BUTTON_MID, e => FireAction(SlotActions.PLAY_REPEAT_BET));
 			obderelPlayButton.SetKeybind(KeyCode.Space);
+			obderelMaxBetButton.SetKeybind(KeyCode.M);
 
 			obderelDashboardCreditsFont = new PhantomFont();
 			payInfoFont = new PhantomFont();

@@ -1,7 +1,7 @@
 namespace RENNOTIA.Foundation.Slot
 {
 	/// <summary>
-	/// One reel: its strip, the symbols it shows (rows 0 to 5; 1 to 3 are visible) and its spin.
+	/// One reel: its strip, the symbols it shows (rows 0 to 5; 1 to 3 are visible, 1 to 4 on 5x4) and its spin.
 	/// A spin lands on its stop when its time is up and tells the game through HandleReelLandedEvent.
 	/// </summary>
 	public class SlotReel
@@ -11,6 +11,10 @@ namespace RENNOTIA.Foundation.Slot
 		/// Time a slow-down adds to a spin still running (ms).
 		/// </summary>
 		public const float SLOW_DOWN_TIME = 3000.0f;
+		/// <summary>
+		/// Time a reel that adjusts when stopping shows its overshoot before settling (ms).
+		/// </summary>
+		public const float ADJUST_TIME = 100.0f;
 
 		public int[] reelStrip = new int[0];
 		public int iMaxReelStop;
@@ -30,11 +34,28 @@ namespace RENNOTIA.Foundation.Slot
 		float m_fSpinStartTime;
 		float m_fSpinStopTime;
 		int m_iTargetStop;
+		bool m_bAdjusting;
 
 		public SlotReel(SlotGame game, int reelIndex)
 		{
 			m_pGame = game;
 			m_iReelIndex = reelIndex;
+		}
+
+		/// <summary>
+		/// A reel of reelStopCount stops, all symbol 0 until a strip is given.
+		/// </summary>
+		public SlotReel(int reelIdx, int reelStopCount, FiveReelSlotGame parentGame) : this(parentGame, reelIdx)
+		{
+			InitReelStrip(new int[reelStopCount], reelStopCount);
+		}
+
+		/// <summary>
+		/// How many stops a reel that adjusts when stopping lands past its stop before settling.
+		/// </summary>
+		public virtual int GetSlotAdjustCount(SlotTypes slotType)
+		{
+			return SlotUtilityFunctions.GetSlotAdjustCount(slotType);
 		}
 
 		public void InitReelStrip(int[] strip, int length)
@@ -77,7 +98,8 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// Scrolls the strip while spinning and lands it on its stop when the spin time is up.
+		/// Scrolls the strip while spinning and lands it on its stop when the spin time is up; with
+		/// bAlwaysAdjustWhenStopping it first shows the stop GetSlotAdjustCount stops further on.
 		/// </summary>
 		public void Update()
 		{
@@ -90,6 +112,14 @@ namespace RENNOTIA.Foundation.Slot
 					SetReelPosition((int)((fNow - m_fSpinStartTime) / 50.0f) % iMaxReelStop);
 				return;
 			}
+			if (bAlwaysAdjustWhenStopping && !m_bAdjusting)
+			{
+				m_bAdjusting = true;
+				SetReelPosition((m_iTargetStop + GetSlotAdjustCount(m_pGame.m_eSlotType)) % iMaxReelStop);
+				m_fSpinStopTime = fNow + ADJUST_TIME;
+				return;
+			}
+			m_bAdjusting = false;
 			SetReelPosition(m_iTargetStop);
 			bSpinning = false;
 			bDoingReelSlowDown = false;

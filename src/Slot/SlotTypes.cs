@@ -5,6 +5,7 @@ namespace RENNOTIA.Foundation.Slot
 	/// </summary>
 	public enum SlotTypes
 	{
-		OBDEREL_5X3
+		OBDEREL_5X3,
+		OBDEREL_5X4
 	}
 }

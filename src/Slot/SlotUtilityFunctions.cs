@@ -13,6 +13,9 @@ namespace RENNOTIA.Foundation.Slot
 		const float REEL_WIDTH = 0.125f;
 		const float ROW_HEIGHT = 0.16666667f;
 		const float FIRST_ROW_Y = 0.2f;
+		// OBDEREL 5x4: the same reel window cut into four rows.
+		const float ROW_HEIGHT_5X4 = 0.125f;
+		const float FIRST_ROW_Y_5X4 = 0.17916667f;
 
 		static readonly PaylineShape[] paylines5x3 =
 		{
@@ -38,6 +41,30 @@ namespace RENNOTIA.Foundation.Slot
 			new PaylineShape(new int[] { 1, 3, 3, 3, 1 })
 		};
 
+		static readonly PaylineShape[] paylines5x4 =
+		{
+			new PaylineShape(new int[] { 1, 1, 1, 1, 1 }),
+			new PaylineShape(new int[] { 2, 2, 2, 2, 2 }),
+			new PaylineShape(new int[] { 3, 3, 3, 3, 3 }),
+			new PaylineShape(new int[] { 4, 4, 4, 4, 4 }),
+			new PaylineShape(new int[] { 1, 2, 3, 2, 1 }),
+			new PaylineShape(new int[] { 2, 3, 4, 3, 2 }),
+			new PaylineShape(new int[] { 4, 3, 2, 3, 4 }),
+			new PaylineShape(new int[] { 3, 2, 1, 2, 3 }),
+			new PaylineShape(new int[] { 1, 1, 2, 1, 1 }),
+			new PaylineShape(new int[] { 2, 2, 3, 2, 2 }),
+			new PaylineShape(new int[] { 3, 3, 4, 3, 3 }),
+			new PaylineShape(new int[] { 4, 4, 3, 4, 4 }),
+			new PaylineShape(new int[] { 3, 3, 2, 3, 3 }),
+			new PaylineShape(new int[] { 2, 2, 1, 2, 2 }),
+			new PaylineShape(new int[] { 1, 2, 2, 2, 1 }),
+			new PaylineShape(new int[] { 2, 3, 3, 3, 2 }),
+			new PaylineShape(new int[] { 3, 4, 4, 4, 3 }),
+			new PaylineShape(new int[] { 4, 3, 3, 3, 4 }),
+			new PaylineShape(new int[] { 3, 2, 2, 2, 3 }),
+			new PaylineShape(new int[] { 2, 1, 1, 1, 2 })
+		};
+
 		static readonly PhantomColor[] paylineColors =
 		{
 			new PhantomColor(1, 0, 0, 1), new PhantomColor(0, 0, 1, 1), new PhantomColor(0, 1, 0, 1),
@@ -61,14 +88,26 @@ namespace RENNOTIA.Foundation.Slot
 
 		public static int GetSlotRowCount(SlotTypes eSlotType)
 		{
+			if (eSlotType == SlotTypes.OBDEREL_5X4)
+				return 4;
 			return 3;
 		}
 
 		/// <summary>
-		/// Row 0 lies above the visible rows 1 to 3, rows 4 and 5 below them.
+		/// Stops a mechanical reel runs past its stop before it settles back.
+		/// </summary>
+		public static int GetSlotAdjustCount(SlotTypes eSlotType)
+		{
+			return 1;
+		}
+
+		/// <summary>
+		/// Row 0 lies above the visible rows (1 to 3; 1 to 4 on 5x4), the rest below them.
 		/// </summary>
 		public static PhantomPoint GetSymbolMidPosition(int reel, int row, SlotTypes eSlotType)
 		{
+			if (eSlotType == SlotTypes.OBDEREL_5X4)
+				return new PhantomPoint(REEL_PLATE_MID_X - 2 * REEL_WIDTH + reel * REEL_WIDTH, FIRST_ROW_Y_5X4 + (row - 1) * ROW_HEIGHT_5X4);
 			return new PhantomPoint(REEL_PLATE_MID_X - 2 * REEL_WIDTH + reel * REEL_WIDTH, FIRST_ROW_Y + (row - 1) * ROW_HEIGHT);
 		}
 
@@ -79,6 +118,8 @@ namespace RENNOTIA.Foundation.Slot
 
 		public static PaylineShape GetPaylineShape(int paylineIndex, SlotTypes eSlotType)
 		{
+			if (eSlotType == SlotTypes.OBDEREL_5X4)
+				return paylines5x4[paylineIndex];
 			return paylines5x3[paylineIndex];
 		}
 
