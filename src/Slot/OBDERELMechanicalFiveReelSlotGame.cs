@@ -16,7 +16,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public static bool drawReelsInPaycharts = false;
 		/// <summary>
-		/// Whether the pay charts draw inside the reel window rather than over the whole screen.
+		/// Whether the pay chart page draws inside the reel window rather than over the whole screen.
 		/// </summary>
 		public static bool useHelpScreenSubRegion = false;
 		public static bool bHotHotFeatureActive = false;
@@ -52,7 +52,11 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			if (m_eRenderState != RenderStates.SHOWING_PAYCHARTS)
 				return;
-			DrawUtils.SetClipRect(useHelpScreenSubRegion ? SlotUtilityFunctions.GetSlotReelsClipRect(m_eSlotType) : new PhantomRect(0, 0, 1, 1));
+			PhantomRect region = useHelpScreenSubRegion ? SlotUtilityFunctions.GetSlotReelsClipRect(m_eSlotType) : new PhantomRect(0, 0, 1, 1);
+			PhantomTexture[] pages = { payglass1Drawable, payglass2Drawable, payglass3Drawable, payglass4Drawable, payglass5Drawable, payglass6Drawable, payglass7Drawable, payglass8Drawable };
+			DrawUtils.SetClipRect(region);
+			if (pages[m_iCurrentPaychartIndex] != null)
+				pages[m_iCurrentPaychartIndex].DrawMid(region.Center());
 			DrawUtils.UnSetClipRect();
 		}
 	}

@@ -1,8 +1,9 @@
 namespace RENNOTIA.Foundation.Slot
 {
 	/// <summary>
-	/// One reel: its strip, the symbols it shows (rows 0 to 5; 1 to 3 are visible, 1 to 4 on 5x4) and its spin.
+	/// One reel: its strip, the symbols it shows (rows 0 to 5; 1 to 3 are visible) and its spin.
 	/// A spin lands on its stop when its time is up and tells the game through HandleReelLandedEvent.
+	/// On a 5x4 slot rows 1 to 4 are visible.
 	/// </summary>
 	public class SlotReel
 	{

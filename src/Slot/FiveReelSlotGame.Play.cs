@@ -106,7 +106,7 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// Pays the longer-paying of the line's run from the left (its first symbol that is not
+		/// Pays the higher-paying of the line's run from the left (its first symbol that is not
 		/// wild, wilds standing in) and its run of leading wilds paid as wilds.
 		/// </summary>
 		public override void SetPaylinePayout(PhantomArrayList<int> paylineSymbols, int payline)
