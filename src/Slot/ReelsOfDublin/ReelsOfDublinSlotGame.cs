@@ -1,4 +1,3 @@
-
 namespace RENNOTIA.Foundation.Slot.ReelsOfDublin
 {
     /// <summary>
