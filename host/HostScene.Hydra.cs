@@ -10,7 +10,7 @@ namespace Host
 		static int VisibleRows(OBDERELFiveReelSlotGame slot)
 		{
 			HydraReelSlotGame hydra = slot as HydraReelSlotGame;
-			return hydra != null ? hydra.iNumberOfRows : 3;
+			return hydra != null ? hydra.iNumberOfRows : SlotUtilityFunctions.GetSlotRowCount(slot.m_eSlotType);
 		}
 
 		static string HydraLine(OBDERELFiveReelSlotGame slot)

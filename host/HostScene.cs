@@ -20,6 +20,10 @@ namespace Host
 			{ "SuperJackpotParty", go => go.AddComponent<RENNOTIA.Foundation.Slot.SuperJackpotParty.SDSlotSuperJackpotPartyGameController>() },
 			{ "Kiss", go => go.AddComponent<RENNOTIA.Foundation.Slot.Kiss.ColossalKissSlotGame>().Init() },
 			{ "ColossalWonderland", go => go.AddComponent<RENNOTIA.Foundation.Slot.ColossalWonderland.SDSlotColossalWonderlandGameController>() },
+			{ "NordicSpirit", go => go.AddComponent<RENNOTIA.Foundation.Slot.NordicSpirit.NordicSpiritSlotGame>() },
+			{ "Plataea", go => go.AddComponent<RENNOTIA.Foundation.Slot.Plataea.SDSlotPlataeaGameController>() },
+			{ "LadyOfAthens", go => go.AddComponent<RENNOTIA.Foundation.Slot.LadyOfAthens.SDSlotLadyOfAthensGameController>() },
+			{ "ReelsOfDublin", go => go.AddComponent<RENNOTIA.Foundation.Slot.ReelsOfDublin.SDSlotReelsOfDublinGameController>() },
 		};
 
 		public static IEnumerable<string> GameNames { get { return games.Keys; } }
