@@ -17,6 +17,7 @@ namespace Host
 		{
 			// games register here
 			{ "AfterShock", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.AfterShock.AfterShockGameController>() },
+			{ "AliceMadTeaParty", go => go.AddComponent<RENNOTIA.Foundation.Slot.AliceMadTeaParty.SDSlotAliceMadTeaPartyGameController>() },
 			{ "SuperJackpotParty", go => go.AddComponent<RENNOTIA.Foundation.Slot.SuperJackpotParty.SDSlotSuperJackpotPartyGameController>() },
 			{ "Kiss", go => go.AddComponent<RENNOTIA.Foundation.Slot.Kiss.ColossalKissSlotGame>().Init() },
 			{ "ColossalWonderland", go => go.AddComponent<RENNOTIA.Foundation.Slot.ColossalWonderland.SDSlotColossalWonderlandGameController>() },

@@ -11,6 +11,19 @@ namespace RENNOTIA.Foundation
 		}
 
 		/// <summary>
+		/// Pennies as a money string, with the cents only when they are wanted or not whole
+		/// dollars; credits (CONFIG_usingCredits) show as plain credits.
+		/// </summary>
+		public static string GetAbbreviatedMoneyStringFromPennies(long pennies, bool bDropCents, bool bUseCredits)
+		{
+			if (bUseCredits)
+				return pennies.GetFormattedCreditsString();
+			if (bDropCents && pennies % 100 == 0)
+				return string.Format("${0:n0}", pennies / 100);
+			return string.Format("${0:n2}", pennies / 100.0);
+		}
+
+		/// <summary>
 		/// The engine clock in milliseconds; every timed action and particle reads it.
 		/// </summary>
 		public static float PhantomGetTimeMS()

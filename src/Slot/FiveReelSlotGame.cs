@@ -38,8 +38,62 @@ namespace RENNOTIA.Foundation.Slot
 
 		public override void UpdateReels()
 		{
+			UpdateOKToStopSpinningReels();
 			for (int iReel = 0; iReel < m_iNumberOfReels; iReel++)
 				slotReels[iReel].Update();
+		}
+
+		/// <summary>
+		/// Lets each spinning reel land once its time is up; games hold reels back here.
+		/// </summary>
+		public virtual void UpdateOKToStopSpinningReels()
+		{
+			for (int iReel = 0; iReel < m_iNumberOfReels; iReel++)
+				slotReels[iReel].SetOKToStopSpinning(true);
+		}
+
+		/// <summary>
+		/// A random stop of the reel's strip.
+		/// </summary>
+		protected virtual int GetNewReelStop(int reel)
+		{
+			return UnityEngine.Random.Range(0, slotReels[reel].GetNumberOfStops());
+		}
+
+		public virtual bool IsReelLocked(int reel)
+		{
+			return false;
+		}
+
+		/// <summary>
+		/// Puts the unlocked reels on their new stops at once, with no spin.
+		/// </summary>
+		protected virtual void InstaSpinReels(bool bNeedToBroadcastSpinStarted)
+		{
+			for (int iReel = 0; iReel < m_iNumberOfReels; iReel++)
+			{
+				if (!IsReelLocked(iReel))
+					slotReels[iReel].SetReelPosition(bShouldNextSpinBeCheat ? iCheatSymbols[iReel] : GetNewReelStop(iReel));
+			}
+			bShouldNextSpinBeCheat = false;
+		}
+
+		public override bool OkayToDoSkillStop()
+		{
+			return CONFIG_enableSkillStops && m_eGameState == GameStates.SPINNING_REELS && !m_bDoingSkillStop;
+		}
+
+		/// <summary>
+		/// Every spinning reel lands on its stop at the next update.
+		/// </summary>
+		public override void DoSkillStop()
+		{
+			m_bDoingSkillStop = true;
+			for (int iReel = 0; iReel < m_iNumberOfReels; iReel++)
+			{
+				slotReels[iReel].bOKToStopSpinning = true;
+				slotReels[iReel].fReelSpinEndTime = PhantomUtil.PhantomGetTimeMS();
+			}
 		}
 
 		public override bool AllReelsStopped()
@@ -132,6 +186,46 @@ namespace RENNOTIA.Foundation.Slot
 					paylineSymbols.Add(GetSymbolImageIndex(iReel, rows[iReel]));
 				SetPaylinePayout(paylineSymbols, iPayline);
 			}
+		}
+
+		/// <summary>
+		/// Pays a payline's leftmost run: the symbol and the wilds standing in for it, or the
+		/// leading wilds on their own when they pay more; times the payout multipliers.
+		/// </summary>
+		public override void SetPaylinePayout(PhantomArrayList<int> paylineSymbols, int payline)
+		{
+			int iLineSymbol = paylineSymbols[0];
+			int iCount = 1;
+			int iWildCount = SymbolIsWild(iLineSymbol) ? 1 : 0;
+			for (int i = 1; i < paylineSymbols.Size(); i++)
+			{
+				int iSymbol = paylineSymbols[i];
+				if (SymbolIsWild(iLineSymbol) && !SymbolIsWild(iSymbol) && WildsCountForSymbol(iSymbol))
+					iLineSymbol = iSymbol;
+				else if (iSymbol != iLineSymbol && !(SymbolIsWild(iSymbol) && WildsCountForSymbol(iLineSymbol)))
+					break;
+				if (iWildCount == i && SymbolIsWild(iSymbol))
+					iWildCount++;
+				iCount++;
+			}
+			long iPay = SymbolIsWild(iLineSymbol) ? 0 : GetSymbolPayout(iLineSymbol, iCount);
+			long iWildPay = iWildCount > 0 ? GetSymbolPayout(GetWildSymbol(), iWildCount) : 0;
+			if (iWildPay > iPay)
+			{
+				iLineSymbol = GetWildSymbol();
+				iCount = iWildCount;
+				iPay = iWildPay;
+			}
+			if (iPay <= 0)
+				return;
+			WinningLineInfo wli = new WinningLineInfo();
+			wli.paylineIndex = payline;
+			wli.AddWinningSymbol(iLineSymbol);
+			wli.winningSymbolCount = iCount;
+			wli.creditsWon = iPay * m_iBetPerLine * GetMultiplierForPayline(payline) * GetMultiplierForPayout() * m_iPowerMultiplier;
+			wli.payboxColor = SlotUtilityFunctions.GetPaylineColor(payline, m_eSlotType, m_iNumberOfPaylines);
+			wli.text = GetLinePayText(payline + 1, wli.creditsWon);
+			AddWinningLine(wli);
 		}
 
 		/// <summary>

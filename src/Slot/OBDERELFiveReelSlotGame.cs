@@ -93,7 +93,7 @@ namespace RENNOTIA.Foundation.Slot
 			base.InitButtons();
 			collectButton = CreateDashboardButton(COLLECT_BUTTON_MID, null);
 			linesPlayedMinusButton = CreateDashboardButton(LINES_MINUS_BUTTON_MID, e => DoBetOneLessPayline());
-			linesPlayedPlusButton = CreateDashboardButton(LINES_PLUS_BUTTON_MID, e => DoBetOnePayline());
+			linesPlayedPlusButton = CreateDashboardButton(LINES_PLUS_BUTTON_MID, e => { if (OkToFireBetOnePayline()) DoBetOnePayline(); });
 			creditsPerLineMinusButton = CreateDashboardButton(BET_MINUS_BUTTON_MID, e => DoBetOneLessCreditPerLine());
 			creditsPerLinePlusButton = CreateDashboardButton(BET_PLUS_BUTTON_MID, e => DoBetOneMoreCreditPerLine());
 			obderelMaxBetButton = CreateDashboardButton(MAX_BET_BUTTON_MID, e => FireAction(SlotActions.MAX_BET));
@@ -132,11 +132,23 @@ namespace RENNOTIA.Foundation.Slot
 			obderelPlayButton.Update();
 		}
 
-		public void SetMessageText(string text, PhantomColor color)
+		public virtual void SetMessageText(string text, PhantomColor color)
 		{
 			m_sMessageText = text;
 			obderelMessageCenterText.SetText(text);
 			obderelMessageCenterText.SetColor(color);
+		}
+
+		public virtual void SetMessagePosition(float x, float y)
+		{
+		}
+
+		/// <summary>
+		/// Whether the lines-plus button may add a payline.
+		/// </summary>
+		public virtual bool OkToFireBetOnePayline()
+		{
+			return true;
 		}
 	}
 }

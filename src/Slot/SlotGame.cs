@@ -13,6 +13,10 @@ namespace RENNOTIA.Foundation.Slot
 	public abstract class SlotGame : PhantomGame
 	{
 		public static bool CONFIG_usingCredits = true;
+		/// <summary>
+		/// A play press while the reels spin stops them at once.
+		/// </summary>
+		public static bool CONFIG_enableSkillStops = true;
 
 		/// <summary>
 		/// Time each winning line is shown before the next one (ms).
@@ -148,8 +152,12 @@ namespace RENNOTIA.Foundation.Slot
 			InitCoroutineQueue.Clear();
 
 			InitPhantomTextures();
+			InitPhantomTileMaps();
+			InitAnimatingTileMaps();
+			InitPhantomFonts();
 			InitPhantomSprites();
 			InitButtons();
+			InitPhantomTexts();
 			InitAllOtherAssets();
 			InitPostAssetVariables();
 			InitSymbolPays();
@@ -173,7 +181,23 @@ namespace RENNOTIA.Foundation.Slot
 		{
 		}
 
+		public virtual void InitPhantomTileMaps()
+		{
+		}
+
+		public virtual void InitAnimatingTileMaps()
+		{
+		}
+
+		public virtual void InitPhantomFonts()
+		{
+		}
+
 		public virtual void InitPhantomSprites()
+		{
+		}
+
+		public virtual void InitPhantomTexts()
 		{
 		}
 
@@ -264,7 +288,7 @@ namespace RENNOTIA.Foundation.Slot
 					EndCurrentBonus();
 				break;
 			case GameStates.SHOWING_PAYOUTS:
-				UpdateCountup();
+				UpdatePayingOutState();
 				if (currentWinningLines.Size() > 1 && fNow - m_fPaylineChangedTimer >= WINNING_LINE_SHOW_TIME)
 					AdvanceWinningLines();
 				break;
@@ -308,6 +332,11 @@ namespace RENNOTIA.Foundation.Slot
 			m_BonusQueue.RemoveAt(0);
 			m_eGameState = GameStates.SHOWING_BONUS_TRIGGERED;
 			m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
+			InitBonusTriggered();
+		}
+
+		public virtual void InitBonusTriggered()
+		{
 		}
 
 		/// <summary>
@@ -365,7 +394,7 @@ namespace RENNOTIA.Foundation.Slot
 				WinningLineInfo wli = m_CurrentBonus.line;
 				wli.paylineIndex = -1;
 				wli.creditsWon = m_i64BonusWinAmount;
-				wli.text = "Bonus pays " + PhantomSlotUtil.GetCreditsString(m_i64BonusWinAmount, m_eCurrentDenomination, !CONFIG_usingCredits, false, CONFIG_usingCredits, m_iBetPerLine);
+				wli.text = GetBonusPaidText(m_i64BonusWinAmount);
 				AddWinningLine(wli);
 			}
 			m_CurrentBonus = null;
@@ -409,6 +438,11 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public virtual void DoPlayRepeatBet()
 		{
+			if (m_eGameState == GameStates.SPINNING_REELS && OkayToDoSkillStop())
+			{
+				DoSkillStop();
+				return;
+			}
 			if (m_eGameState != GameStates.PLACING_BETS && m_eGameState != GameStates.SHOWING_PAYOUTS)
 				return;
 			if (m_i64CreditsToPayout > 0)
@@ -440,6 +474,7 @@ namespace RENNOTIA.Foundation.Slot
 			m_iWinAmount = 0;
 			m_i64BonusWinAmount = 0;
 			m_bPaidOutThisSpin = false;
+			m_bDoingSkillStop = false;
 			bShowingBigWin = false;
 			bShowingWinAnimation = false;
 			bDoingAnticipation = false;
@@ -452,6 +487,15 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		public virtual void SetAllReelsToSpin()
+		{
+		}
+
+		public virtual bool OkayToDoSkillStop()
+		{
+			return false;
+		}
+
+		public virtual void DoSkillStop()
 		{
 		}
 
@@ -550,9 +594,19 @@ namespace RENNOTIA.Foundation.Slot
 			return symbol != GetScatterSymbol();
 		}
 
-		public string GetLinePayText(int lineNumber, long credits)
+		public virtual string GetLinePayText(int lineNumber, long credits)
 		{
 			return "Line " + lineNumber + " pays " + PhantomSlotUtil.GetCreditsString(credits, m_eCurrentDenomination, !CONFIG_usingCredits, false, CONFIG_usingCredits, m_iBetPerLine);
+		}
+
+		public virtual string GetBonusPaidText(long credits)
+		{
+			return "Bonus pays " + PhantomSlotUtil.GetCreditsString(credits, m_eCurrentDenomination, !CONFIG_usingCredits, false, CONFIG_usingCredits, m_iBetPerLine);
+		}
+
+		public virtual string GetFreeSpinsPaidText(long credits)
+		{
+			return "Free spins pay " + PhantomSlotUtil.GetCreditsString(credits, m_eCurrentDenomination, !CONFIG_usingCredits, false, CONFIG_usingCredits, m_iBetPerLine);
 		}
 
 		public void AddWinningLine(WinningLineInfo wli)
@@ -614,6 +668,8 @@ namespace RENNOTIA.Foundation.Slot
 				m_fPaylineChangedTimer = PhantomUtil.PhantomGetTimeMS();
 				SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(currentWinningLines, m_iCurrentWinningLineIndex, false));
 				SetAllWinningSymbolsToAnimate();
+				if (m_i64CreditsToPayout > 0)
+					PlayPayingOutSound();
 			}
 			else
 			{
@@ -627,6 +683,18 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			if (m_i64CreditsToPayout > 0)
 				PayCredits(Math.Max(1, m_i64CreditsToPayout / COUNTUP_DIVISOR));
+		}
+
+		/// <summary>
+		/// Each frame of showing payouts: counts the win up onto the credits.
+		/// </summary>
+		public virtual void UpdatePayingOutState()
+		{
+			UpdateCountup();
+		}
+
+		public virtual void UpdateFreeSpinsPayingOutState()
+		{
 		}
 
 		/// <summary>
@@ -787,7 +855,42 @@ namespace RENNOTIA.Foundation.Slot
 				storyboardMusic.Loop();
 		}
 
+		public virtual PhantomSample GetStoryboardMusicFilename()
+		{
+			return storyboardMusic;
+		}
+
+		public virtual void StopStoryboardMusic()
+		{
+			StopStoryboardMusic(0);
+		}
+
+		public virtual void StopStoryboardMusic(float fFadeOutTime)
+		{
+			if (storyboardMusic != null)
+				storyboardMusic.Stop();
+		}
+
 		public virtual void StopFreeSpinMusic()
+		{
+		}
+
+		public virtual PhantomSample GetCounterLoopSFXFilename(CreditCounterLoopTypes eType)
+		{
+			return null;
+		}
+
+		public virtual PhantomSample GetStingerSFXFilename(CreditCounterLoopTypes eType)
+		{
+			return null;
+		}
+
+		public virtual void StopCreditCounterLoop()
+		{
+			StopCreditCounterLoop(false);
+		}
+
+		public virtual void StopCreditCounterLoop(bool bPauseCreditCounterLoop)
 		{
 		}
 

@@ -29,6 +29,11 @@ namespace RENNOTIA.Foundation.Slot
 		public bool bDoingReelSlowDown;
 		public bool bAlwaysAdjustWhenStopping;
 		public bool bSpinning;
+		/// <summary>
+		/// A spinning reel lands only while this is set (SpinReel clears it; the game sets it).
+		/// </summary>
+		public bool bOKToStopSpinning = true;
+		public float fSpinPixelsPerSecond;
 
 		SlotGame m_pGame;
 		int m_iReelIndex;
@@ -67,6 +72,47 @@ namespace RENNOTIA.Foundation.Slot
 			SetReelPosition(0);
 		}
 
+		public int[] iReelStrip
+		{
+			get { return reelStrip; }
+		}
+
+		/// <summary>
+		/// Where the reel lands (or stands): the strip index shown on row 0, above the visible rows.
+		/// </summary>
+		public int iFinalReelStop
+		{
+			get { return ((bSpinning ? m_iTargetStop : iReelPosition) - 1 + iMaxReelStop) % iMaxReelStop; }
+		}
+
+		/// <summary>
+		/// The strip index on row 0 as the reel stands now; setting it moves the reel there.
+		/// </summary>
+		public int iNextReelStop
+		{
+			get { return (iReelPosition - 1 + iMaxReelStop) % iMaxReelStop; }
+			set { SetReelPosition((value + 1) % iMaxReelStop); }
+		}
+
+		/// <summary>
+		/// When the spin's time is up (ms).
+		/// </summary>
+		public float fReelSpinEndTime
+		{
+			get { return m_fSpinStopTime; }
+			set { m_fSpinStopTime = value; }
+		}
+
+		public bool IsSpinning()
+		{
+			return bSpinning;
+		}
+
+		public void SetOKToStopSpinning(bool bOK)
+		{
+			bOKToStopSpinning = bOK;
+		}
+
 		public int GetNumberOfStops()
 		{
 			return iMaxReelStop;
@@ -89,6 +135,7 @@ namespace RENNOTIA.Foundation.Slot
 			m_fSpinStopTime = fStartTime + fDuration;
 			m_iTargetStop = stop;
 			bSpinning = true;
+			bOKToStopSpinning = false;
 		}
 
 		public void StartSlowDown()
@@ -107,7 +154,7 @@ namespace RENNOTIA.Foundation.Slot
 			if (!bSpinning)
 				return;
 			float fNow = PhantomUtil.PhantomGetTimeMS();
-			if (fNow < m_fSpinStopTime)
+			if (fNow < m_fSpinStopTime || !bOKToStopSpinning)
 			{
 				if (fNow >= m_fSpinStartTime)
 					SetReelPosition((int)((fNow - m_fSpinStartTime) / 50.0f) % iMaxReelStop);

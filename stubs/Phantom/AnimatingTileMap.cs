@@ -30,6 +30,15 @@ namespace RENNOTIA.Foundation
 			m_iCurrentFrame = iStaticTile;
 		}
 
+		/// <summary>
+		/// The same, looping or not; the delay and loop-range arguments draw nothing here.
+		/// </summary>
+		public AnimatingTileMap(PhantomTileMap tileMap, PhantomTileMap animTileMap, int iStaticTile, int iFirstFrame, int iLastFrame, float fFPS, bool bLoop, float fDelay, int iLoopFirstFrame, int iLoopLastFrame)
+			: this(tileMap, animTileMap, iStaticTile, iFirstFrame, iLastFrame, fFPS)
+		{
+			m_bLoop = bLoop;
+		}
+
 		public AnimatingTileMap(PhantomTileMap tileMap, int iFirstFrame, int iLastFrame, float fFPS, bool bLoop)
 			: this(tileMap, null, iFirstFrame, iFirstFrame, iLastFrame, fFPS)
 		{

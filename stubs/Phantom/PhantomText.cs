@@ -38,6 +38,13 @@ namespace RENNOTIA.Foundation
 			m_Anchor = new PhantomPoint(fX, fY);
 		}
 
+		/// <summary>
+		/// Lines the text up on its anchor's middle (the stand-in draws nothing, so it keeps nothing).
+		/// </summary>
+		public void SetMiddleAligned()
+		{
+		}
+
 		public void Draw()
 		{
 		}

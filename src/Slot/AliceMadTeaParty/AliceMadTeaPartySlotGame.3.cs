@@ -5,7 +5,7 @@ using System;
 
 namespace RENNOTIA.Foundation.Slot.AliceMadTeaParty
 {
-	public class AliceMadTeaPartySlotGame : OBDERELFiveReelSlotGame
+	public partial class AliceMadTeaPartySlotGame : OBDERELFiveReelSlotGame
 	{
 
 		//-----------------------------------------------------------------------------
