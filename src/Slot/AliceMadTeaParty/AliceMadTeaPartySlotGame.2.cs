@@ -961,7 +961,10 @@ namespace RENNOTIA.Foundation.Slot.AliceMadTeaParty {
             }
             else
             {
-                SlotEventDispatcher.Broadcast(new SlotEventSpinStarted(m_iPaylinesBetCount, m_iNumberOfPaylines, m_iBetPerLine, m_iMaxBetPerLine, GetTotalBetAmount(true), GetMaxBet(), (m_bDoingFreeSpins || !PaidForSpin()), GetTotalFeatureBet(), m_iLinesPerBet));
+                if (bNeedToBroadcastSpinStarted)
+                {
+                    SlotEventDispatcher.Broadcast(new SlotEventSpinStarted(m_iPaylinesBetCount, m_iNumberOfPaylines, m_iBetPerLine, m_iMaxBetPerLine, GetTotalBetAmount(true), GetMaxBet(), (m_bDoingFreeSpins || !PaidForSpin()), GetTotalFeatureBet(), m_iLinesPerBet));
+                }
                 for (int i = 0; i < m_iNumberOfReels; i++)
                 {
                     if (!IsReelLocked(i))
@@ -1008,10 +1011,10 @@ namespace RENNOTIA.Foundation.Slot.AliceMadTeaParty {
             }
 
             iNumSuperMadHatterIconsOnReelZero = GetNumberOfActualSymbolsOnReel(0, 1, false);
-            // Re-rolls while reel 0 shows exactly three of symbol 1 or the board shows exactly
-            // three of symbol 12. Each pass passes false so no extra spin-started event is
+            // Re-rolls while reel 0 shows exactly three of symbol 1 or the board shows three or
+            // more of symbol 12. Each pass passes false so no extra spin-started event is
             // broadcast.
-            while (iNumSuperMadHatterIconsOnReelZero == 3 || iNumBonusSymbols == 3)
+            while (iNumSuperMadHatterIconsOnReelZero == 3 || iNumBonusSymbols > 2)
             {
                 iNumSuperMadHatterIconsOnReelZero = 0;
                 iNumBonusSymbols = 0;

@@ -819,9 +819,8 @@ namespace RENNOTIA.Foundation.Slot.AliceMadTeaParty
                     {
                         ButtonEvent tempEvent = new ButtonEvent( );
 
-                        // Range(0, N − 1) on ints excludes N − 1, so insta mode never picks the
-                        // last card.
-                        tempEvent.eventID = UnityEngine.Random.Range( 0, (int)QueenBonusVars.NUMBER_OF_QUEEN_CARDS - 1 );
+                        // Range(0, N) on ints excludes N, so insta mode picks any of the cards.
+                        tempEvent.eventID = UnityEngine.Random.Range( 0, (int)QueenBonusVars.NUMBER_OF_QUEEN_CARDS );
 
                         HandleQueenInput( tempEvent );
                     }
