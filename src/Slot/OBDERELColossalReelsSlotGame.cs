@@ -189,7 +189,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// Pays a share of what is left each frame; the payout music stops with the last credit.
 		/// </summary>
-		public virtual void UpdatePayingOutState()
+		public override void UpdatePayingOutState()
 		{
 			if (m_i64CreditsToPayout <= 0)
 				return;
@@ -218,7 +218,7 @@ namespace RENNOTIA.Foundation.Slot
 			PayCredits(m_i64CreditsToPayout);
 		}
 
-		public virtual void StopCreditCounterLoop()
+		public override void StopCreditCounterLoop()
 		{
 			StopCreditCounterLoop(false);
 		}
@@ -226,7 +226,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// Stops the payout music, unless only pausing the count-up.
 		/// </summary>
-		public virtual void StopCreditCounterLoop(bool bPauseCreditCounterLoop)
+		public override void StopCreditCounterLoop(bool bPauseCreditCounterLoop)
 		{
 			if (!bPauseCreditCounterLoop)
 				payoutMusic.Stop();

@@ -288,7 +288,10 @@ namespace RENNOTIA.Foundation.Slot
 					EndCurrentBonus();
 				break;
 			case GameStates.SHOWING_PAYOUTS:
+				long iCredits = m_iCredits;
 				UpdatePayingOutState();
+				if (m_iCredits != iCredits)
+					BroadcastDashInfo();
 				if (currentWinningLines.Size() > 1 && fNow - m_fPaylineChangedTimer >= WINNING_LINE_SHOW_TIME)
 					AdvanceWinningLines();
 				break;
@@ -668,8 +671,6 @@ namespace RENNOTIA.Foundation.Slot
 				m_fPaylineChangedTimer = PhantomUtil.PhantomGetTimeMS();
 				SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(currentWinningLines, m_iCurrentWinningLineIndex, false));
 				SetAllWinningSymbolsToAnimate();
-				if (m_i64CreditsToPayout > 0)
-					PlayPayingOutSound();
 			}
 			else
 			{

@@ -55,7 +55,7 @@ namespace RENNOTIA.Foundation.Slot.AliceMadTeaParty
 		protected int m_iNumberOfReelSpinSamples = 3;
 		protected PhantomSample[] uw;
 		protected PhantomSample spinMusic;
-		protected PhantomMusicPlayer payoutMusic = new PhantomMusicPlayer();
+		protected PayoutMusic payoutMusic = new PayoutMusic();
 
 		public override void AddInitAssetBundlesMethods()
 		{

@@ -516,6 +516,16 @@ namespace RENNOTIA.Foundation.Slot.AliceMadTeaParty
 			Debug.Log("AliceMadTeaParty spin: bonus " + iAMTPBonusToTrigger + ", free spins " + bGoingToTriggerFreeSpins + ", super mad respin " + bGoingToTriggerSuperMadRespin);
 		}
 
+		/// <summary>
+		/// The count-up starts with its payout sound, which sets how long it runs.
+		/// </summary>
+		public override void StartCountup()
+		{
+			base.StartCountup();
+			if (m_i64CreditsToPayout > 0)
+				PlayPayingOutSound();
+		}
+
 		//==========================================================================
 		// Pick bonuses
 
