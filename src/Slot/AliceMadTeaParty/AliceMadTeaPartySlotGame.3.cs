@@ -1068,8 +1068,8 @@ namespace RENNOTIA.Foundation.Slot.AliceMadTeaParty
 				// visible rows.
 				for ( int j = 1; j < 4; ++j )
 				{
-					// Every visible symbol matching the chosen suit is flagged wild. Flags are
-					// only ever set here, never cleared.
+					// Every visible symbol matching the chosen suit is flagged wild. The flags
+					// are cleared before the next spin (ResetSpinBasedVariables).
 					if ( GetSymbolImageIndex( i, j ) == GetSymbolEquivalent( pList_QueenCardSuit[iQueenCardSelectionTracker] ) )
 					{
 						bQueenWildOverlayPositions[i][j] = true;
