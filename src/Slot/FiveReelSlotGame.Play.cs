@@ -145,7 +145,7 @@ namespace RENNOTIA.Foundation.Slot
 			}
 			if (iSymbolPay <= 0)
 				return;
-			wli.creditsWon = iSymbolPay * m_iBetPerLine * GetMultiplierForPayline(payline);
+			wli.creditsWon = iSymbolPay * m_iBetPerLine * GetMultiplierForPayline(payline) * GetMultiplierForPayout();
 			wli.text = GetLinePayText(payline + 1, wli.creditsWon);
 			AddWinningLine(wli);
 		}

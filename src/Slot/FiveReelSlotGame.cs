@@ -189,46 +189,6 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// Pays a payline's leftmost run: the symbol and the wilds standing in for it, or the
-		/// leading wilds on their own when they pay more; times the payout multipliers.
-		/// </summary>
-		public override void SetPaylinePayout(PhantomArrayList<int> paylineSymbols, int payline)
-		{
-			int iLineSymbol = paylineSymbols[0];
-			int iCount = 1;
-			int iWildCount = SymbolIsWild(iLineSymbol) ? 1 : 0;
-			for (int i = 1; i < paylineSymbols.Size(); i++)
-			{
-				int iSymbol = paylineSymbols[i];
-				if (SymbolIsWild(iLineSymbol) && !SymbolIsWild(iSymbol) && WildsCountForSymbol(iSymbol))
-					iLineSymbol = iSymbol;
-				else if (iSymbol != iLineSymbol && !(SymbolIsWild(iSymbol) && WildsCountForSymbol(iLineSymbol)))
-					break;
-				if (iWildCount == i && SymbolIsWild(iSymbol))
-					iWildCount++;
-				iCount++;
-			}
-			long iPay = SymbolIsWild(iLineSymbol) ? 0 : GetSymbolPayout(iLineSymbol, iCount);
-			long iWildPay = iWildCount > 0 ? GetSymbolPayout(GetWildSymbol(), iWildCount) : 0;
-			if (iWildPay > iPay)
-			{
-				iLineSymbol = GetWildSymbol();
-				iCount = iWildCount;
-				iPay = iWildPay;
-			}
-			if (iPay <= 0)
-				return;
-			WinningLineInfo wli = new WinningLineInfo();
-			wli.paylineIndex = payline;
-			wli.AddWinningSymbol(iLineSymbol);
-			wli.winningSymbolCount = iCount;
-			wli.creditsWon = iPay * m_iBetPerLine * GetMultiplierForPayline(payline) * GetMultiplierForPayout() * m_iPowerMultiplier;
-			wli.payboxColor = SlotUtilityFunctions.GetPaylineColor(payline, m_eSlotType, m_iNumberOfPaylines);
-			wli.text = GetLinePayText(payline + 1, wli.creditsWon);
-			AddWinningLine(wli);
-		}
-
-		/// <summary>
 		/// Pays the scatter symbol anywhere in view: its pay for the count times the total bet.
 		/// </summary>
 		public override void SetScatterPayout()

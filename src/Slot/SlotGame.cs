@@ -14,9 +14,9 @@ namespace RENNOTIA.Foundation.Slot
 	{
 		public static bool CONFIG_usingCredits = true;
 		/// <summary>
-		/// A play press while the reels spin stops them at once.
+		/// Whether a play press while the reels spin stops them at once.
 		/// </summary>
-		public static bool CONFIG_enableSkillStops = true;
+		public static bool CONFIG_enableSkillStops = false;
 
 		/// <summary>
 		/// Time each winning line is shown before the next one (ms).

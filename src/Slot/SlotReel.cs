@@ -30,7 +30,7 @@ namespace RENNOTIA.Foundation.Slot
 		public bool bAlwaysAdjustWhenStopping;
 		public bool bSpinning;
 		/// <summary>
-		/// A spinning reel lands only while this is set (SpinReel clears it; the game sets it).
+		/// A spinning reel lands only while this is set (games that hold reels back clear it).
 		/// </summary>
 		public bool bOKToStopSpinning = true;
 		public float fSpinPixelsPerSecond;
@@ -135,7 +135,6 @@ namespace RENNOTIA.Foundation.Slot
 			m_fSpinStopTime = fStartTime + fDuration;
 			m_iTargetStop = stop;
 			bSpinning = true;
-			bOKToStopSpinning = false;
 		}
 
 		public void StartSlowDown()

@@ -86,14 +86,6 @@ namespace RENNOTIA.Foundation.Slot
 			return new PhantomPoint(REEL_PLATE_MID_X, REEL_PLATE_MID_Y);
 		}
 
-		/// <summary>
-		/// Rows a stopping reel is set on past its final stop; these reels land on it.
-		/// </summary>
-		public static int GetSlotAdjustCount(SlotTypes eSlotType)
-		{
-			return 0;
-		}
-
 		public static int GetSlotRowCount(SlotTypes eSlotType)
 		{
 			if (eSlotType == SlotTypes.OBDEREL_5X4)

@@ -361,13 +361,15 @@ namespace RENNOTIA.Foundation.Slot.AliceMadTeaParty
 		// Spins
 
 		/// <summary>
-		/// Clears what the last spin's features left on the reels.
+		/// Clears what the last spin's features left on the reels, and holds every reel until
+		/// UpdateOKToStopSpinningReels lets it land.
 		/// </summary>
 		public override void ResetSpinBasedVariables()
 		{
 			base.ResetSpinBasedVariables();
 			for (int i = 0; i < 5; i++)
 			{
+				slotReels[i].SetOKToStopSpinning(false);
 				bAWFullReelWildLocations[i] = false;
 				System.Array.Clear(bCatWildPositionTrackers[i], 0, SlotReel.ROW_COUNT);
 				System.Array.Clear(bQueenWildOverlayPositions[i], 0, SlotReel.ROW_COUNT);
