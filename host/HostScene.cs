@@ -17,7 +17,7 @@ namespace Host
 		{
 			// games register here
 			{ "AfterShock", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.AfterShock.AfterShockGameController>() },
-			{ "AliceMadTeaParty", go => go.AddComponent<RENNOTIA.Foundation.Slot.AliceMadTeaParty.SDSlotAliceMadTeaPartyGameController>() },
+			{ "AliceMadTeaParty", go => go.AddComponent<RENNOTIA.Foundation.Slot.AliceMadTeaParty.AliceMadTeaPartySlotGame>().Init() },
 			{ "SuperJackpotParty", go => go.AddComponent<RENNOTIA.Foundation.Slot.SuperJackpotParty.SDSlotSuperJackpotPartyGameController>() },
 			{ "Kiss", go => go.AddComponent<RENNOTIA.Foundation.Slot.Kiss.ColossalKissSlotGame>().Init() },
 			{ "ColossalWonderland", go => go.AddComponent<RENNOTIA.Foundation.Slot.ColossalWonderland.SDSlotColossalWonderlandGameController>() },
