@@ -18,6 +18,8 @@ namespace Host
 			// games register here
 			{ "AfterShock", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.AfterShock.AfterShockGameController>() },
 			{ "AliceMadTeaParty", go => go.AddComponent<RENNOTIA.Foundation.Slot.AliceMadTeaParty.AliceMadTeaPartySlotGame>().Init() },
+			{ "AlohaIsland", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.Velranex.AlohaIsland.AlohaIslandSlotGame>() },
+			{ "LadyOfEgypt", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.SpeedSpins.LadyOfEgypt.LadyOfEgyptSlotGame>() },
 			{ "SuperJackpotParty", go => go.AddComponent<RENNOTIA.Foundation.Slot.SuperJackpotParty.SDSlotSuperJackpotPartyGameController>() },
 			{ "Kiss", go => go.AddComponent<RENNOTIA.Foundation.Slot.Kiss.ColossalKissSlotGame>().Init() },
 			{ "ColossalWonderland", go => go.AddComponent<RENNOTIA.Foundation.Slot.ColossalWonderland.SDSlotColossalWonderlandGameController>() },

@@ -153,6 +153,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			return GetPayForPayline(combos, iPayline);
 		}
 
+		/// <summary>
+		/// How many symbols from the left made the pay of a line: the longest matched combo paying
+		/// it; all of them when no combo pays it (a pay the model computes otherwise).
+		/// </summary>
+		public int GetWinningSymbolCount(int[] iSymbols, long lPay)
+		{
+			int iCount = 0;
+			for (int i = 0; i < m_LinePayCombos.Size(); i++)
+			{
+				int[][] combo = m_LinePayCombos.At(i);
+				if (palLinePayValues.At(i) == lPay && combo.Length > iCount && ComboMatches(combo, iSymbols))
+					iCount = combo.Length;
+			}
+			return iCount > 0 ? iCount : iSymbols.Length;
+		}
+
 		static bool ComboMatches(int[][] combo, int[] iSymbols)
 		{
 			for (int iReel = 0; iReel < combo.Length; iReel++)

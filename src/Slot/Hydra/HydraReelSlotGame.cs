@@ -169,7 +169,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 					continue;
 				WinningLineInfo wli = new WinningLineInfo();
 				wli.paylineIndex = iPayline;
-				wli.winningSymbolCount = m_iNumberOfReels;
+				wli.winningSymbolCount = mathModel.GetWinningSymbolCount(symbols, lPay);
 				wli.creditsWon = lPay * m_iBetPerLine;
 				wli.text = GetLinePayText(iPayline + 1, wli.creditsWon);
 				for (int iReel = 0; iReel < m_iNumberOfReels; iReel++)

@@ -171,9 +171,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.SpeedSpins.LadyOfEgypt
 			pAnims_Large [LadyOfEgyptSlotEnums.SYMBOL_KING] = new AnimatingTileMap (pTileMap_MainStaticLargeSymbols, null, 8, 0, 0, 16f);
 			pAnims_Large [LadyOfEgyptSlotEnums.SYMBOL_QUEEN] = new AnimatingTileMap (pTileMap_MainStaticLargeSymbols, null, 9, 0, 0, 16f);
 			pAnims_Large [LadyOfEgyptSlotEnums.SYMBOL_JACK] = new AnimatingTileMap (pTileMap_MainStaticLargeSymbols, null, 10, 0, 0, 16f);
-			// Bonus points at tile 0 of the large map, which is the large wild, not its own large
-			// tile at 11.
-			pAnims_Large [LadyOfEgyptSlotEnums.SYMBOL_BONUS] = new AnimatingTileMap (pTileMap_MainStaticLargeSymbols, null, 0, 0, 0, 16f);
+			pAnims_Large [LadyOfEgyptSlotEnums.SYMBOL_BONUS] = new AnimatingTileMap (pTileMap_MainStaticLargeSymbols, null, 11, 0, 0, 16f);
 
 			// SYMBOL HITS
 			pAnim_BonusLanding = new AnimatingTileMap(pTileMap_BonusSymbolHit, 0, 7, 16f, false);

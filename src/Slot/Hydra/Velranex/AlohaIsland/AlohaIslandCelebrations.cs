@@ -557,7 +557,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AlohaIsland
 			// stopping early skips it.
 			if((pTrailingSample != null) && (!m_Accumulator_winAmount.IsAdjusting()))
 			{
-				pTrailingSample.PlayAfterDelay(un, 75f);
+				pTrailingSample.PlayAfterDelay(pSprite_BigWinZoom, 75f);
 			}
 		}
 
@@ -576,7 +576,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AlohaIsland
 			return pData_Celebrations[iCurrentCelebrationLevel].GetCountupDuration();
 		}
 
-		protected override void HandleSlotPaidOut(int gameType, long credits, long betAmount, SlotMachineDenominations denom, bool bDreamWorld, bool bDoingFreeSpins, bool bPaidForSpin)
+		protected override void HandleSlotPaidOut(int gameType, long credits, long betAmount, Denominations denom, bool bDreamWorld, bool bDoingFreeSpins, bool bPaidForSpin)
 		{
 			// A forced level above zero overrides the payout-based level. It has to be set before
 			// the celebrations read iCurrentCelebrationLevel below.

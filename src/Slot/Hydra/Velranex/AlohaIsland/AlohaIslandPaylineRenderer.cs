@@ -112,7 +112,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AlohaIsland
 			}
 		}
 
-		protected virtual void AddPaylineSymbolWing(PhantomArrayList<PhantomArrayList<PhantomPoint>> ppPositions, PhantomArrayList<PhantomArrayList<PhantomPoint>> ppExtracts, float xScale, float yScale, PhantomArrayList<HydraSymbol> symbolList, int winningSymbolCount, bool rightSide)
+		protected override void AddPaylineSymbolWing(PhantomArrayList<PhantomArrayList<PhantomPoint>> ppPositions, PhantomArrayList<PhantomArrayList<PhantomPoint>> ppExtracts, float xScale, float yScale, PhantomArrayList<HydraSymbol> symbolList, int winningSymbolCount, bool rightSide)
 		{
 			// The wing runs from the outermost symbol to the edge of that symbol: the right half
 			// of the last symbol, or the left half of the first.
@@ -120,9 +120,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.AlohaIsland
 
 			HydraSymbol pSymbol_OuterWingSymbol = symbolList.At(iOuterWingSymbolIndex);
 
-			PhantomPoint oStartPos = pSymbol_OuterWingSymbol.GetMidPosition();
+			PhantomPoint oStartPos = pSymbol_OuterWingSymbol.GetMidPosition().Clone();
 
-			PhantomPoint oEndPos_Line = oStartPos;
+			PhantomPoint oEndPos_Line = oStartPos.Clone();
 			if(rightSide)
 			{
 				oEndPos_Line.x += (pSymbol_OuterWingSymbol.GetSymbolWidth() * 0.5f);
