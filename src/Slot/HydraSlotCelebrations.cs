@@ -69,14 +69,16 @@ namespace RENNOTIA.Foundation.Slot
 		// Payouts
 
 		/// <summary>
-		/// A paid spin starts a new win on the accumulator; free spins add to it.
+		/// A paid spin starts a new win on the accumulator; free spins add to it. Only a win
+		/// celebrates, so the level stays that of the last win.
 		/// </summary>
 		void HandlePayoutEvent(SlotEvent se)
 		{
 			SlotEventPayout payout = (SlotEventPayout)se;
 			if (payout.paid)
 				m_Accumulator_winAmount.Reset();
-			HandleSlotPaidOut(0, payout.winAmount, payout.lineBet, (Denominations)payout.denomination, payout.dreamWorld, payout.freeSpins, payout.paid);
+			if (payout.winAmount > 0)
+				HandleSlotPaidOut(0, payout.winAmount, payout.lineBet, (Denominations)payout.denomination, payout.dreamWorld, payout.freeSpins, payout.paid);
 		}
 
 		protected virtual void HandleSlotPaidOut(int gameType, long credits, long betAmount, Denominations denom, bool bDreamWorld, bool bDoingFreeSpins, bool bPaidForSpin)
@@ -94,7 +96,8 @@ namespace RENNOTIA.Foundation.Slot
 
 		/// <summary>
 		/// The level of a win: 0 for none, else the highest level whose threshold the win over the
-		/// bet reaches, counting up from level 1 and stopping at the first it doesn't.
+		/// bet reaches, counting up from level 1 and stopping at the first it doesn't (or whose
+		/// threshold is not above the one before: the levels end there).
 		/// </summary>
 		public int GetPayoutThreshold(long betAmount, long credits)
 		{
@@ -102,7 +105,7 @@ namespace RENNOTIA.Foundation.Slot
 				return 0;
 			float fRatio = (float)credits / betAmount;
 			int iLevel = 0;
-			while (iLevel + 1 < fThresholds.Length && fRatio >= fThresholds[iLevel + 1])
+			while (iLevel + 1 < fThresholds.Length && fThresholds[iLevel + 1] > fThresholds[iLevel] && fRatio >= fThresholds[iLevel + 1])
 				iLevel++;
 			return iLevel;
 		}
