@@ -27,6 +27,7 @@ namespace Host
 			{ "Plataea", go => go.AddComponent<RENNOTIA.Foundation.Slot.Plataea.SDSlotPlataeaGameController>() },
 			{ "LadyOfAthens", go => go.AddComponent<RENNOTIA.Foundation.Slot.LadyOfAthens.SDSlotLadyOfAthensGameController>() },
 			{ "ReelsOfDublin", go => go.AddComponent<RENNOTIA.Foundation.Slot.ReelsOfDublin.SDSlotReelsOfDublinGameController>() },
+			{ "CrystalForest", go => go.AddComponent<RENNOTIA.Foundation.Slot.CrystalForest.CrystalForestSlotGame>().Init() },
 		};
 
 		public static IEnumerable<string> GameNames { get { return games.Keys; } }
@@ -63,7 +64,9 @@ namespace Host
 				return false;
 			ParentObject = new GameObject("ParentObject");
 			build(ParentObject);
-			BuildTopBar();
+			// The top bar installs itself on the game's controller; a game without one plays alone.
+			if (ParentObject.GetComponent(typeof(RENNOTIA.Foundation.Slot.ISGSlotGameController)) != null)
+				BuildTopBar();
 			EngineLoop.Step();
 			return true;
 		}

@@ -12,6 +12,7 @@ namespace RENNOTIA.Foundation.Slot
 		public float fTimeToShowTriggered;
 		public float fTimeToTransitionOutOf;
 		public bool bNeedsToShowPaylineInfo;
+		public int iFreeSpinCount;
 		public WinningLineInfo line = new WinningLineInfo();
 	}
 }

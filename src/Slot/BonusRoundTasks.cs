@@ -5,6 +5,10 @@ namespace RENNOTIA.Foundation.Slot
 	/// </summary>
 	public enum BonusRoundTasks
 	{
-		BONUS
+		BONUS,
+		/// <summary>
+		/// Awards BonusInformation.iFreeSpinCount free spins when it ends.
+		/// </summary>
+		FREE_SPINS
 	}
 }

@@ -8,10 +8,6 @@ namespace RENNOTIA.Foundation.Slot
 	/// </summary>
 	public abstract partial class FiveReelSlotGame
 	{
-		/// <summary>
-		/// Free spins still to play.
-		/// </summary>
-		public int m_iNumberOfFreeSpins;
 		bool m_bFreeSpinReelsSet;
 		/// <summary>
 		/// Set while the reels respin; the spin's win is still owed and pays with the respin's.
@@ -159,7 +155,7 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			bool bFreeSpin = m_bDoingFreeSpins;
 			base.StartCountup();
-			if (bFreeSpin)
+			if (bFreeSpin && !m_bFreeSpinsTriggered)
 				m_i64FreeSpinWinAmount += GetTotalWinAmount();
 			if (!m_bDoingRespin && ShouldRespin())
 			{
@@ -177,7 +173,7 @@ namespace RENNOTIA.Foundation.Slot
 			}
 			m_iNumberOfFreeSpins += GetNumberOfRetriggerFreeSpins(nScatters);
 			if (m_iNumberOfFreeSpins <= 0)
-				m_bDoingFreeSpins = false;
+				TransitionOutOfFreeSpins();
 		}
 	}
 }

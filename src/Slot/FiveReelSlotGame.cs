@@ -14,6 +14,18 @@ namespace RENNOTIA.Foundation.Slot
 		public PhantomSprite fiveOfAKindSprite;
 		public PaylineRenderer paylineRenderer = new PaylineRenderer();
 		public SymbolHighlighter highlighter = new SymbolHighlighter();
+		public static int CONFIG_defaultBetPerLine = 1;
+		public PhantomTexture reelPlateDrawable;
+		public PhantomTexture freeSpinReelPlateDrawable;
+		/// <summary>
+		/// The reels as SetSavedReels kept them.
+		/// </summary>
+		public SlotReel[] m_SavedReels;
+
+		public virtual void InitPaylineRenderer()
+		{
+			paylineRenderer = new PaylineRenderer();
+		}
 
 		public override void InitPhantomSprites()
 		{
@@ -96,6 +108,44 @@ namespace RENNOTIA.Foundation.Slot
 			}
 		}
 
+		public override void SetSavedReels()
+		{
+			m_SavedReels = new SlotReel[m_iNumberOfReels];
+			for (int iReel = 0; iReel < m_iNumberOfReels; iReel++)
+			{
+				m_SavedReels[iReel] = new SlotReel(this, iReel);
+				CopyReel(slotReels[iReel], m_SavedReels[iReel]);
+			}
+		}
+
+		public override void RestoreSavedReels()
+		{
+			if (m_SavedReels == null)
+				return;
+			for (int iReel = 0; iReel < m_iNumberOfReels; iReel++)
+				CopyReel(m_SavedReels[iReel], slotReels[iReel]);
+		}
+
+		/// <summary>
+		/// Strip, stop and the symbols shown (a cascade changes them without moving the stop).
+		/// </summary>
+		static void CopyReel(SlotReel from, SlotReel to)
+		{
+			to.InitReelStrip(from.reelStrip, from.iMaxReelStop);
+			to.SetReelPosition(from.iReelPosition);
+			System.Array.Copy(from.slotSymbolTypes, to.slotSymbolTypes, SlotReel.ROW_COUNT);
+		}
+
+		public void SetReelsToFadeIn(float fFadeLength)
+		{
+			for (int iReel = 0; iReel < m_iNumberOfReels; iReel++)
+			{
+				slotReels[iReel].iFadeState = ReelFadeStates.FADE_IN;
+				slotReels[iReel].fFadeTimer = PhantomUtil.PhantomGetTimeMS();
+				slotReels[iReel].fFadeLength = fFadeLength;
+			}
+		}
+
 		public override bool AllReelsStopped()
 		{
 			for (int iReel = 0; iReel < m_iNumberOfReels; iReel++)
@@ -135,6 +185,41 @@ namespace RENNOTIA.Foundation.Slot
 			for (int iReel = 0; iReel < m_iNumberOfReels; iReel++)
 				iCount += GetNumberOfSymbolsOnReel(iReel, symbol, false);
 			return iCount;
+		}
+
+		/// <summary>
+		/// The sprite tile that shows the symbol at reel, row while the reels cascade.
+		/// </summary>
+		public virtual int GetCascadeSymbolTile(int reel, int row)
+		{
+			return GetSymbolImageIndex(reel, row);
+		}
+
+		/// <summary>
+		/// Whether a winning line takes in the spot: a payline's winning run (or, with
+		/// bWinningSymbolsOnly false, any spot of its shape), or a marked symbol.
+		/// </summary>
+		public bool DoesAWinningPaylineTouchSymbolSpot(int reel, int row, bool bWinningSymbolsOnly)
+		{
+			for (int i = 0; i < currentWinningLines.Size(); i++)
+			{
+				WinningLineInfo wli = currentWinningLines[i];
+				if (wli.paylineIndex >= 0 && SlotUtilityFunctions.GetPaylineShape(wli.paylineIndex, m_eSlotType).paylineIndexes[reel] == row
+					&& (!bWinningSymbolsOnly || reel < wli.winningSymbolCount))
+					return true;
+				for (int j = 0; j < wli.symbolsOfInterest.Size(); j++)
+				{
+					if (wli.symbolsOfInterest[j].reel == reel && wli.symbolsOfInterest[j].row == row)
+						return true;
+				}
+			}
+			return false;
+		}
+
+		public void SetTriggeredBonusSymbolsToAnimate(WinningLineInfo line)
+		{
+			for (int i = 0; i < line.symbolsOfInterest.Size(); i++)
+				slotReels[line.symbolsOfInterest[i].reel].SetSymbolToAnimate(line.symbolsOfInterest[i].row);
 		}
 
 		public virtual bool SymbolAnimatesOnSecondLayer(int symbol)

@@ -12,8 +12,6 @@ namespace RENNOTIA.Foundation.Slot
 		public static bool CONFIG_NeedToDisplayMenuButtons = true;
 		public static readonly PhantomPoint MENU_BUTTON_MID = new PhantomPoint(0.1f, 0.8611111f);
 
-		public PhantomButton menuButton;
-
 		public override void InitPreAssetVariables()
 		{
 			base.InitPreAssetVariables();

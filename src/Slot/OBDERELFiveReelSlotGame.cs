@@ -29,6 +29,27 @@ namespace RENNOTIA.Foundation.Slot
 		public PhantomButton obderelMaxBetButton;
 		public PhantomButton obderelRepeatBetButton;
 		public PhantomButton obderelPlayButton;
+		// The cabinet's other buttons: denomination (ur), menu, bet down and up, and the win
+		// meter's credits or cash toggle.
+		public OBDERELBigDashboardButton ur;
+		public PhantomButton menuButton;
+		public OBDERELSmallDashboardButton decreaseBetButton;
+		public OBDERELSmallDashboardButton increaseBetButton;
+		public PhantomButton winAreaCreditsOrCashToggleButton;
+		public PhantomRect winAreaCashCreditsToggleRect = new PhantomRect(0.6f, 0.65f, 0.2f, 0.08f);
+		/// <summary>
+		/// The cabinet's button art, one atlas; buttons draw regions of it.
+		/// </summary>
+		public PhantomTexture obderelAtlas;
+		public PhantomSample mousePressSample;
+		public PhantomSample mouseReleaseSample;
+		public PhantomSample mouseOverSample;
+		public static bool drawDenom = false;
+		public static bool denomFixedAtOneCent = true;
+		/// <summary>
+		/// Set while the game takes no dashboard input.
+		/// </summary>
+		public bool bInputDisabled;
 
 		public PhantomFont obderelDashboardCreditsFont;
 		public PhantomFont payInfoFont;
@@ -36,6 +57,14 @@ namespace RENNOTIA.Foundation.Slot
 		public PhantomText lineBetText;
 		public PhantomText linesPlayedText;
 		public PhantomText obderelMessageCenterText;
+		public PhantomText bigWinText;
+		public PhantomText creditsText;
+		public PhantomText winText;
+		// The pay boxes drawn round a winning symbol.
+		public Texture2D obderelInnerPayboxTexture;
+		public Texture2D obderelOuterPayboxTexture;
+		public PhantomTexture obderelInnerPaybox;
+		public PhantomTexture obderelOuterPaybox;
 
 		// Pay charts: eight pages and a panel with previous, return and next buttons.
 		public PhantomTexture payglass1Drawable;
@@ -61,6 +90,16 @@ namespace RENNOTIA.Foundation.Slot
 		public PhantomRect paychartNextButtonMODrawRect;
 		public PhantomRect paychartNextButtonDisabledDrawRect;
 		public PhantomRect paychartNextButtonMOUVRect = new PhantomRect(0, 0, 1, 1);
+		public PhantomRect paychartPrevButtonEnabledDrawRect;
+		public PhantomRect paychartReturnButtonEnabledDrawRect;
+		public PhantomRect paychartNextButtonEnabledDrawRect;
+		public PhantomRect paychartPrevButtonDisabledUVRect = new PhantomRect(0, 0, 1, 1);
+		public PhantomRect paychartReturnButtonDisabledUVRect = new PhantomRect(0, 0, 1, 1);
+		public PhantomRect paychartNextButtonDisabledUVRect = new PhantomRect(0, 0, 1, 1);
+		/// <summary>
+		/// Where the pay chart pages are drawn.
+		/// </summary>
+		public PhantomRect paychartDrawRect;
 		/// <summary>
 		/// Hit regions of the pay chart previous, return and next buttons.
 		/// </summary>
@@ -86,6 +125,27 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			base.InitPhantomTextures();
 			paychartButtonPanelDrawable = new PhantomTexture(new Texture2D(256, 32));
+			obderelAtlas = new PhantomTexture(new Texture2D(512, 512));
+			obderelInnerPayboxTexture = new Texture2D(136, 114);
+			obderelOuterPayboxTexture = new Texture2D(136, 114);
+		}
+
+		public override void InitPhantomFonts()
+		{
+			base.InitPhantomFonts();
+			obderelDashboardCreditsFont = new PhantomFont();
+			payInfoFont = new PhantomFont();
+		}
+
+		/// <summary>
+		/// The big-win, credits and win meter texts; games set their fonts and places.
+		/// </summary>
+		public override void InitPhantomTexts()
+		{
+			base.InitPhantomTexts();
+			bigWinText = new PhantomText(payInfoFont);
+			creditsText = new PhantomText(obderelDashboardCreditsFont);
+			winText = new PhantomText(obderelDashboardCreditsFont);
 		}
 
 		public override void InitButtons()
@@ -122,6 +182,11 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			if (m_eRenderState != RenderStates.SHOWING_NO_BONUS)
 				return;
+			UpdateButtons();
+		}
+
+		public virtual void UpdateButtons()
+		{
 			collectButton.Update();
 			linesPlayedPlusButton.Update();
 			linesPlayedMinusButton.Update();
@@ -130,6 +195,86 @@ namespace RENNOTIA.Foundation.Slot
 			obderelMaxBetButton.Update();
 			obderelRepeatBetButton.Update();
 			obderelPlayButton.Update();
+		}
+
+		/// <summary>
+		/// Buttons a game puts on its reel plate; they update after the dashboard's.
+		/// </summary>
+		public virtual void UpdateReelPlateButtons()
+		{
+		}
+
+		/// <summary>
+		/// Enables or disables the spin and bet buttons.
+		/// </summary>
+		protected virtual void SetCaseButtonsEnabled(bool bEnabled)
+		{
+			obderelMaxBetButton.SetEnabled(bEnabled);
+			obderelRepeatBetButton.SetEnabled(bEnabled);
+			obderelPlayButton.SetEnabled(bEnabled);
+		}
+
+		//==========================================================================
+		// Button handlers
+
+		/// <summary>
+		/// Steps to the next denomination (back to the first after the last).
+		/// </summary>
+		public void HandleDenomButton(ButtonEvent e)
+		{
+			if (!CanChangeBet())
+				return;
+			Denominations[] denoms = (Denominations[])System.Enum.GetValues(typeof(Denominations));
+			m_eCurrentDenomination = denoms[(System.Array.IndexOf(denoms, m_eCurrentDenomination) + 1) % denoms.Length];
+			BroadcastDashInfo();
+		}
+
+		public void HandleCashOutButtonEvent(ButtonEvent e)
+		{
+			SlotEventDispatcher.Broadcast(new SlotEventDoCashout());
+		}
+
+		public void HandleBetPerLineMinusButtonEvent(ButtonEvent e)
+		{
+			DoBetOneLessCreditPerLine();
+		}
+
+		public void HandleBetPerLineButtonEvent(ButtonEvent e)
+		{
+			DoBetOneMoreCreditPerLine();
+		}
+
+		public void HandleDecreaseBetButton(ButtonEvent e)
+		{
+			DoBetOneLessCreditPerLine();
+		}
+
+		public void HandleIncreaseBetButton(ButtonEvent e)
+		{
+			DoBetOneMoreCreditPerLine();
+		}
+
+		public void HandleMenuButton(ButtonEvent e)
+		{
+			FireAction(m_eRenderState == RenderStates.SHOWING_PAYCHARTS ? SlotActions.CLOSE_PAYCHARTS : SlotActions.SHOW_PAYCHART);
+		}
+
+		public void HandlePlayRepeatBetButtonEvent(ButtonEvent e)
+		{
+			FireAction(SlotActions.PLAY_REPEAT_BET);
+		}
+
+		public void HandleMaxBetButtonEvent(ButtonEvent e)
+		{
+			FireAction(SlotActions.MAX_BET);
+		}
+
+		/// <summary>
+		/// The win meter shows credits or cash.
+		/// </summary>
+		public void HandleCreditsOrCashButtonEvent(ButtonEvent e)
+		{
+			CONFIG_usingCredits = !CONFIG_usingCredits;
 		}
 
 		public virtual void SetMessageText(string text, PhantomColor color)

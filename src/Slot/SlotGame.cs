@@ -26,6 +26,10 @@ namespace RENNOTIA.Foundation.Slot
 		/// The count-up pays this share of what is left each frame (at least one credit).
 		/// </summary>
 		protected const long COUNTUP_DIVISOR = 20;
+		/// <summary>
+		/// Pause between one free spin's pay and the next free spin (ms).
+		/// </summary>
+		protected const float FREE_SPIN_DELAY = 1000.0f;
 
 		//==========================================================================
 		// Bets and credits
@@ -64,6 +68,18 @@ namespace RENNOTIA.Foundation.Slot
 		public int[] iCheatSymbols = new int[5];
 		public int m_iCurrentPaychartIndex;
 		public const int PAYCHART_COUNT = 8;
+		public int m_iNumberOfPaycharts = PAYCHART_COUNT;
+		/// <summary>
+		/// Symbols the game animates (its animatingSymbols are made for this many ids).
+		/// </summary>
+		public int animatingSymbolCount;
+		public int m_iNumberOfSmallPaySounds;
+		public int m_iNumberOfNormalPayCounterLoops;
+		/// <summary>
+		/// Version-control keyword text of the game's file; GetLastRevInfo reads the revision
+		/// out of it.
+		/// </summary>
+		protected string revKeywordSubstitionIdString = string.Empty;
 
 		//==========================================================================
 		// Payouts
@@ -91,6 +107,22 @@ namespace RENNOTIA.Foundation.Slot
 		public float bigWinTimer;
 		public bool bigWinSoundDone;
 		public PhantomSample bigWinSound;
+
+		//==========================================================================
+		// Free spins: the spins still to play, the round's win (the tally) and which bonus
+		// awarded them. m_bFreeSpinsTriggered holds a round a bonus has won but not started yet;
+		// m_bTransitioningOutOfFreeSpins is set while the round's end shows.
+
+		/// <summary>
+		/// Free spins still to play.
+		/// </summary>
+		public int m_iNumberOfFreeSpins;
+		public int m_iLastFreeSpinsID;
+		public bool m_bFreeSpinsTriggered;
+		public bool m_bTransitioningOutOfFreeSpins;
+		public int m_iFreeSpinRoundsPlayed;
+		public PhantomSample m_pSampleFreeSpinMusic;
+		public PhantomSample spinMusic;
 		public bool bShowingWinAnimation;
 		public bool bWinAnimFirstLoop;
 		public int currentWinAnimFrame;
@@ -106,6 +138,10 @@ namespace RENNOTIA.Foundation.Slot
 
 		protected PhantomArrayList<BonusInformation> m_BonusQueue = new PhantomArrayList<BonusInformation>();
 		protected BonusInformation m_CurrentBonus;
+		/// <summary>
+		/// The bonus being triggered, played or left is its last entry.
+		/// </summary>
+		protected PhantomArrayList<BonusInformation> m_CurrentBonusStack = new PhantomArrayList<BonusInformation>();
 
 		//==========================================================================
 		// Sessions and sounds
@@ -124,7 +160,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// Coroutines run one after another before the init hooks (asset loading).
 		/// </summary>
-		public List<IEnumerator> InitCoroutineQueue = new List<IEnumerator>();
+		public InitCoroutineList InitCoroutineQueue = new InitCoroutineList();
 
 		//==========================================================================
 		// Start-up
@@ -135,6 +171,8 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public virtual void Init()
 		{
+			InitRevInfo();
+			InitMathModel();
 			AddInitAssetBundlesMethods();
 			StartCoroutine(InitCoroutine());
 		}
@@ -171,6 +209,26 @@ namespace RENNOTIA.Foundation.Slot
 			m_eGameState = GameStates.PLACING_BETS;
 			m_bInitialized = true;
 			BroadcastDashInfo();
+		}
+
+		protected virtual void InitRevInfo()
+		{
+		}
+
+		/// <summary>
+		/// The revision out of revKeywordSubstitionIdString ("$Id: file rev date ... $").
+		/// </summary>
+		public string GetLastRevInfo()
+		{
+			string[] words = revKeywordSubstitionIdString.Split(' ');
+			return words.Length > 2 ? words[2] : string.Empty;
+		}
+
+		/// <summary>
+		/// Games with a math model hand it their symbol ids here, before the assets load.
+		/// </summary>
+		public virtual void InitMathModel()
+		{
 		}
 
 		public virtual void InitPreAssetVariables()
@@ -247,7 +305,7 @@ namespace RENNOTIA.Foundation.Slot
 				return;
 			HandleInput();
 			UpdateGame();
-			RenderGame();
+			Draw();
 		}
 
 		public virtual void HandleInput()
@@ -269,6 +327,8 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void UpdateGame()
 		{
 			float fNow = PhantomUtil.PhantomGetTimeMS();
+			if (m_bFreeSpinsTriggered && (m_eGameState == GameStates.PLACING_BETS || m_eGameState == GameStates.SHOWING_PAYOUTS))
+				UpdateFreeSpins(fNow);
 			switch (m_eGameState)
 			{
 			case GameStates.SPINNING_REELS:
@@ -277,8 +337,7 @@ namespace RENNOTIA.Foundation.Slot
 					HandleAllReelsStopped();
 				break;
 			case GameStates.SHOWING_BONUS_TRIGGERED:
-				if (fNow - m_fStateUpdateTimer >= m_CurrentBonus.fTimeToShowTriggered)
-					StartCurrentBonus();
+				UpdateBonusTriggeredState();
 				break;
 			case GameStates.DOING_BONUS:
 				UpdateBonus();
@@ -295,6 +354,11 @@ namespace RENNOTIA.Foundation.Slot
 				if (currentWinningLines.Size() > 1 && fNow - m_fPaylineChangedTimer >= WINNING_LINE_SHOW_TIME)
 					AdvanceWinningLines();
 				break;
+			}
+			if (m_bTransitioningOutOfFreeSpins)
+			{
+				UpdateTransitionOutOfFreeSpinMode();
+				m_bTransitioningOutOfFreeSpins = m_bDoingFreeSpins;
 			}
 		}
 
@@ -333,6 +397,16 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			m_CurrentBonus = m_BonusQueue[0];
 			m_BonusQueue.RemoveAt(0);
+			m_CurrentBonusStack.Clear();
+			m_CurrentBonusStack.Add(m_CurrentBonus);
+			TriggerBonus();
+		}
+
+		/// <summary>
+		/// Shows the current bonus as triggered; it starts after its fTimeToShowTriggered.
+		/// </summary>
+		public virtual void TriggerBonus()
+		{
 			m_eGameState = GameStates.SHOWING_BONUS_TRIGGERED;
 			m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
 			InitBonusTriggered();
@@ -340,6 +414,12 @@ namespace RENNOTIA.Foundation.Slot
 
 		public virtual void InitBonusTriggered()
 		{
+		}
+
+		public virtual void UpdateBonusTriggeredState()
+		{
+			if (PhantomUtil.PhantomGetTimeMS() - m_fStateUpdateTimer >= m_CurrentBonus.fTimeToShowTriggered)
+				StartCurrentBonus();
 		}
 
 		/// <summary>
@@ -392,6 +472,12 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			TransitionOutOfBonus();
 			SlotEventDispatcher.Broadcast(new SlotEventBonusEnded(m_i64BonusWinAmount));
+			if (m_CurrentBonus.eTaskType == BonusRoundTasks.FREE_SPINS)
+			{
+				m_iNumberOfFreeSpins += m_CurrentBonus.iFreeSpinCount;
+				m_iLastFreeSpinsID = m_CurrentBonus.iUniqueID;
+				m_bFreeSpinsTriggered = true;
+			}
 			if (m_i64BonusWinAmount > 0)
 			{
 				WinningLineInfo wli = m_CurrentBonus.line;
@@ -401,6 +487,7 @@ namespace RENNOTIA.Foundation.Slot
 				AddWinningLine(wli);
 			}
 			m_CurrentBonus = null;
+			m_CurrentBonusStack.Clear();
 			if (m_BonusQueue.Size() > 0)
 				ShowNextBonusTriggered();
 			else
@@ -410,6 +497,74 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual void TransitionOutOfBonus()
 		{
 			m_eRenderState = RenderStates.SHOWING_NO_BONUS;
+		}
+
+		//==========================================================================
+		// Free spins
+
+		/// <summary>
+		/// A round of free spins a bonus has won starts once the spin that won it has paid and
+		/// FREE_SPIN_DELAY has passed.
+		/// </summary>
+		void UpdateFreeSpins(float fNow)
+		{
+			if (m_i64CreditsToPayout > 0 || fNow - m_fStateUpdateTimer < FREE_SPIN_DELAY)
+				return;
+			m_bFreeSpinsTriggered = false;
+			UpdateFreeSpinsTriggeredState();
+		}
+
+		/// <summary>
+		/// Starts a won round of free spins: the base game's reels are kept, and the round's tally
+		/// starts at nothing.
+		/// </summary>
+		public virtual void UpdateFreeSpinsTriggeredState()
+		{
+			SetAllSymbolsState(SymbolStates.IDLE);
+			ClearWinningLines();
+			SetSavedReels();
+			m_i64FreeSpinWinAmount = 0;
+			m_bDoingFreeSpins = true;
+			SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.FREE_SPINS_STARTED));
+			m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
+		}
+
+		/// <summary>
+		/// The last free spin is paying: the round's end shows (UpdateTransitionOutOfFreeSpinMode,
+		/// now and then each frame) until it clears m_bDoingFreeSpins.
+		/// </summary>
+		public virtual void TransitionOutOfFreeSpins()
+		{
+			m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
+			UpdateTransitionOutOfFreeSpinMode();
+			m_bTransitioningOutOfFreeSpins = m_bDoingFreeSpins;
+		}
+
+		/// <summary>
+		/// Ends the round at once; games that show its end wait here first.
+		/// </summary>
+		public virtual void UpdateTransitionOutOfFreeSpinMode()
+		{
+			m_bDoingFreeSpins = false;
+			AdjustFreeSpinStats();
+			SlotEventDispatcher.Broadcast(new SlotEventFreeSpinsEnded(m_i64FreeSpinWinAmount, (int)m_eCurrentDenomination, bDreamWorld, m_iLastFreeSpinsID));
+			CheckPayoutStatus();
+		}
+
+		public virtual void AdjustFreeSpinStats()
+		{
+			m_iFreeSpinRoundsPlayed++;
+		}
+
+		/// <summary>
+		/// Keeps the reels as they stand, to be put back by RestoreSavedReels.
+		/// </summary>
+		public virtual void SetSavedReels()
+		{
+		}
+
+		public virtual void RestoreSavedReels()
+		{
 		}
 
 		//==========================================================================
@@ -453,6 +608,9 @@ namespace RENNOTIA.Foundation.Slot
 				PayCredits(m_i64CreditsToPayout);
 				return;
 			}
+			// A round of free spins won or ending plays no spin.
+			if (m_bFreeSpinsTriggered || m_bTransitioningOutOfFreeSpins)
+				return;
 			if (PaidForSpin())
 			{
 				if (m_iCredits < GetTotalBetAmount(true))
@@ -617,6 +775,12 @@ namespace RENNOTIA.Foundation.Slot
 			currentWinningLines.Add(wli);
 		}
 
+		public void ClearWinningLines()
+		{
+			currentWinningLines.Clear();
+			m_iCurrentWinningLineIndex = -1;
+		}
+
 		/// <summary>
 		/// What the spin pays: the sum of its winning lines.
 		/// </summary>
@@ -774,10 +938,10 @@ namespace RENNOTIA.Foundation.Slot
 				m_eRenderState = RenderStates.SHOWING_PAYCHARTS;
 				break;
 			case SlotActions.SHOW_PREVIOUS_PAYCHART:
-				m_iCurrentPaychartIndex = (m_iCurrentPaychartIndex + PAYCHART_COUNT - 1) % PAYCHART_COUNT;
+				m_iCurrentPaychartIndex = (m_iCurrentPaychartIndex + m_iNumberOfPaycharts - 1) % m_iNumberOfPaycharts;
 				break;
 			case SlotActions.SHOW_NEXT_PAYCHART:
-				m_iCurrentPaychartIndex = (m_iCurrentPaychartIndex + 1) % PAYCHART_COUNT;
+				m_iCurrentPaychartIndex = (m_iCurrentPaychartIndex + 1) % m_iNumberOfPaycharts;
 				break;
 			case SlotActions.CLOSE_PAYCHARTS:
 				m_eRenderState = RenderStates.SHOWING_NO_BONUS;
@@ -874,6 +1038,8 @@ namespace RENNOTIA.Foundation.Slot
 
 		public virtual void StopFreeSpinMusic()
 		{
+			if (m_pSampleFreeSpinMusic != null)
+				m_pSampleFreeSpinMusic.Stop();
 		}
 
 		public virtual PhantomSample GetCounterLoopSFXFilename(CreditCounterLoopTypes eType)
@@ -915,6 +1081,11 @@ namespace RENNOTIA.Foundation.Slot
 
 		public virtual void RenderGame()
 		{
+		}
+
+		public virtual void Draw()
+		{
+			RenderGame();
 		}
 
 		public virtual void KillAllParticleSystems()

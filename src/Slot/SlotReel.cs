@@ -129,6 +129,24 @@ namespace RENNOTIA.Foundation.Slot
 			fCurrentYOffset = 0;
 		}
 
+		public int GetReelSymbol(int row)
+		{
+			return slotSymbolTypes[row];
+		}
+
+		/// <summary>
+		/// Shows another symbol at row without moving the stop (a cascade's refill).
+		/// </summary>
+		public void SetSymbolType(int row, int symbol)
+		{
+			slotSymbolTypes[row] = symbol;
+		}
+
+		public void SetSymbolToAnimate(int row)
+		{
+			slotSymbolAnimStates[row] = SymbolAnimStates.ANIMATING;
+		}
+
 		public void SpinReel(float fStartTime, float fDuration, int stop, ReelSpinDirections eDirection)
 		{
 			m_fSpinStartTime = fStartTime;

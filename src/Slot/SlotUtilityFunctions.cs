@@ -38,7 +38,12 @@ namespace RENNOTIA.Foundation.Slot
 			new PaylineShape(new int[] { 2, 2, 3, 2, 2 }),
 			new PaylineShape(new int[] { 1, 1, 3, 1, 1 }),
 			new PaylineShape(new int[] { 3, 3, 1, 3, 3 }),
-			new PaylineShape(new int[] { 1, 3, 3, 3, 1 })
+			new PaylineShape(new int[] { 1, 3, 3, 3, 1 }),
+			new PaylineShape(new int[] { 3, 1, 1, 1, 3 }),
+			new PaylineShape(new int[] { 2, 3, 1, 3, 2 }),
+			new PaylineShape(new int[] { 2, 1, 3, 1, 2 }),
+			new PaylineShape(new int[] { 1, 3, 1, 3, 1 }),
+			new PaylineShape(new int[] { 3, 1, 3, 1, 3 })
 		};
 
 		static readonly PaylineShape[] paylines5x4 =
@@ -129,6 +134,54 @@ namespace RENNOTIA.Foundation.Slot
 		public static PhantomColor GetPaylineColor(int payline, SlotTypes eSlotType, int numPaylines)
 		{
 			return paylineColors[payline % paylineColors.Length];
+		}
+
+		//==========================================================================
+		// OBDEREL dashboard buttons: hit and draw rect at the cabinet's button positions
+		// (OBDERELFiveReelSlotGame), and the button's looks in the cabinet atlas.
+
+		const float OBDEREL_BUTTON_W = 0.0625f;
+		const float OBDEREL_BUTTON_H = 0.0833333f;
+
+		static void GetOBDERELButtonRects(PhantomPoint mid, out PhantomRect detectRect, out PhantomRect drawRect, out PhantomRect normalUV, out PhantomRect overUV)
+		{
+			detectRect = PhantomUtil.CreateRectFromCenterCoord(mid.x, mid.y, OBDEREL_BUTTON_W, OBDEREL_BUTTON_H);
+			drawRect = PhantomUtil.CreateRectFromCenterCoord(mid.x, mid.y, OBDEREL_BUTTON_W, OBDEREL_BUTTON_H);
+			normalUV = new PhantomRect(0, 0, 1, 1);
+			overUV = new PhantomRect(0, 0, 1, 1);
+		}
+
+		public static void GetOBDERELCollectButtonRects(out PhantomRect detectRect, out PhantomRect drawRect, out PhantomRect normalUV, out PhantomRect overUV, SlotTypes eSlotType)
+		{
+			GetOBDERELButtonRects(OBDERELFiveReelSlotGame.COLLECT_BUTTON_MID, out detectRect, out drawRect, out normalUV, out overUV);
+		}
+
+		public static void GetOBDERELCreditsPerLineMinusButtonRects(out PhantomRect detectRect, out PhantomRect drawRect, out PhantomRect normalUV, out PhantomRect overUV, SlotTypes eSlotType)
+		{
+			GetOBDERELButtonRects(OBDERELFiveReelSlotGame.BET_MINUS_BUTTON_MID, out detectRect, out drawRect, out normalUV, out overUV);
+		}
+
+		public static void GetOBDERELCreditsPerLinePlusButtonRects(out PhantomRect detectRect, out PhantomRect drawRect, out PhantomRect normalUV, out PhantomRect overUV, SlotTypes eSlotType)
+		{
+			GetOBDERELButtonRects(OBDERELFiveReelSlotGame.BET_PLUS_BUTTON_MID, out detectRect, out drawRect, out normalUV, out overUV);
+		}
+
+		public static void GetOBDERELMaxBetButtonRects(out PhantomRect detectRect, out PhantomRect drawRect, out PhantomRect normalUV, out PhantomRect overUV, out PhantomRect disabledUV, SlotTypes eSlotType)
+		{
+			GetOBDERELButtonRects(OBDERELFiveReelSlotGame.MAX_BET_BUTTON_MID, out detectRect, out drawRect, out normalUV, out overUV);
+			disabledUV = new PhantomRect(0, 0, 1, 1);
+		}
+
+		public static void GetOBDERELPlayButtonRects(out PhantomRect detectRect, out PhantomRect drawRect, out PhantomRect normalUV, out PhantomRect overUV, out PhantomRect disabledUV, SlotTypes eSlotType)
+		{
+			GetOBDERELButtonRects(OBDERELFiveReelSlotGame.PLAY_BUTTON_MID, out detectRect, out drawRect, out normalUV, out overUV);
+			disabledUV = new PhantomRect(0, 0, 1, 1);
+		}
+
+		public static void GetOBDERELRepeatBetButtonRects(out PhantomRect detectRect, out PhantomRect drawRect, out PhantomRect normalUV, out PhantomRect overUV, out PhantomRect disabledUV, SlotTypes eSlotType)
+		{
+			GetOBDERELButtonRects(OBDERELFiveReelSlotGame.REPEAT_BET_BUTTON_MID, out detectRect, out drawRect, out normalUV, out overUV);
+			disabledUV = new PhantomRect(0, 0, 1, 1);
 		}
 
 		public static PhantomColor GetBonusPayboxColor(SlotTypes eSlotType)

@@ -31,6 +31,16 @@ namespace RENNOTIA.Foundation.Slot
 			return symbolsInPayline;
 		}
 
+		public bool IsWinningSymbolType(int symbol)
+		{
+			for (int i = 0; i < winningSymbols.Size(); i++)
+			{
+				if (winningSymbols[i] == symbol)
+					return true;
+			}
+			return false;
+		}
+
 		public void AddSymbolOfInterest(int reel, int row)
 		{
 			symbolsOfInterest.Add(new SlotSymbolPosition(reel, row));

@@ -39,6 +39,13 @@ namespace RENNOTIA.Foundation
 		}
 
 		/// <summary>
+		/// Lines the text up on its anchor's centre (the stand-in draws nothing, so it keeps nothing).
+		/// </summary>
+		public void SetCenterAligned()
+		{
+		}
+
+		/// <summary>
 		/// Lines the text up on its anchor's middle (the stand-in draws nothing, so it keeps nothing).
 		/// </summary>
 		public void SetMiddleAligned()

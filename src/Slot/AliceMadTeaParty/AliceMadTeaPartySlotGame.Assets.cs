@@ -13,13 +13,10 @@ namespace RENNOTIA.Foundation.Slot.AliceMadTeaParty
 		protected PhantomAssetBundle bundle1;
 		protected PhantomJSONData jsonData = new PhantomJSONData();
 		protected PhantomFont pFont_Message;
-		protected PhantomTexture reelPlateDrawable;
-		protected PhantomTexture freeSpinReelPlateDrawable;
 		public PhantomTexture payglass9Drawable;
 		public PhantomTexture payglass10Drawable;
 		public PhantomTexture payglass11Drawable;
 		public PhantomTexture payglass12Drawable;
-		protected PhantomRect paychartDrawRect;
 		protected PhantomTexture pTexturePreviousDraw, pTexturePreviousMO, pTextureNextDraw, pTextureNextMO, pTextureReturnDraw, pTextureReturnMO;
 		protected PhantomButton pButtonPrevious, pButtonNext, pButtonReturn;
 		protected PhantomTexture pTexture_AWBackdrop, pTexture_CatBackdrop, pTexture_Curtain, pTexture_FSCreditsWon, pTexture_FSFreeSpinsAwarded, pTexture_FSTallyFrame, pTexture_LogoSymbol, pTexture_MadHatterBackdrop, pTexture_MadHatterCupcakeGrey, pTexture_MadHatterDiamondGrey, pTexture_MadHatterKeepPicking, pTexture_MadHatterPickATeacupSign, pTexture_MadHatterPickATeacupSignHighlight, pTexture_MadHatterRabbitGrey, pTexture_MadHatterTablecloth, pTexture_MobileMessageBar, pTexture_PickATeapot, pTexture_PickAteapotOverlay, pTexture_PurpleReelOverlay, pTexture_QueenBackdrop, pTexture_QueenPickACardSign, pTexture_QueenPickACardSignHighlight, pTexture_QueenWildOverlay, pTexture_ReelOverlay, pTexture_WhiteBackdrop;
@@ -54,7 +51,6 @@ namespace RENNOTIA.Foundation.Slot.AliceMadTeaParty
 		/// </summary>
 		protected int m_iNumberOfReelSpinSamples = 3;
 		protected PhantomSample[] uw;
-		protected PhantomSample spinMusic;
 		protected PayoutMusic payoutMusic = new PayoutMusic();
 
 		public override void AddInitAssetBundlesMethods()

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Foundation.Slot.Sweeps;
 
 namespace RENNOTIA.Foundation.Slot.CrystalForest {
 	public partial class CrystalForestSlotGame : OBDERELFiveReelSlotGame {
@@ -665,7 +664,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest {
 			// An out-of-range index leaves every symbol idle.
 			if (m_iCurrentWinningLineIndex >= 0 && m_iCurrentWinningLineIndex < currentWinningLines.Size()) {
 				var workingWinningLine = currentWinningLines[m_iCurrentWinningLineIndex];
-				if (workingWinningLine.winningLineType == WinningLineTypes.NORMAL_LINE) {
+				if (workingWinningLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE) {
 					// A normal line walks reels 0 to winningSymbolCount − 1 from the left, using
 					// the payline's row on each reel. Wilds animate as well as the winning type.
 					for (var i = 0; i < workingWinningLine.winningSymbolCount; i++) {

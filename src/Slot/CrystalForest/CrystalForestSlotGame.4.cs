@@ -3,53 +3,15 @@ using System;
 using System.Linq;
 
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.CommonTools.XML;
 
 namespace RENNOTIA.Foundation.Slot.CrystalForest
 {
-	public class CrystalForestSlotGame : OBDERELFiveReelSlotGame
+	public partial class CrystalForestSlotGame : OBDERELFiveReelSlotGame
 	{
-		public const int CRYSTAL_FOREST_SYMBOL_FROG = 10;
-		public const int CRYSTAL_FOREST_SYMBOL_FS_WOLF = 15;
-		public const int CRYSTAL_FOREST_SYMBOL_FS_SNOWFLAKES = 25;
-		
-		public static bool usingJPSCFormat = false;
-		
-		protected bool bCollapsedSymbols = false;
-		protected bool bDoingCollapseSymbolSwitch = false;
-		
-		protected int iConsecutiveCollapse = 0;
-		
-		protected PhantomSprite m_pTransitionButtonSprite;
-		protected PhantomSprite m_pTransitionBackgroundSprite;
-		protected PhantomSprite m_pTransitionOutBonusSprite;
-		protected PhantomSprite m_pBonusTriggerFontSprite;
-		protected PhantomSprite m_pMoreCreditsWonButtonSprite;
-		protected PhantomSprite m_pRetriggerSprite;
-		protected PhantomSprite pSprite_WhiteBox;
-		
-		protected PhantomFont m_pBonusTriggerFont;
-		
-		protected PhantomSample crystal_introPhantomSample;
-		protected PhantomSample cf_antspinPhantomSample;
-		protected PhantomSample cf_3rd_trigger_bellPhantomSample;
-		protected PhantomSample cf_4th_trigger_siren4PhantomSample;
-		protected PhantomSample crystal_poof4PhantomSample;
-		protected PhantomSample crystal_poof5PhantomSample;
-		protected PhantomSample crystal_poof1PhantomSample;
-		protected PhantomSample crystal_poof3PhantomSample;
-		protected PhantomSample pSample_ZbellCF;
-		
-		protected PhantomSprite[,] m_pCascadeSymbolSprite;
-		protected PhantomSprite[] m_pBonusMeterTilesSprite;
-		
 		/// <summary>
 		/// Tile index that shows a meter step as unlocking.
 		/// </summary>
 		static protected int METER_STATE_UNLOCKING = 8;
-		
-		protected PhantomSprite[] pSprite_CrystalAnimations;
-		protected PhantomSprite[,] pSprite_RegExplosionOverlay;
 		
 		public override void InitBonusTriggered()
 		{
@@ -85,9 +47,9 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 					{
 						for( int i = 0; i < iConsecutiveCollapse; i++)
 						{
-							// This tests the run length, not i. Runs of 8 or more skip the
-							// blinking entirely and only animate the last tile.
-							if(iConsecutiveCollapse <= 7)
+							// Only the eight meter tiles blink, so a run of 8 or more blinks
+							// tiles 0 to 7.
+							if(i <= 7)
 							{
 								m_pBonusMeterTilesSprite[i].SetCurrentTile( METER_STATE_UNLOCKING);
 								
@@ -167,8 +129,8 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 							m_pBonusMeterTilesSprite[i].QueueDummyAction(PhantomUtil.PhantomGetTimeMS(), 600);
 						}
 					}
-					m_pBonusMeterTilesSprite[(iConsecutiveCollapse > 7 ? 7 : iConsecutiveCollapse) - 1].QueueTileMapAnimation(  PhantomUtil.PhantomGetTimeMS() + 1025,1, 3, 2);
-					m_pBonusMeterTilesSprite[(iConsecutiveCollapse > 7 ? 7 : iConsecutiveCollapse) - 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + 15*40,   0 , 1.0f, 25);
+					m_pBonusMeterTilesSprite[(iConsecutiveCollapse > 8 ? 8 : iConsecutiveCollapse) - 1].QueueTileMapAnimation(  PhantomUtil.PhantomGetTimeMS() + 1025,1, 3, 2);
+					m_pBonusMeterTilesSprite[(iConsecutiveCollapse > 8 ? 8 : iConsecutiveCollapse) - 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + 15*40,   0 , 1.0f, 25);
 				}
 			}
 			
@@ -231,7 +193,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 				}
 				
 				pSprite_WhiteBox.QueueFade(fCurrentTime, 0 , 1, 625);
-				pSprite_WhiteBox.QueueFade(fCurrentTime, 1 , 0, 625);
+				pSprite_WhiteBox.QueueFade(fCurrentTime + 625, 1 , 0, 625);
 				
 				crystal_introPhantomSample.Loop();
 				

@@ -74,7 +74,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
         // custom events
         public const int CF_SPECIAL_BONUS_EVENT  = 0;
 
-        public CrystalForestMathClass mathModel;
+        public CrystalForestMathClass mathModel = new CrystalForestMathClass();
 
         /// <summary>
         /// This holds one of the CRYSTAL_FOREST_BONUS_* or CRYSTAL_FOREST_INITIAL_STATE values.
@@ -259,10 +259,10 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
         protected PhantomFont m_pCrystalForestMessageFont;
         protected PhantomFont pFont_MeterFontsUpdated;
         
-        protected PhantomParticleSystem m_pStartBonusParticleSystem;
-        protected PhantomParticleSystem m_pMoreFreePlaysParticleSystem;
-        protected PhantomParticleSystem m_pCreditsWonParticleSystem;
-        protected PhantomParticleSystem partSys_StartBonus;
+        protected NewPhantomParticleSystem m_pStartBonusParticleSystem = new NewPhantomParticleSystem();
+        protected NewPhantomParticleSystem m_pMoreFreePlaysParticleSystem = new NewPhantomParticleSystem();
+        protected NewPhantomParticleSystem m_pCreditsWonParticleSystem = new NewPhantomParticleSystem();
+        protected NewPhantomParticleSystem partSys_StartBonus = new NewPhantomParticleSystem();
         
         protected PhantomSample cf_end_tallyPhantomSample;
         protected PhantomSample crystal_introPhantomSample;
@@ -308,12 +308,11 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
         protected int meterState;
         
         /// <summary>
-        /// These are the meter state values compared against meterState. METER_STATE_UNLOCKING has
-        /// no initializer, so it holds 0.
+        /// These are the meter state values compared against meterState. METER_STATE_UNLOCKING (8,
+        /// a meter tile index) is declared with the meter code.
         /// </summary>
         protected static int METER_STATE_UNLOCKED = 1;
         protected static int METER_STATE_STARTING  = 2;
-        protected static int METER_STATE_UNLOCKING;
 
         protected PhantomButton button_helpCF;
         protected PhantomButton button_maxBetCF;
