@@ -120,7 +120,7 @@ namespace Host
 			sb.Append("  free spins ").Append(slot.m_bDoingFreeSpins ? "on, " + slot.m_iNumberOfFreeSpins + " left, won " + slot.m_i64FreeSpinWinAmount : "off");
 			sb.Append("  bonus ").Append(slot.GetCurrentBonusID() < 0 ? "none" : slot.GetCurrentBonusID() + " won " + slot.m_i64BonusWinAmount);
 			if (slot.m_eRenderState == RenderStates.SHOWING_PAYCHARTS)
-				sb.Append("  paycharts page ").Append(slot.m_iCurrentPaychartIndex + 1).Append("/").Append(SlotGame.PAYCHART_COUNT);
+				sb.Append("  paycharts page ").Append(slot.m_iCurrentPaychartIndex + 1).Append("/").Append(slot.m_iNumberOfPaycharts);
 			sb.Append(HydraLine(slot));
 			if (slot.m_sMessageText.Length > 0)
 				sb.Append("  \"").Append(slot.m_sMessageText).Append("\"");
