@@ -64,9 +64,7 @@ namespace Host
 				return false;
 			ParentObject = new GameObject("ParentObject");
 			build(ParentObject);
-			// The top bar installs itself on the game's controller; a game without one plays alone.
-			if (ParentObject.GetComponent(typeof(RENNOTIA.Foundation.Slot.ISGSlotGameController)) != null)
-				BuildTopBar();
+			BuildTopBar();
 			EngineLoop.Step();
 			return true;
 		}
