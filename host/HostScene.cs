@@ -28,6 +28,13 @@ namespace Host
 			{ "LadyOfAthens", go => go.AddComponent<RENNOTIA.Foundation.Slot.LadyOfAthens.SDSlotLadyOfAthensGameController>() },
 			{ "ReelsOfDublin", go => go.AddComponent<RENNOTIA.Foundation.Slot.ReelsOfDublin.SDSlotReelsOfDublinGameController>() },
 			{ "CrystalForest", go => go.AddComponent<RENNOTIA.Foundation.Slot.CrystalForest.CrystalForestSlotGame>().Init() },
+			{ "Titanic", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic.TitanicSlotGame>().Init() },
+			{ "HotShotProgressive", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.HotShotProgressive.SDSlotHotShotProgressiveGameController>() },
+			{ "EightyEightFortunes", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.Velranex.DFDC.EightyEightFortunes.SDSlotEightyEightFortunesGameController>() },
+			{ "SuperRiseOfRa", go => { go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRiseOfRa.SuperRiseOfRaSlotGame>(); go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRiseOfRa.SlotSuperRiseOfRaGameController>(); } },
+			{ "FireQueen", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.FireQueen.SDSlotFireQueenGameController>() },
+			{ "NeptunesQuest", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.NeptunesQuest.SDSlotNeptunesQuestGameController>() },
+			{ "GemsGemsGems", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.GPlus.OBDERELSuperMultiPay.GemsGemsGems.SDSlotGemsGemsGemsGameController>() },
 		};
 
 		public static IEnumerable<string> GameNames { get { return games.Keys; } }

@@ -30,6 +30,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		Dictionary<string, List<int>> m_ValueLists = new Dictionary<string, List<int>>();
 		int[][][] m_ClumpSymbols;
 
+		public HydraPhantomMathModel()
+		{
+		}
+
+		/// <summary>
+		/// A model of one reel set, read from the math file under sReelProbKey, that pays the
+		/// paylines itself: the whole math of a game with no features of its own.
+		/// </summary>
+		public HydraPhantomMathModel(string sReelProbKey)
+		{
+			sReelProbKeys.Add(sReelProbKey);
+			bEvaluatePayoutsInMathModel = true;
+		}
+
 		/// <summary>
 		/// Reads every registered key and the line pays from the math file.
 		/// </summary>

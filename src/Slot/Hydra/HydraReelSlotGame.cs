@@ -31,6 +31,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			base.AddInitAssetBundlesMethods();
 		}
 
+		/// <summary>
+		/// The math file is read and the reel sets built from it before the sprites, so a game can
+		/// lay its sprites out on its reels.
+		/// </summary>
+		public override void InitPhantomSprites()
+		{
+			base.InitPhantomSprites();
+			mathModel.LoadMath(GetMathLoader());
+			InitReels();
+		}
+
 		public override void InitButtons()
 		{
 			base.InitButtons();
@@ -46,13 +57,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			pInfoText = new HydraInfotext();
 		}
 
-		/// <summary>
-		/// The math file is read before the reels are built from it.
-		/// </summary>
 		public override void InitPostAssetVariables()
 		{
 			base.InitPostAssetVariables();
-			mathModel.LoadMath(GetMathLoader());
 			m_iNumberOfPaylines = GetPaylineConfig().GetNumberOfPaylines();
 			m_iPaylinesBetCount = m_iNumberOfPaylines;
 			InitInfotexts();

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
 
 using RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.FireQueen;
 namespace RENNOTIA.Foundation.Slot.Hydra.DoubleMoneyBurst.FireQueen {

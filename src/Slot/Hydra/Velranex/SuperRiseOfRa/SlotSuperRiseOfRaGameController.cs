@@ -1,5 +1,3 @@
-using RENNOTIA.Foundation.Slot.Assets;
-
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.SuperRiseOfRa
 {
 	#region SlotSuperRiseOfRaGameController

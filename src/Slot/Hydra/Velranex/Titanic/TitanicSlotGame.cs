@@ -194,17 +194,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 				pSprites_CheatSafeCreditText[_Count].SetDrawWithinWidth(_CoordLoader.GetRect(84 + (2 * _Count)).w);
 				pSprites_CheatSafeCreditText[_Count].SetFadeLevel(0.00f);
 				pSprites_CheatSafeCreditText[_Count].SetScale(0.80f);
-				
-				pSprite_PickupBackground = new PhantomSprite();
-				pSprite_PickupBackground.CreateFromPhantomTexture(pAssetMap_Titanic.pTexture_PickUpFeatureReelPlate);
-				pSprite_PickupBackground.SetMidPosition(_CoordLoader.GetMidPoint(0));
-				pSprite_PickupBackground.SetFadeLevel(0.00f);
-				
-				pSprite_PickUpSelectionFrame = new PhantomSprite();
-				pSprite_PickUpSelectionFrame.CreateFromPhantomTexture(pAssetMap_Titanic.pTexture_LevelBar);
-				pSprite_PickUpSelectionFrame.SetMidPosition(_CoordLoader.GetMidPoint(201));
-				pSprite_PickUpSelectionFrame.SetFadeLevel(0.00f);
 			}
+
+			pSprite_PickupBackground = new PhantomSprite();
+			pSprite_PickupBackground.CreateFromPhantomTexture(pAssetMap_Titanic.pTexture_PickUpFeatureReelPlate);
+			pSprite_PickupBackground.SetMidPosition(_CoordLoader.GetMidPoint(0));
+			pSprite_PickupBackground.SetFadeLevel(0.00f);
+			
+			pSprite_PickUpSelectionFrame = new PhantomSprite();
+			pSprite_PickUpSelectionFrame.CreateFromPhantomTexture(pAssetMap_Titanic.pTexture_LevelBar);
+			pSprite_PickUpSelectionFrame.SetMidPosition(_CoordLoader.GetMidPoint(201));
+			pSprite_PickUpSelectionFrame.SetFadeLevel(0.00f);
 			// The underlays start at the small 0.6256 scale that ResetUnderlayScalesToSmallSize
 			// restores. They take consecutive entries from 28 onward, one for each of the
 			// nDrawingPickemCount picks.
@@ -497,11 +497,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 			PhantomSprite _InfotextSprite;
 			_InfotextSprite = new PhantomSprite();
 			_InfotextSprite.CreateFromTileMap(pAssetMap_Titanic.pTileMap_InfoText);
-			// The banner sprite sits at layout entry 11. Both registrations below use this same
-			// sprite with SwitchInfotext as one transition and DoNothing as the other.
+			// The banner sprite sits at layout entry 11. It is registered with SwitchInfotext as
+			// one transition and DoNothing as the other.
 			_InfotextSprite.SetMidPosition(pAssetMap_Titanic.pCoords.GetMidPoint(11));
-			pInfoText.AddInfotextSpriteAndTransitionDelegates(_InfotextSprite, 
-			new HydraInfotext.TransitionDelegate(SwitchInfotext), new HydraInfotext.TransitionDelegate(DoNothing));
 			pInfoText.AddInfotextSpriteAndTransitionDelegates(_InfotextSprite, 
 			new HydraInfotext.TransitionDelegate(SwitchInfotext), new HydraInfotext.TransitionDelegate(DoNothing));
 		}

@@ -1,12 +1,4 @@
-using Hydra.GPlus.Unity.MiniGames.SlotMachine;
-using Hydra.GPlus.Unity.MiniGames.SlotMachine.Win.data;
 using UnityEngine;
-using PlayN.Foundation.Utility;
-using PlayN.Foundation.Slot.Constants;
-using PlayN.Foundation.Slot.Event;
-using PlayN.Foundation.Slot.Math.RNG;
-using PlayN.Foundation.Slot.Math.model;
-using PlayN.Framework.Core;
 using RENNOTIA.Foundation.Slot.Hydra.GPlus.OBDERELSuperMultiPay.GemsGemsGems;
 
 namespace RENNOTIA.Foundation.Slot.Hydra.GPlus.OBDERELSuperMultiPay.GemsGemsGems {
