@@ -118,6 +118,7 @@ namespace Host
 			sb.Append("  bet ").Append(slot.m_iBetPerLine).Append("x").Append(slot.m_iPaylinesBetCount).Append("=").Append(slot.GetTotalBetAmount(true));
 			sb.Append("  win ").Append(slot.m_iWinAmount + slot.m_i64CreditsToPayout);
 			sb.Append("  free spins ").Append(slot.m_bDoingFreeSpins ? "on, " + slot.m_iNumberOfFreeSpins + " left, won " + slot.m_i64FreeSpinWinAmount : "off");
+			sb.Append(BrazilianBeautyLine(slot));
 			sb.Append("  bonus ").Append(slot.GetCurrentBonusID() < 0 ? "none" : slot.GetCurrentBonusID() + " won " + slot.m_i64BonusWinAmount);
 			if (slot.m_eRenderState == RenderStates.SHOWING_PAYCHARTS)
 				sb.Append("  paycharts page ").Append(slot.m_iCurrentPaychartIndex + 1).Append("/").Append(slot.m_iNumberOfPaycharts);

@@ -20,6 +20,7 @@ namespace Host
 			{ "AliceMadTeaParty", go => go.AddComponent<RENNOTIA.Foundation.Slot.AliceMadTeaParty.AliceMadTeaPartySlotGame>().Init() },
 			{ "AlohaIsland", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.Velranex.AlohaIsland.AlohaIslandSlotGame>() },
 			{ "LadyOfEgypt", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.SpeedSpins.LadyOfEgypt.LadyOfEgyptSlotGame>() },
+			{ "BrazilianBeauty", go => go.AddComponent<RENNOTIA.Foundation.Slot.BrazilianBeauty.SDSlotBrazilianBeautyGameController>() },
 			{ "SuperJackpotParty", go => go.AddComponent<RENNOTIA.Foundation.Slot.SuperJackpotParty.SDSlotSuperJackpotPartyGameController>() },
 			{ "Kiss", go => go.AddComponent<RENNOTIA.Foundation.Slot.Kiss.ColossalKissSlotGame>().Init() },
 			{ "ColossalWonderland", go => go.AddComponent<RENNOTIA.Foundation.Slot.ColossalWonderland.SDSlotColossalWonderlandGameController>() },

@@ -13,6 +13,22 @@ namespace RENNOTIA.Foundation.Slot
 		public float fTimeToTransitionOutOf;
 		public bool bNeedsToShowPaylineInfo;
 		public int iFreeSpinCount;
+		public bool bHideHUDItems;
 		public WinningLineInfo line = new WinningLineInfo();
+		/// <summary>
+		/// A payout task: whether it takes the reels' line and scatter pays.
+		/// </summary>
+		public bool bAddPaylinePayoutsEvent;
+		public bool bAddScatterPayoutsEvent;
+		/// <summary>
+		/// A free-spin round: the tasks of its current spin, and whether they have been queued.
+		/// </summary>
+		public PhantomArrayList<BonusInformation> m_TaskQueue = new PhantomArrayList<BonusInformation>();
+		public bool m_bSetPayoutTasks;
+
+		public void PayoutTasksSet(bool bSet)
+		{
+			m_bSetPayoutTasks = bSet;
+		}
 	}
 }

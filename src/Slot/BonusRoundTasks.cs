@@ -9,6 +9,10 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// Awards BonusInformation.iFreeSpinCount free spins when it ends.
 		/// </summary>
-		FREE_SPINS
+		FREE_SPINS,
+		/// <summary>
+		/// Pays what is owed: the reels' pays (once a spin) and those of ended rounds.
+		/// </summary>
+		PAYOUT
 	}
 }

@@ -141,7 +141,7 @@ namespace RENNOTIA.Foundation.Slot
 			}
 			if (iSymbolPay <= 0)
 				return;
-			wli.creditsWon = iSymbolPay * m_iBetPerLine * GetMultiplierForPayline(payline) * GetMultiplierForPayout();
+			wli.creditsWon = iSymbolPay * m_iBetPerLine * GetMultiplierForPayline(payline) * GetMultiplierForPayout() * GetWildMultiplier(paylineSymbols, wli.winningSymbolCount);
 			wli.text = GetLinePayText(payline + 1, wli.creditsWon);
 			AddWinningLine(wli);
 		}
@@ -154,9 +154,13 @@ namespace RENNOTIA.Foundation.Slot
 		public override void StartCountup()
 		{
 			bool bFreeSpin = m_bDoingFreeSpins;
+			bool bRound = PlayingPayoutTasksRound();
 			base.StartCountup();
 			if (bFreeSpin && !m_bFreeSpinsTriggered)
 				m_i64FreeSpinWinAmount += GetTotalWinAmount();
+			// A round of the payout tasks counts its own free spins.
+			if (bRound)
+				return;
 			if (!m_bDoingRespin && ShouldRespin())
 			{
 				StartRespin();

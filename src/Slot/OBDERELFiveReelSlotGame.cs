@@ -65,6 +65,27 @@ namespace RENNOTIA.Foundation.Slot
 		public Texture2D obderelOuterPayboxTexture;
 		public PhantomTexture obderelInnerPaybox;
 		public PhantomTexture obderelOuterPaybox;
+		public PhantomText obderelMessageStrokeText;
+
+		// Meters: credits, win (its font by the win's length; a sprite during free spins) and the
+		// free spins left.
+		public static bool CONFIG_ShowRetailDashboardText = true;
+		public PhantomText remainingFreeSpinsText;
+		public PhantomSprite winTextSprite;
+		public PhantomFont winMeterLargeFont;
+		public PhantomFont winMeterMediumFont;
+		public PhantomFont winMeterSmallFont;
+		public SkittleRenderer skittleRenderer = new SkittleRenderer();
+
+		// The dashboard art: the denomination shown (the one-cent sign or one of the 17
+		// denominations' rects) and the 13 frames of the win animation.
+		public PhantomTexture largeOneCent;
+		public Denominations[] denomValues = new Denominations[17];
+		public PhantomRect[] denomDrawRects = new PhantomRect[17];
+		public PhantomRect[] denomUVRects = new PhantomRect[17];
+		public PhantomRect winAnimDrawRect = new PhantomRect(0, 0, 1, 1);
+		public PhantomRect[] winAnimUVRects = new PhantomRect[13];
+		public float lastWinAnimUpdateTime;
 
 		// Pay charts: eight pages and a panel with previous, return and next buttons.
 		public PhantomTexture payglass1Drawable;
@@ -146,6 +167,7 @@ namespace RENNOTIA.Foundation.Slot
 			bigWinText = new PhantomText(payInfoFont);
 			creditsText = new PhantomText(obderelDashboardCreditsFont);
 			winText = new PhantomText(obderelDashboardCreditsFont);
+			largeOneCent = new PhantomTexture(new Texture2D(64, 64));
 		}
 
 		public override void InitButtons()
@@ -168,6 +190,12 @@ namespace RENNOTIA.Foundation.Slot
 			lineBetText = new PhantomText(obderelDashboardCreditsFont);
 			linesPlayedText = new PhantomText(obderelDashboardCreditsFont);
 			obderelMessageCenterText = new PhantomText(obderelDashboardCreditsFont);
+			obderelMessageStrokeText = new PhantomText(obderelDashboardCreditsFont);
+			remainingFreeSpinsText = new PhantomText(obderelDashboardCreditsFont);
+			winMeterLargeFont = new PhantomFont();
+			winMeterMediumFont = new PhantomFont();
+			winMeterSmallFont = new PhantomFont();
+			winTextSprite = new PhantomSprite(string.Empty, winMeterLargeFont);
 		}
 
 		PhantomButton CreateDashboardButton(PhantomPoint mid, PhantomButton.ButtonEventHandler handler)
@@ -282,10 +310,13 @@ namespace RENNOTIA.Foundation.Slot
 			m_sMessageText = text;
 			obderelMessageCenterText.SetText(text);
 			obderelMessageCenterText.SetColor(color);
+			obderelMessageStrokeText.SetText(text);
 		}
 
 		public virtual void SetMessagePosition(float x, float y)
 		{
+			obderelMessageCenterText.SetAnchorPosition(x, y);
+			obderelMessageStrokeText.SetAnchorPosition(x, y);
 		}
 
 		/// <summary>

@@ -304,8 +304,17 @@ namespace RENNOTIA.Foundation.Slot
 			if (!m_bInitialized)
 				return;
 			HandleInput();
-			UpdateGame();
+			UpdateSlot();
 			Draw();
+		}
+
+		/// <summary>
+		/// Per frame: the reels turn, then the game flow moves on.
+		/// </summary>
+		public virtual void UpdateSlot()
+		{
+			UpdateReels();
+			UpdateGame();
 		}
 
 		public virtual void HandleInput()
@@ -332,9 +341,7 @@ namespace RENNOTIA.Foundation.Slot
 			switch (m_eGameState)
 			{
 			case GameStates.SPINNING_REELS:
-				UpdateReels();
-				if (AllReelsStopped())
-					HandleAllReelsStopped();
+				UpdateSpinningReelsState();
 				break;
 			case GameStates.SHOWING_BONUS_TRIGGERED:
 				UpdateBonusTriggeredState();
@@ -369,6 +376,12 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual bool AllReelsStopped()
 		{
 			return true;
+		}
+
+		public virtual void UpdateSpinningReelsState()
+		{
+			if (AllReelsStopped())
+				HandleAllReelsStopped();
 		}
 
 		/// <summary>
@@ -418,7 +431,7 @@ namespace RENNOTIA.Foundation.Slot
 
 		public virtual void UpdateBonusTriggeredState()
 		{
-			if (PhantomUtil.PhantomGetTimeMS() - m_fStateUpdateTimer >= m_CurrentBonus.fTimeToShowTriggered)
+			if (PhantomUtil.PhantomGetTimeMS() - m_fStateUpdateTimer >= GetCurrentBonus().fTimeToShowTriggered)
 				StartCurrentBonus();
 		}
 
@@ -427,7 +440,18 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public int GetCurrentBonusID()
 		{
-			return m_CurrentBonus != null ? m_CurrentBonus.iUniqueID : -1;
+			BonusInformation pBonus = GetCurrentBonus();
+			return pBonus != null ? pBonus.iUniqueID : -1;
+		}
+
+		/// <summary>
+		/// The bonus of the bonus queue being played, or else the innermost round on the stack.
+		/// </summary>
+		BonusInformation GetCurrentBonus()
+		{
+			if (m_CurrentBonus != null || m_CurrentBonusStack.Size() == 0)
+				return m_CurrentBonus;
+			return m_CurrentBonusStack.Last();
 		}
 
 		void StartCurrentBonus()
@@ -585,7 +609,7 @@ namespace RENNOTIA.Foundation.Slot
 			return 0;
 		}
 
-		public bool PaidForSpin()
+		public virtual bool PaidForSpin()
 		{
 			return !m_bDoingFreeSpins;
 		}
@@ -827,6 +851,10 @@ namespace RENNOTIA.Foundation.Slot
 				HandleWinningSpin();
 			else
 				HandleLosingSpin();
+			// The dashboard's win animation plays from its first frame.
+			bShowingWinAnimation = iWin > 0;
+			bWinAnimFirstLoop = true;
+			currentWinAnimFrame = 0;
 			UpdateSessionStats(PaidForSpin());
 			if (m_i64CreditsToPayout > 0 || currentWinningLines.Size() > 0)
 			{
@@ -996,7 +1024,8 @@ namespace RENNOTIA.Foundation.Slot
 
 		protected bool CanChangeBet()
 		{
-			return m_eGameState == GameStates.PLACING_BETS || m_eGameState == GameStates.SHOWING_PAYOUTS;
+			// Not while a round of the payout tasks is being played.
+			return (m_eGameState == GameStates.PLACING_BETS || m_eGameState == GameStates.SHOWING_PAYOUTS) && m_CurrentBonusStack.Size() == 0;
 		}
 
 		void BetChanged()

@@ -33,6 +33,11 @@ namespace RENNOTIA.Foundation.Slot
 		/// A spinning reel lands only while this is set (games that hold reels back clear it).
 		/// </summary>
 		public bool bOKToStopSpinning = true;
+		/// <summary>
+		/// A slow-down a game times itself: how long it lasts and when it began (ms).
+		/// </summary>
+		public float fReelSlowDownDuration;
+		public float fReelSlowDownStartTime;
 		public float fSpinPixelsPerSecond;
 
 		SlotGame m_pGame;

@@ -13,6 +13,8 @@ namespace RENNOTIA.Foundation.Slot
 		const float REEL_WIDTH = 0.125f;
 		const float ROW_HEIGHT = 0.16666667f;
 		const float FIRST_ROW_Y = 0.2f;
+		// Moves every symbol (a game shifts its reels during a feature).
+		static PhantomPoint symbolOffset = new PhantomPoint(0, 0);
 		// OBDEREL 5x4: the same reel window cut into four rows.
 		const float ROW_HEIGHT_5X4 = 0.125f;
 		const float FIRST_ROW_Y_5X4 = 0.17916667f;
@@ -113,7 +115,12 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			if (eSlotType == SlotTypes.OBDEREL_5X4)
 				return new PhantomPoint(REEL_PLATE_MID_X - 2 * REEL_WIDTH + reel * REEL_WIDTH, FIRST_ROW_Y_5X4 + (row - 1) * ROW_HEIGHT_5X4);
-			return new PhantomPoint(REEL_PLATE_MID_X - 2 * REEL_WIDTH + reel * REEL_WIDTH, FIRST_ROW_Y + (row - 1) * ROW_HEIGHT);
+			return new PhantomPoint(REEL_PLATE_MID_X - 2 * REEL_WIDTH + reel * REEL_WIDTH + symbolOffset.x, FIRST_ROW_Y + (row - 1) * ROW_HEIGHT + symbolOffset.y);
+		}
+
+		public static void SetSymbolOffset(PhantomPoint offset)
+		{
+			symbolOffset = offset;
 		}
 
 		public static PhantomRect GetSlotReelsClipRect(SlotTypes eSlotType)

@@ -38,6 +38,11 @@ namespace RENNOTIA.Foundation
 			m_Anchor = new PhantomPoint(fX, fY);
 		}
 
+		public void SetAnchorPosition(PhantomPoint anchor)
+		{
+			m_Anchor = anchor;
+		}
+
 		/// <summary>
 		/// Lines the text up on its anchor's centre (the stand-in draws nothing, so it keeps nothing).
 		/// </summary>

@@ -202,6 +202,9 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
         {
             // Base cleanup runs first, and then this game's sprites are reset.
             base.PreSpinCleanUp();
+            // A new spin clears the flag set on the way out of free spins, so that only the
+            // restored reels of that round are kept from triggering the respin bonus again.
+            bDoneFreeSpins = false;
             this.fiveOfAKindSprite.SetVisible(false);
             if (m_bDoingFreeSpins)
             {
