@@ -39,11 +39,12 @@ namespace Games.Tests
 			m_scene.Execute("spin");
 		}
 
-		// Waits for the free-spin intro's start button, then clicks it.
+		// Waits for the free-spin intro's start button, which waits for a click, then clicks it.
 		void StartFreeSpins()
 		{
 			Assert.True(EngineLoop.RunUntil(() => m_game.GetCurrentBonusID() == 3, 30));
 			m_scene.Wait(12000);
+			Assert.Equal(3, m_game.GetCurrentBonusID());
 			m_scene.Execute("click 640 360");
 			Assert.True(EngineLoop.RunUntil(() => m_game.GetCurrentBonusID() == 0, 5));
 		}
