@@ -6,8 +6,8 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty {
 
         protected override void AddPostPayBonusRoundsToQueue(PhantomArrayList<BonusInformation> theQueue) {
 
-			// The respin bonus never starts during free spins or a respin bonus. It also never
-			// starts once bDoneFreeSpins is set, which happens on the way out of free spins.
+			// The respin bonus never starts during free spins or a respin bonus. It also does not
+			// start while bDoneFreeSpins is set: from the way out of free spins to the next spin.
 			if ( (!m_bDoingFreeSpins) && (!m_bDoingRespinBonus) && (!bDoneFreeSpins)) {
 				//  try to add in the respin bonus if appropriate
                 if (GetTotalNumberOfSymbolsOnReels(GetBonusSymbol()) >= 3) {
