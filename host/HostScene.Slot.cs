@@ -20,6 +20,8 @@ namespace Host
 		static void SetSlotPlayerState()
 		{
 			PlayerInfo.Credits = STARTING_CREDITS;
+			// The cabinet's default bet per line; a game's registration may set its own.
+			FiveReelSlotGame.CONFIG_defaultBetPerLine = 1;
 		}
 
 		public OBDERELFiveReelSlotGame Slot
@@ -123,6 +125,8 @@ namespace Host
 			if (slot.m_eRenderState == RenderStates.SHOWING_PAYCHARTS)
 				sb.Append("  paycharts page ").Append(slot.m_iCurrentPaychartIndex + 1).Append("/").Append(slot.m_iNumberOfPaycharts);
 			sb.Append(HydraLine(slot));
+			if (slot is RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah.InvadersFromPlanetMoolahSlotGame)
+				sb.Append("  chain ").Append(((RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah.InvadersFromPlanetMoolahSlotGame)slot).GetConsecutiveCollapseCount());
 			if (slot.m_sMessageText.Length > 0)
 				sb.Append("  \"").Append(slot.m_sMessageText).Append("\"");
 			return sb.ToString();

@@ -38,6 +38,11 @@ namespace RENNOTIA.Foundation
 			return item;
 		}
 
+		public T First()
+		{
+			return m_Items[0];
+		}
+
 		public T Last()
 		{
 			return m_Items[m_Items.Count - 1];

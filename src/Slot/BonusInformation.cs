@@ -20,6 +20,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public bool bAddPaylinePayoutsEvent;
 		public bool bAddScatterPayoutsEvent;
+		public bool bAddBonusOnlyPayoutEvent;
 		/// <summary>
 		/// A free-spin round: the tasks of its current spin, and whether they have been queued.
 		/// </summary>

@@ -89,7 +89,7 @@ namespace RENNOTIA.Foundation.Slot
 
 		public override void SetAllReelsToSpin()
 		{
-			if (m_bDoingFreeSpins)
+			if (m_bDoingFreeSpins && !m_bFreeSpinCounted)
 				m_iNumberOfFreeSpins--;
 			InitReelStripsForSpin();
 			SlotEventDispatcher.Broadcast(new SlotEventSpinStarted(m_iPaylinesBetCount, m_iNumberOfPaylines, m_iBetPerLine, m_iMaxBetPerLine, GetTotalBetAmount(true), GetMaxBet(), !PaidForSpin(), GetTotalFeatureBet(), m_iLinesPerBet));

@@ -25,6 +25,8 @@ namespace RENNOTIA.Foundation.Slot
 		// Set while the spinning reels are updated: a game that asks for its payout status as they
 		// land has its spin's tasks queued.
 		bool m_bReelsLanding;
+		// Set while the round starts a free spin it has already counted.
+		bool m_bFreeSpinCounted;
 
 		/// <summary>
 		/// A win shown added to the free spins' win on the meter.
@@ -92,6 +94,17 @@ namespace RENNOTIA.Foundation.Slot
 				base.UpdatePayingOutState();
 			}
 			if (m_bNeedToCheckPayoutStatus && m_i64CreditsToPayout == 0)
+				AwardRemainingCredits();
+		}
+
+		/// <summary>
+		/// Pays what is still owed at once; with nothing owed the next task runs.
+		/// </summary>
+		public virtual void AwardRemainingCredits()
+		{
+			if (m_i64CreditsToPayout > 0)
+				PayCredits(m_i64CreditsToPayout);
+			else
 				CheckPayoutStatus();
 		}
 
@@ -110,10 +123,16 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// A spin paid through the bonus queue takes no spin tasks.
+		/// A spin paid through the bonus queue takes no spin tasks; a game that set
+		/// m_bNeedToCheckPayoutStatus as the spin started has its spin's tasks queued.
 		/// </summary>
 		protected override void HandleAllReelsStopped()
 		{
+			if (m_bNeedToCheckPayoutStatus)
+			{
+				CheckPayoutStatus();
+				return;
+			}
 			m_bReelsPaidThisSpin = true;
 			base.HandleAllReelsStopped();
 		}
@@ -162,8 +181,12 @@ namespace RENNOTIA.Foundation.Slot
 				pTop.PayoutTasksSet(false);
 				if (FreeSpinsRemain())
 				{
+					// The spin is counted here, also when the game spins its reels itself.
+					m_iNumberOfFreeSpins--;
+					m_bFreeSpinCounted = true;
 					m_eGameState = GameStates.PLACING_BETS;
 					FireAction(SlotActions.PLAY_REPEAT_BET);
+					m_bFreeSpinCounted = false;
 					return true;
 				}
 				m_CurrentBonusStack.PopBack();
@@ -205,7 +228,9 @@ namespace RENNOTIA.Foundation.Slot
 				for (int i = 0; i < m_PendingPaylines.Size(); i++)
 					AddWinningLine(m_PendingPaylines[i]);
 				m_PendingPaylines.Clear();
-				bool bPayReels = !m_bReelsPaidThisSpin;
+				// A payout task the game queues in the payout task queue pays the reels as they
+				// stand again (a cascade has changed them).
+				bool bPayReels = !m_bReelsPaidThisSpin || pTask.m_bUsePayoutTaskQueue;
 				m_bReelsPaidThisSpin = true;
 				m_bNeedToCheckPayoutStatus = true;
 				SetSlotToPayout(bPayReels && pTask.bAddPaylinePayoutsEvent, bPayReels && pTask.bAddScatterPayoutsEvent, false);
@@ -223,8 +248,7 @@ namespace RENNOTIA.Foundation.Slot
 				break;
 			default:
 				m_CurrentBonusStack.PushBack(pTask);
-				m_eGameState = GameStates.SHOWING_BONUS_TRIGGERED;
-				m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS();
+				TriggerBonus();
 				break;
 			}
 		}

@@ -15,6 +15,18 @@ namespace RENNOTIA.Foundation.Slot
 		public PaylineRenderer paylineRenderer = new PaylineRenderer();
 		public SymbolHighlighter highlighter = new SymbolHighlighter();
 		public static int CONFIG_defaultBetPerLine = 1;
+		/// <summary>
+		/// How the reel plate is drawn: scaled and moved from its place (screen fractions).
+		/// </summary>
+		public static float reelPlateXScale = 1.0f;
+		public static float reelPlateYScale = 1.0f;
+		public static float reelPlateXOffset;
+		public static float reelPlateYOffset;
+		/// <summary>
+		/// The reel whose anticipation shows, and its animation.
+		/// </summary>
+		public int anticipationReel;
+		public AnimatingTileMap anticipationAnimatingTileMap = new AnimatingTileMap(null, 0, 0, 16, true);
 		public PhantomTexture reelPlateDrawable;
 		public PhantomTexture freeSpinReelPlateDrawable;
 		/// <summary>
@@ -46,6 +58,7 @@ namespace RENNOTIA.Foundation.Slot
 				slotReels[iReel] = new SlotReel(this, iReel);
 				slotReels[iReel].InitReelStrip(new int[] { 0 }, 1);
 			}
+			SetSavedReels();
 		}
 
 		public override void UpdateReels()

@@ -176,8 +176,8 @@ namespace RENNOTIA.Foundation.Slot
 			collectButton = CreateDashboardButton(COLLECT_BUTTON_MID, null);
 			linesPlayedMinusButton = CreateDashboardButton(LINES_MINUS_BUTTON_MID, e => DoBetOneLessPayline());
 			linesPlayedPlusButton = CreateDashboardButton(LINES_PLUS_BUTTON_MID, e => { if (OkToFireBetOnePayline()) DoBetOnePayline(); });
-			creditsPerLineMinusButton = CreateDashboardButton(BET_MINUS_BUTTON_MID, e => DoBetOneLessCreditPerLine());
-			creditsPerLinePlusButton = CreateDashboardButton(BET_PLUS_BUTTON_MID, e => DoBetOneMoreCreditPerLine());
+			creditsPerLineMinusButton = CreateDashboardButton(BET_MINUS_BUTTON_MID, HandleDecreaseBetButton);
+			creditsPerLinePlusButton = CreateDashboardButton(BET_PLUS_BUTTON_MID, HandleIncreaseBetButton);
 			obderelMaxBetButton = CreateDashboardButton(MAX_BET_BUTTON_MID, e => FireAction(SlotActions.MAX_BET));
 			obderelRepeatBetButton = CreateDashboardButton(REPEAT_BET_BUTTON_MID, e => FireAction(SlotActions.PLAY_REPEAT_BET));
 			obderelPlayButton = CreateDashboardButton(PLAY_BUTTON_MID, e => FireAction(SlotActions.PLAY_REPEAT_BET));
@@ -208,6 +208,16 @@ namespace RENNOTIA.Foundation.Slot
 
 		public override void HandleInput()
 		{
+			if (m_eRenderState == RenderStates.SHOWING_BONUS)
+			{
+				HandleBonusInput();
+				return;
+			}
+			if (m_eRenderState == RenderStates.SHOWING_PAYCHARTS)
+			{
+				HandlePaychartInput();
+				return;
+			}
 			if (m_eRenderState != RenderStates.SHOWING_NO_BONUS)
 				return;
 			UpdateButtons();
@@ -272,12 +282,12 @@ namespace RENNOTIA.Foundation.Slot
 			DoBetOneMoreCreditPerLine();
 		}
 
-		public void HandleDecreaseBetButton(ButtonEvent e)
+		public virtual void HandleDecreaseBetButton(ButtonEvent e)
 		{
 			DoBetOneLessCreditPerLine();
 		}
 
-		public void HandleIncreaseBetButton(ButtonEvent e)
+		public virtual void HandleIncreaseBetButton(ButtonEvent e)
 		{
 			DoBetOneMoreCreditPerLine();
 		}
@@ -326,5 +336,166 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			return true;
 		}
+
+		//==========================================================================
+		// Retail dashboard: meters, denomination, reel plate art, paylines and sounds
+
+		public bool showingPaycharts;
+		public bool storyboardOn;
+		public Texture2D reelPlateTexture;
+		public Texture2D freeSpinReelPlateTexture;
+		public Texture2D obderelPaylineTexture = new Texture2D(16, 16);
+		public Texture2D obderelPaylineSurroundTexture = new Texture2D(14, 24);
+		public PhantomTexture obderelPayline;
+		public PhantomTexture obderelPaylineSurround;
+		public PhantomTileMap obderelPaylineAnimationTileMap;
+		public PhantomSprite playButtonParticleSprite = new PhantomSprite();
+
+		public PhantomSample m_pMenuButtonSound = new PhantomSample();
+		public PhantomSample m_pMenuNextButtonSound = new PhantomSample();
+		public PhantomSample m_pMenuPreviousButtonSound = new PhantomSample();
+		public PhantomSample m_pMenuExitButtonSound = new PhantomSample();
+		public PhantomSample m_pDenomSound = new PhantomSample();
+		public PhantomSample maxBetSample = new PhantomSample();
+		public PhantomSample m_pSlotCounterLoop = new PhantomSample();
+		public PhantomSample m_pSampleSmallPay = new PhantomSample();
+		public PhantomSample m_pSampleWinningWild = new PhantomSample();
+		public PhantomSample m_pSampleWinningSymbol = new PhantomSample();
+		public PhantomSample payoutMusic = new PhantomSample();
+		/// <summary>
+		/// A voice a line count, for the bet buttons.
+		/// </summary>
+		public PhantomSample[] lineSamples = new PhantomSample[20];
+
+		public int m_iLastCounterLoopPlayedIndex;
+		public int m_iLastSmallPayPlayedIndex;
+		public int m_nBonusTriggerSoundsPlayed;
+		public bool m_bNeedToPlayWinningWildSound;
+		public string m_strEncouragementText = string.Empty;
+
+		/// <summary>
+		/// The line voices and the reel plates drawn from the loaded art.
+		/// </summary>
+		public override void InitAllOtherAssets()
+		{
+			base.InitAllOtherAssets();
+			for (int i = 0; i < lineSamples.Length; i++)
+				lineSamples[i] = new PhantomSample();
+			if (reelPlateTexture != null)
+				reelPlateDrawable = new PhantomTexture(reelPlateTexture);
+			if (freeSpinReelPlateTexture != null)
+				freeSpinReelPlateDrawable = new PhantomTexture(freeSpinReelPlateTexture);
+		}
+
+		public SlotTypes GetSlotType()
+		{
+			return m_eSlotType;
+		}
+
+		public virtual int GetSymbolCount()
+		{
+			return symbolPays.Count;
+		}
+
+		/// <summary>
+		/// The highest symbol id in play.
+		/// </summary>
+		public virtual int GetLastSymbol()
+		{
+			return GetSymbolCount() - 1;
+		}
+
+		/// <summary>
+		/// The message shown while the reels spin.
+		/// </summary>
+		public virtual string GetEncouragementText()
+		{
+			return "Good Luck!";
+		}
+
+		public virtual void StopAttractMode()
+		{
+		}
+
+		public bool OkToFireMaxBet()
+		{
+			return CanChangeBet() && !m_bNeedToCheckPayoutStatus;
+		}
+
+		public bool OkToFireCashOut()
+		{
+			return m_eGameState == GameStates.PLACING_BETS && !m_bNeedToCheckPayoutStatus;
+		}
+
+		public bool OkToShowOrChangePaychart()
+		{
+			return m_eGameState == GameStates.PLACING_BETS && !m_bNeedToCheckPayoutStatus;
+		}
+
+		public virtual bool bOkToStartBonus()
+		{
+			return true;
+		}
+
+		public virtual void DoShowNextPaychart()
+		{
+			FireAction(SlotActions.SHOW_NEXT_PAYCHART);
+		}
+
+		public virtual void DoShowPreviousPaychart()
+		{
+			FireAction(SlotActions.SHOW_PREVIOUS_PAYCHART);
+		}
+
+		/// <summary>
+		/// A click on the pay charts' previous, return or next button.
+		/// </summary>
+		void HandlePaychartInput()
+		{
+			if (!Input.GetMouseButtonUp(0) || us == null)
+				return;
+			PhantomPoint mouse = PhantomUtil.GetCurrentMouseCoord();
+			if (us.Contains(mouse))
+				DoShowPreviousPaychart();
+			else if (uu.Contains(mouse))
+				DoShowNextPaychart();
+			else if (ut.Contains(mouse))
+			{
+				m_pMenuExitButtonSound.Play();
+				FireAction(SlotActions.CLOSE_PAYCHARTS);
+				showingPaycharts = false;
+			}
+		}
+
+		public virtual PhantomSample GetFreeSpinMusicSoundFilename()
+		{
+			return null;
+		}
+
+		public virtual PhantomSample GetSlotSoundFilename(SoundTypes eSoundType)
+		{
+			return null;
+		}
+
+		public void ContinueFreeSpinMusic()
+		{
+			if (m_pSampleFreeSpinMusic != null && !m_pSampleFreeSpinMusic.IsPlaying())
+				m_pSampleFreeSpinMusic.Loop();
+		}
+
+		public PhantomArrayList<WinningLineInfo> GetWinningPaylines()
+		{
+			PhantomArrayList<WinningLineInfo> lines = new PhantomArrayList<WinningLineInfo>();
+			for (int i = 0; i < currentWinningLines.Size(); i++)
+			{
+				if (currentWinningLines[i].paylineIndex >= 0)
+					lines.Add(currentWinningLines[i]);
+			}
+			return lines;
+		}
+
+		// Set when a spin starts and read by no step of the payout tasks.
+		public bool m_bFilledPrepayoutBonusQueueThisSpin;
+		public bool m_bFilledPostpayoutBonusQueueThisSpin;
 	}
 }

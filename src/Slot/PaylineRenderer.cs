@@ -17,5 +17,19 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			lastDrawnLine = wli;
 		}
+
+		/// <summary>
+		/// Draws a payline by index: solid while bets are placed, or with its count and credits won.
+		/// </summary>
+		public void DrawPayline(int payline, int winningSymbolCount, long creditsWon, bool bSolid)
+		{
+		}
+
+		/// <summary>
+		/// Draws a box around one symbol with the credits won.
+		/// </summary>
+		public void DrawPaybox(int reel, int row, long creditsWon, PhantomColor color)
+		{
+		}
 	}
 }

@@ -99,6 +99,10 @@ namespace RENNOTIA.Foundation.Slot
 		public bool m_bChangedPaylines;
 		public bool m_bShouldDoFreeSpinMusicFadeIn;
 		public float m_fPaylineChangedTimer;
+		/// <summary>
+		/// Time each winning line is shown now (ms).
+		/// </summary>
+		public float m_fPaylineCycleRate = WINNING_LINE_SHOW_TIME;
 		public float m_fCreditPaidOutTimer;
 		public float m_fCreditCounterStartTime;
 		public float m_fFreeSpinsMusicFadeInDelay;
@@ -106,7 +110,7 @@ namespace RENNOTIA.Foundation.Slot
 		public bool bShowingBigWin;
 		public float bigWinTimer;
 		public bool bigWinSoundDone;
-		public PhantomSample bigWinSound;
+		public PhantomSample bigWinSound = new PhantomSample();
 
 		//==========================================================================
 		// Free spins: the spins still to play, the round's win (the tally) and which bonus
@@ -358,8 +362,11 @@ namespace RENNOTIA.Foundation.Slot
 				UpdatePayingOutState();
 				if (m_iCredits != iCredits)
 					BroadcastDashInfo();
-				if (currentWinningLines.Size() > 1 && fNow - m_fPaylineChangedTimer >= WINNING_LINE_SHOW_TIME)
+				if (currentWinningLines.Size() > 1 && fNow - m_fPaylineChangedTimer >= m_fPaylineCycleRate)
+				{
 					AdvanceWinningLines();
+					m_fPaylineChangedTimer = fNow;
+				}
 				break;
 			}
 			if (m_bTransitioningOutOfFreeSpins)

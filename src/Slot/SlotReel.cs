@@ -18,6 +18,10 @@ namespace RENNOTIA.Foundation.Slot
 		public const float ADJUST_TIME = 100.0f;
 
 		public int[] reelStrip = new int[0];
+		/// <summary>
+		/// The symbol each strip value shows; null when strip values are the symbols.
+		/// </summary>
+		public int[] symbolImageIndices;
 		public int iMaxReelStop;
 		public int iReelPosition;
 		public int[] slotSymbolTypes = new int[ROW_COUNT];
@@ -130,8 +134,19 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			iReelPosition = stop;
 			for (int iRow = 0; iRow < ROW_COUNT; iRow++)
-				slotSymbolTypes[iRow] = reelStrip[((stop + iRow - 1) % iMaxReelStop + iMaxReelStop) % iMaxReelStop];
+			{
+				int iValue = reelStrip[((stop + iRow - 1) % iMaxReelStop + iMaxReelStop) % iMaxReelStop];
+				slotSymbolTypes[iRow] = symbolImageIndices != null ? symbolImageIndices[iValue] : iValue;
+			}
 			fCurrentYOffset = 0;
+		}
+
+		/// <summary>
+		/// The strip index offset steps from the reel's stop.
+		/// </summary>
+		public int GetReelPosition(int offset)
+		{
+			return ((iReelPosition + offset) % iMaxReelStop + iMaxReelStop) % iMaxReelStop;
 		}
 
 		public int GetReelSymbol(int row)

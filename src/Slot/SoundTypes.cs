@@ -5,6 +5,10 @@ namespace RENNOTIA.Foundation.Slot
 	/// </summary>
 	public enum SoundTypes
 	{
-		LEVER_PULL
+		LEVER_PULL,
+		INTRO,
+		LARGE_JACKPOT,
+		REEL_STOP,
+		SMALL_JACKPOT
 	}
 }

@@ -620,10 +620,11 @@ namespace RENNOTIA.Foundation
 			switch (a.eType)
 			{
 				case ActionType.FADE:
-					m_fFade = a.fFrom + (a.fTo - a.fFrom) * p;
+					m_fFade = p >= 1.0f ? a.fTo : a.fFrom + (a.fTo - a.fFrom) * p;
 					break;
 				case ActionType.MOVE:
-					m_MidPosition = new PhantomPoint(a.pFrom.x + (a.pTo.x - a.pFrom.x) * p, a.pFrom.y + (a.pTo.y - a.pFrom.y) * p);
+					// A finished move stands exactly on its target.
+					m_MidPosition = p >= 1.0f ? a.pTo.Clone() : new PhantomPoint(a.pFrom.x + (a.pTo.x - a.pFrom.x) * p, a.pFrom.y + (a.pTo.y - a.pFrom.y) * p);
 					break;
 				case ActionType.PARABOLA:
 					m_MidPosition = new PhantomPoint(a.pFrom.x + (a.pTo.x - a.pFrom.x) * p, a.pFrom.y + (a.pTo.y - a.pFrom.y) * p - a.fTo * 4.0f * p * (1.0f - p));

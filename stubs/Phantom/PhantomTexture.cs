@@ -75,6 +75,10 @@ namespace RENNOTIA.Foundation
 		{
 		}
 
+		public void DrawMid(float fX, float fY)
+		{
+		}
+
 		public void DrawMid(float fX, float fY, RenderTransform transform)
 		{
 		}

@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 {
-    public class InvadersFromPlanetMoolahSlotGame : OBDERELFiveReelSlotGame
+    public partial class InvadersFromPlanetMoolahSlotGame : OBDERELFiveReelSlotGame
     {
 
         public override void InitPhantomTexts()

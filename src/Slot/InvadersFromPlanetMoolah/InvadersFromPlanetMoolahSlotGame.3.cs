@@ -6,39 +6,16 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
     /// <summary>
     /// Slot game for Invaders From Planet Moolah.
     /// </summary>
-    public class InvadersFromPlanetMoolahSlotGame : OBDERELFiveReelSlotGame
+    public partial class InvadersFromPlanetMoolahSlotGame : OBDERELFiveReelSlotGame
     {
         #region Private Members
 
         protected int iConsecutiveCollapse;
-        protected PhantomTexture pDenom1_Texture;
-        protected PhantomTexture pDenom10_Texture;
-        protected PhantomTexture pDenom100_Texture;
-        protected PhantomTexture pDenom2_Texture;
-        protected PhantomTexture pDenom25_Texture;
-        protected PhantomTexture pDenom5_Texture;
-        protected PhantomTexture pDenom50_Texture;
-        protected PhantomTexture pDenom500_Texture;
-        protected PhantomTexture pDenom10Cents_Texture;
-        protected PhantomTexture pDenom1Cent_Texture;
-        protected PhantomTexture pDenom20Cents_Texture;
-        protected PhantomTexture pDenom25Cents_Texture;
-        protected PhantomTexture pDenom2Cents_Texture;
-        protected PhantomTexture pDenom3Cents_Texture;
-        protected PhantomTexture pDenom50Cents_Texture;
-        protected PhantomTexture pDenom5Cents_Texture;
 
         protected PhantomSprite messageTextSprite;
 
-        protected PhantomSample m_pNewBangupLoop;
-        protected PhantomSample m_pBonusBangupLoop;
-        protected PhantomSample m_pNewBangupStinger;
-        protected PhantomSample m_pBonusBangupStinger;
-        protected PhantomSample m_pFSTheme;
-        protected PhantomSample m_pAnnouncer;
 
         protected PhantomSprite[] m_pBonusMeterTilesSprite;
-        protected PhantomSample[] reelSpinSounds;
 
         #endregion Private Members
 
@@ -736,9 +713,8 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                 if (!bInstaSpinsEnabled)
                 {
                     // Each lit tile blinks on and off three times at 200 ms steps and is then held
-                    // by a 3000 ms dummy action. iConsecutiveCollapse must be from 1 to the length
-                    // of m_pBonusMeterTilesSprite.
-                    for (int i = 0; i < iConsecutiveCollapse; i++)
+                    // by a 3000 ms dummy action. A chain longer than the meter lights all its tiles.
+                    for (int i = 0; i < Math.Min(iConsecutiveCollapse, m_pBonusMeterTilesSprite.Length); i++)
                     {
                         m_pBonusMeterTilesSprite[i].QueueFade(PhantomUtil.PhantomGetTimeMS() + 0, 0.0f, 1.0f, 25.0f);
                         m_pBonusMeterTilesSprite[i].QueueFade(PhantomUtil.PhantomGetTimeMS() + 200, 1.0f, 0.0f, 25.0f);
@@ -750,7 +726,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                     }
                     // The last tile is faded in once more after the blinks, so it ends lit while
                     // the tiles below it end faded out.
-                    m_pBonusMeterTilesSprite[(int)(iConsecutiveCollapse - 1)].QueueFade(PhantomUtil.PhantomGetTimeMS() + 1200, 0.0f, 1.0f, 25.0f);
+                    m_pBonusMeterTilesSprite[Math.Min(iConsecutiveCollapse, m_pBonusMeterTilesSprite.Length) - 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + 1200, 0.0f, 1.0f, 25.0f);
                 }
             }
 
@@ -760,7 +736,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                 {
                     // Same blink pattern as bonus 0, but at 100 ms steps with a 600 ms hold, and
                     // the last tile relit at 600.
-                    for (int i = 0; i < iConsecutiveCollapse; i++)
+                    for (int i = 0; i < Math.Min(iConsecutiveCollapse, m_pBonusMeterTilesSprite.Length); i++)
                     {
                         m_pBonusMeterTilesSprite[i].QueueFade(PhantomUtil.PhantomGetTimeMS(), 0.0f, 1.0f, 25.0f);
                         m_pBonusMeterTilesSprite[i].QueueFade(PhantomUtil.PhantomGetTimeMS() + 100, 1.0f, 0.0f, 25.0f);
@@ -770,7 +746,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                         m_pBonusMeterTilesSprite[i].QueueFade(PhantomUtil.PhantomGetTimeMS() + 500, 1.0f, 0.0f, 25.0f);
                         m_pBonusMeterTilesSprite[i].QueueDummyAction(PhantomUtil.PhantomGetTimeMS(), 600);
                     }
-                    m_pBonusMeterTilesSprite[(int)(iConsecutiveCollapse - 1)].QueueFade(PhantomUtil.PhantomGetTimeMS() + 600, 0.0f, 1.0f, 25.0f);
+                    m_pBonusMeterTilesSprite[Math.Min(iConsecutiveCollapse, m_pBonusMeterTilesSprite.Length) - 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + 600, 0.0f, 1.0f, 25.0f);
                 }
             }
         }

@@ -764,7 +764,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 				
 				WinningLineInfo winningLineInfo = currentWinningLines[m_iCurrentWinningLineIndex];
 				
-				if (winningLineInfo.winningLineType == WinningLineTypes.NORMAL)
+				if (winningLineInfo.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
 				{
 					// winningIndex is the reel, and the payline shape gives the row on that reel.
 					// Only symbols matching the line's type, or wilds, animate.
@@ -896,7 +896,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 							// it has settled and no collapse swap is running.
 							if ((m_pCascadeSymbolSprite[r, s - 1].GetFadeLevel() == 1.0f) && (m_pCascadeSymbolSprite[r, s - 1].ActionsComplete()) && (!bDoingCollapseSymbolSwitch))
 							{
-								animatingSymbols[slotReels[r].slotSymbolTypes[s]].DrawMid(x, y, renderColorTransform);	
+								animatingSymbols[slotReels[r].slotSymbolTypes[s]].DrawMid(x, y, false, renderColorTransform);	
 								animatingSymbols[slotReels[r].slotSymbolTypes[s]].StartAnimating();
 							}
 							else

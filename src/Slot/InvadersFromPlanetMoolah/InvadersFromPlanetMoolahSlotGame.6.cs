@@ -315,7 +315,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                 if (m_pBonusBangupLoop.IsPlaying ())
                 {
                     m_pBonusBangupLoop.Stop ();
-                    m_pNewBangupStinger.Play ();
+                    m_pBonusBangupStinger.Play ();
                 }
             }
             
@@ -401,7 +401,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 
         public override void HandleBonusInput ()
         {
-            if (GetCurrentBonusID () == (int)Bonuses.eBonusesA.BONUS_FREESPINS)
+            if (GetCurrentBonusID () == 0)
             {
                 // The start button blinks by swapping between tiles 0 and 3 every 500 ms. It takes
                 // input only on those tiles and only when fully faded in.
@@ -562,7 +562,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                 return;
             }
             
-            if (m_eRenderState == Game.RenderState.Idle)
+            if (m_eRenderState == RenderStates.SHOWING_NO_BONUS)
             {
                 if (rHelpPageButtonRect.Contains (PhantomUtil.GetCurrentMouseCoord ()))
                 {

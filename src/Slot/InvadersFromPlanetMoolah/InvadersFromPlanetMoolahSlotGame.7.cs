@@ -1,9 +1,4 @@
 using UnityEngine;
-using Phantom;
-using Premier;
-using Springfield;
-using Ferrero;
-using SpringfieldUtils;
 
 namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 {
@@ -294,7 +289,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 				if(m_iCurrentWinningLineIndex >= 0 && currentWinningLines.Size() > 0)
 				{
 					currentWinningLine = currentWinningLines[m_iCurrentWinningLineIndex];
-					if(currentWinningLine.winningLineType == WinningLineTypes.PAYLINE)
+					if(currentWinningLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
 					{
 						paylineRenderer.DrawPayline(currentWinningLine.paylineIndex, currentWinningLine.winningSymbolCount, currentWinningLine.creditsWon, false);
 					}
@@ -353,7 +348,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 				if(m_iCurrentWinningLineIndex >= 0 && currentWinningLines.Size() > 0)
 				{
 					currentWinningLine = currentWinningLines[m_iCurrentWinningLineIndex];
-					if(currentWinningLine.winningLineType == WinningLineTypes.PAYLINE)
+					if(currentWinningLine.winningLineType == WinningLineTypes.NORMAL_PAYLINE)
 					{
 						highlighter.CreateHighlight(currentWinningLine.paylineIndex, currentWinningLine.winningSymbolCount);
 						highlighter.Draw();

@@ -10,7 +10,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 	/// InitPhantomTextures and InitPhantomTileMaps read JsonData and the help screens that
 	/// coroutine fills, so they must run after it has finished.
 	/// </summary>
-	public class InvadersFromPlanetMoolahSlotGame : OBDERELFiveReelSlotGame
+	public partial class InvadersFromPlanetMoolahSlotGame : OBDERELFiveReelSlotGame
 	{		
 		protected PhantomTexture pDenom1_Texture;
 		protected PhantomTexture pDenom10_Texture;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Premier;
 using RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah;
 
 namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
