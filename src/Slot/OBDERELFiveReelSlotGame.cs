@@ -338,7 +338,7 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		//==========================================================================
-		// Retail dashboard: meters, denomination, reel plate art, paylines and sounds
+		// Retail dashboard: reel plate art, paylines, sounds and the pay charts
 
 		public bool showingPaycharts;
 		public bool storyboardOn;
