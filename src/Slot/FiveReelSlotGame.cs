@@ -209,18 +209,18 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// Whether a winning line takes in the spot: a payline's winning run (or, with
-		/// bWinningSymbolsOnly false, any spot of its shape), or a marked symbol.
+		/// Whether a winning line takes in the spot: a payline's winning run, or (with
+		/// bSymbolsOfInterest) a marked symbol such as a paying scatter.
 		/// </summary>
-		public bool DoesAWinningPaylineTouchSymbolSpot(int reel, int row, bool bWinningSymbolsOnly)
+		public bool DoesAWinningPaylineTouchSymbolSpot(int reel, int row, bool bSymbolsOfInterest)
 		{
 			for (int i = 0; i < currentWinningLines.Size(); i++)
 			{
 				WinningLineInfo wli = currentWinningLines[i];
 				if (wli.paylineIndex >= 0 && SlotUtilityFunctions.GetPaylineShape(wli.paylineIndex, m_eSlotType).paylineIndexes[reel] == row
-					&& (!bWinningSymbolsOnly || reel < wli.winningSymbolCount))
+					&& reel < wli.winningSymbolCount)
 					return true;
-				for (int j = 0; j < wli.symbolsOfInterest.Size(); j++)
+				for (int j = 0; bSymbolsOfInterest && j < wli.symbolsOfInterest.Size(); j++)
 				{
 					if (wli.symbolsOfInterest[j].reel == reel && wli.symbolsOfInterest[j].row == row)
 						return true;
