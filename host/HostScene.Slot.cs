@@ -13,6 +13,9 @@ namespace Host
 	{
 		public const long STARTING_CREDITS = 10000;
 
+		// CrystalForest's reel-plate max bet button (the maxOffset of its InitButtons).
+		static readonly PhantomPoint CRYSTAL_FOREST_MAX_BET_MID = new PhantomPoint(0.7265625f, 0.7638889f);
+
 		// The longest a spin may take to land and pay (simulated seconds).
 		const float SPIN_TIMEOUT = 60;
 
@@ -62,8 +65,8 @@ namespace Host
 			PrintState();
 		}
 
-		// `bet up|down|max`: presses the bet-per-line plus or minus button, or the max bet key (on a
-		// Hydra slot, whose dashboard binds no key to it, the max bet button).
+		// `bet up|down|max`: presses the bet-per-line plus or minus button, or the max bet key M (on
+		// CrystalForest, which binds no key to it, its reel-plate max bet button).
 		void Bet(string[] args)
 		{
 			string what = args.Length > 1 ? args[1] : "";
@@ -76,7 +79,7 @@ namespace Host
 			{
 				case "up": ClickAt(OBDERELFiveReelSlotGame.BET_PLUS_BUTTON_MID); break;
 				case "down": ClickAt(OBDERELFiveReelSlotGame.BET_MINUS_BUTTON_MID); break;
-				case "max": if (Slot is RENNOTIA.Foundation.Slot.Hydra.HydraReelSlotGame) ClickAt(OBDERELFiveReelSlotGame.MAX_BET_BUTTON_MID); else PressKey(KeyCode.M); break;
+				case "max": if (Slot is RENNOTIA.Foundation.Slot.CrystalForest.CrystalForestSlotGame) ClickAt(CRYSTAL_FOREST_MAX_BET_MID); else PressKey(KeyCode.M); break;
 				default: Output.WriteLine("bet up|down|max"); return;
 			}
 			Output.WriteLine("bet " + what);

@@ -92,6 +92,15 @@ namespace Games.Tests
 		}
 
 		[Fact]
+		public void ReelPlateMaxBetAndMenuKeyWork()
+		{
+			m_scene.Execute("click 930 550");
+			Assert.Equal(m_game.m_iMaxBetPerLine, m_game.m_iBetPerLine);
+			m_scene.Execute("key Period");
+			Assert.Equal(RenderStates.SHOWING_PAYCHARTS, m_game.m_eRenderState);
+		}
+
+		[Fact]
 		public void RunOfFourCollapsesAwardsSevenFreeSpins()
 		{
 			int iFreeSpinsStarted = 0;

@@ -534,6 +534,14 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest {
 			UpdateReelPlateButtons();
 		}
 
+		public override void UpdateReelPlateButtons()
+		{
+			menuButton.Update();
+			button_helpCF.Update();
+			button_maxBetCF.Update();
+			button_denomCF.Update();
+		}
+
 		protected override void SetCaseButtonsEnabled(bool bEnabled) {
 			// States 0, 1 and 2 leave exactly one of max bet, play and repeat bet visible and
 			// enabled. All three share Space and HandlePlayRepeatBetButtonEvent. Any other state
