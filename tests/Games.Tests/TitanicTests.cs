@@ -72,9 +72,11 @@ namespace Games.Tests
 			Assert.Equal(10, m_game.pSprites_SafeCreditBlobs.Length);
 			Assert.Equal(5, m_game.pSprites_M_FullReelWildsOverlays.Length);
 
-			// The banner, once, at layout entry 11.
+			// The banner at layout entry 11, registered twice.
 			Assert.IsType<SpecialEventInfotext>(m_game.pInfoText);
-			PhantomSprite banner = Assert.Single(m_game.pInfoText.pSprites);
+			Assert.Equal(2, m_game.pInfoText.pSprites.Size());
+			PhantomSprite banner = m_game.pInfoText.pSprites[0];
+			Assert.Same(banner, m_game.pInfoText.pSprites[1]);
 			PhantomPoint mid = m_game.pAssetMap_Titanic.pCoords.GetMidPoint(11);
 			Assert.Equal(mid.x, banner.GetMidPosition().x, 4);
 			Assert.Equal(mid.y, banner.GetMidPosition().y, 4);
@@ -82,6 +84,17 @@ namespace Games.Tests
 			m_scene.Execute("spin");
 			Assert.Equal(1, m_game.m_iSpinCount);
 			Assert.Equal(HostScene.STARTING_CREDITS - 5 + m_game.GetTotalWinAmount(), m_game.m_iCredits);
+		}
+
+		[Fact]
+		public void BannerStepsOneTileAsEachEntrysTurnEnds()
+		{
+			PhantomSprite banner = m_game.pInfoText.pSprites[0];
+			Assert.Equal(0, banner.GetCurrentTile());
+			m_scene.Wait(5500);
+			Assert.Equal(1, banner.GetCurrentTile());
+			m_scene.Wait(5000);
+			Assert.Equal(2, banner.GetCurrentTile());
 		}
 	}
 }

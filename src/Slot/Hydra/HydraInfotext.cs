@@ -10,6 +10,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		public PhantomArrayList<PhantomSprite> pSprites = new PhantomArrayList<PhantomSprite>();
 		PhantomArrayList<TransitionDelegate> m_TransitionsIn = new PhantomArrayList<TransitionDelegate>();
 		PhantomArrayList<TransitionDelegate> m_TransitionsOut = new PhantomArrayList<TransitionDelegate>();
+		// Each info text shows this long; then its transition out and the next one's in run.
+		const float SHOW_TIME_MS = 5000.0f;
+		int m_iCurrent;
+		float m_fShownSince = -1.0f;
 
 		public void AddInfotextSpriteAndTransitionDelegates(PhantomSprite sprite, TransitionDelegate transitionIn, TransitionDelegate transitionOut)
 		{
@@ -20,6 +24,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
 		public void Update()
 		{
+			float fTime = PhantomUtil.PhantomGetTimeMS();
+			if (m_fShownSince < 0.0f)
+				m_fShownSince = fTime;
+			else if (pSprites.Size() > 0 && fTime - m_fShownSince >= SHOW_TIME_MS)
+			{
+				m_TransitionsOut[m_iCurrent]();
+				m_iCurrent = (m_iCurrent + 1) % pSprites.Size();
+				m_TransitionsIn[m_iCurrent]();
+				m_fShownSince = fTime;
+			}
 			foreach (PhantomSprite sprite in pSprites)
 				sprite.Update();
 		}

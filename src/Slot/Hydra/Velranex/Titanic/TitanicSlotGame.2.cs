@@ -129,12 +129,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 		}
 
 		/// <summary>
-		/// The info text's transition: the banner moves on to its next message.
+		/// The info text's transition: the banner (the one sprite both entries share) moves on to its next message.
 		/// </summary>
 		void SwitchInfotext()
 		{
-			foreach (PhantomSprite sprite in pInfoText.pSprites)
-				sprite.SetCurrentTile((sprite.GetCurrentTile() + 1) % pAssetMap_Titanic.pTileMap_InfoText.GetNumFrames());
+			PhantomSprite sprite = pInfoText.pSprites[0];
+			sprite.SetCurrentTile((sprite.GetCurrentTile() + 1) % pAssetMap_Titanic.pTileMap_InfoText.GetNumFrames());
 		}
 
 		void DoNothing()

@@ -497,9 +497,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic
 			PhantomSprite _InfotextSprite;
 			_InfotextSprite = new PhantomSprite();
 			_InfotextSprite.CreateFromTileMap(pAssetMap_Titanic.pTileMap_InfoText);
-			// The banner sprite sits at layout entry 11. It is registered with SwitchInfotext as
-			// one transition and DoNothing as the other.
+			// The banner sprite sits at layout entry 11. Both registrations below use this same
+			// sprite with SwitchInfotext as one transition and DoNothing as the other.
 			_InfotextSprite.SetMidPosition(pAssetMap_Titanic.pCoords.GetMidPoint(11));
+			pInfoText.AddInfotextSpriteAndTransitionDelegates(_InfotextSprite, 
+			new HydraInfotext.TransitionDelegate(SwitchInfotext), new HydraInfotext.TransitionDelegate(DoNothing));
 			pInfoText.AddInfotextSpriteAndTransitionDelegates(_InfotextSprite, 
 			new HydraInfotext.TransitionDelegate(SwitchInfotext), new HydraInfotext.TransitionDelegate(DoNothing));
 		}
