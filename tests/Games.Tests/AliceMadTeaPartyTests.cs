@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Games.Tests
 {
-	// Alice's Mad Tea Party through its controller in the host's scene: a paying spin, the Mad
+	// Alice's Mad Tea Party through its game component in the host's scene: a paying spin, the Mad
 	// Hatter teacup pick and the Queen card pick, with the reels stopped where the cheat stops put
 	// them and the bonus forced by the game's test settings.
 	[Collection("Engine")]
