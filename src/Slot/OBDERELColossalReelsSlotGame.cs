@@ -11,11 +11,6 @@ namespace RENNOTIA.Foundation.Slot
 		public static bool CONFIG_bDisplayColossalUI = true;
 		public static bool CONFIG_bDisplayInvertedHeatMeter = false;
 
-		public PayoutMusic payoutMusic = new PayoutMusic();
-		public PhantomSample m_pSampleWinningSymbol = new PhantomSample();
-		public PhantomSample m_pSampleWinningWild = new PhantomSample();
-		public bool m_bNeedToCheckPayoutStatus;
-
 		//==========================================================================
 		// Bonus symbols; -1 where a game has none
 
@@ -212,7 +207,7 @@ namespace RENNOTIA.Foundation.Slot
 			base.DoPlayRepeatBet();
 		}
 
-		public virtual void AwardRemainingCredits()
+		public override void AwardRemainingCredits()
 		{
 			StopCreditCounterLoop();
 			PayCredits(m_i64CreditsToPayout);
@@ -232,25 +227,22 @@ namespace RENNOTIA.Foundation.Slot
 				payoutMusic.Stop();
 		}
 
-		public virtual void ContinueFreeSpinMusic()
-		{
-		}
-
 		//==========================================================================
 		// Pay charts
 
 		/// <summary>
-		/// Opens the pay charts at the first page, or turns to the next page when they are open.
+		/// Opens the pay charts at the first page while bets may be placed, or turns to the next
+		/// page when they are open.
 		/// </summary>
-		public virtual void DoShowNextPaychart()
+		public override void DoShowNextPaychart()
 		{
 			if (m_eRenderState == RenderStates.SHOWING_PAYCHARTS)
 				FireAction(SlotActions.SHOW_NEXT_PAYCHART);
-			else if (m_eRenderState == RenderStates.SHOWING_NO_BONUS)
+			else if (m_eRenderState == RenderStates.SHOWING_NO_BONUS && OkToShowOrChangePaychart())
 				FireAction(SlotActions.SHOW_PAYCHART);
 		}
 
-		public virtual void DoShowPreviousPaychart()
+		public override void DoShowPreviousPaychart()
 		{
 			if (m_eRenderState == RenderStates.SHOWING_PAYCHARTS)
 				FireAction(SlotActions.SHOW_PREVIOUS_PAYCHART);

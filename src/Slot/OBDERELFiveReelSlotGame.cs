@@ -67,11 +67,9 @@ namespace RENNOTIA.Foundation.Slot
 		public PhantomTexture obderelOuterPaybox;
 		public PhantomText obderelMessageStrokeText;
 
-		// Meters: credits, win (its font by the win's length; a sprite during free spins) and the
-		// free spins left.
+		// Meters: credits, win (its font by the win's length) and the free spins left.
 		public static bool CONFIG_ShowRetailDashboardText = true;
 		public PhantomText remainingFreeSpinsText;
-		public PhantomSprite winTextSprite;
 		public PhantomFont winMeterLargeFont;
 		public PhantomFont winMeterMediumFont;
 		public PhantomFont winMeterSmallFont;
@@ -195,7 +193,6 @@ namespace RENNOTIA.Foundation.Slot
 			winMeterLargeFont = new PhantomFont();
 			winMeterMediumFont = new PhantomFont();
 			winMeterSmallFont = new PhantomFont();
-			winTextSprite = new PhantomSprite(string.Empty, winMeterLargeFont);
 		}
 
 		PhantomButton CreateDashboardButton(PhantomPoint mid, PhantomButton.ButtonEventHandler handler)
@@ -361,7 +358,7 @@ namespace RENNOTIA.Foundation.Slot
 		public PhantomSample m_pSampleSmallPay = new PhantomSample();
 		public PhantomSample m_pSampleWinningWild = new PhantomSample();
 		public PhantomSample m_pSampleWinningSymbol = new PhantomSample();
-		public PhantomSample payoutMusic = new PhantomSample();
+		public PayoutMusic payoutMusic = new PayoutMusic();
 		/// <summary>
 		/// A voice a line count, for the bet buttons.
 		/// </summary>
@@ -477,7 +474,7 @@ namespace RENNOTIA.Foundation.Slot
 			return null;
 		}
 
-		public void ContinueFreeSpinMusic()
+		public virtual void ContinueFreeSpinMusic()
 		{
 			if (m_pSampleFreeSpinMusic != null && !m_pSampleFreeSpinMusic.IsPlaying())
 				m_pSampleFreeSpinMusic.Loop();

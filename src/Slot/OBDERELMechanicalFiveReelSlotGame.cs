@@ -8,17 +8,9 @@ namespace RENNOTIA.Foundation.Slot
 	public abstract class OBDERELMechanicalFiveReelSlotGame : OBDERELFiveReelSlotGame
 	{
 		/// <summary>
-		/// Whether the whole slot is drawn behind the pay charts.
-		/// </summary>
-		public static bool drawSlotInPaycharts = true;
-		/// <summary>
 		/// Whether the reels are drawn behind the pay charts when the slot is not.
 		/// </summary>
 		public static bool drawReelsInPaycharts = false;
-		/// <summary>
-		/// Whether the pay chart page draws inside the reel window rather than over the whole screen.
-		/// </summary>
-		public static bool useHelpScreenSubRegion = false;
 		public static bool bHotHotFeatureActive = false;
 
 		public override void InitReels()

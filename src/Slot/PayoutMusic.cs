@@ -44,6 +44,12 @@ namespace RENNOTIA.Foundation.Slot
 				m_pMusic.SetVolume(iVolume);
 		}
 
+		public void SetFadeIn(float fMS)
+		{
+			if (m_pMusic != null)
+				m_pMusic.SetFadeIn(fMS);
+		}
+
 		/// <summary>
 		/// Stops the music; if it was still playing, its stinger plays.
 		/// </summary>

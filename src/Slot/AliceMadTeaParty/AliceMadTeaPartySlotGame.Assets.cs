@@ -51,7 +51,6 @@ namespace RENNOTIA.Foundation.Slot.AliceMadTeaParty
 		/// </summary>
 		protected int m_iNumberOfReelSpinSamples = 3;
 		protected PhantomSample[] uw;
-		protected PayoutMusic payoutMusic = new PayoutMusic();
 
 		public override void AddInitAssetBundlesMethods()
 		{

@@ -127,10 +127,8 @@ namespace RENNOTIA.Foundation.Slot.AliceMadTeaParty
 		public bool[][] bCatWildPositionTrackers = NewReelRowFlags();
 		public bool[][] bQueenWildOverlayPositions = NewReelRowFlags();
 
-		protected bool storyboardOn = true;
 		protected bool bIsStoryboardMusicPlaying;
 		protected int iCurrentAmbientMusicTrack;
-		protected bool m_bNeedToCheckPayoutStatus;
 		protected int m_iFeatureBet;
 		/// <summary>
 		/// Trigger show time of a pick bonus (ms).
@@ -218,6 +216,12 @@ namespace RENNOTIA.Foundation.Slot.AliceMadTeaParty
 
 		//==========================================================================
 		// Start-up
+
+		public override void InitPreAssetVariables()
+		{
+			base.InitPreAssetVariables();
+			storyboardOn = true;
+		}
 
 		public override void InitPhantomSprites()
 		{
@@ -336,7 +340,7 @@ namespace RENNOTIA.Foundation.Slot.AliceMadTeaParty
 			return GetBonusSymbol();
 		}
 
-		public int GetBonusSymbol()
+		public override int GetBonusSymbol()
 		{
 			return (int)symbols.BONUS;
 		}
@@ -488,19 +492,6 @@ namespace RENNOTIA.Foundation.Slot.AliceMadTeaParty
 		/// </summary>
 		private void HandleSuperMadRespinReelLanding(int reel, int row)
 		{
-		}
-
-		/// <summary>
-		/// The first visible row of reel showing symbol; -1 when none does.
-		/// </summary>
-		private int GetSymbolRowOnReel(int reel, int symbol)
-		{
-			for (int row = 1; row <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType); row++)
-			{
-				if (GetSymbolImageIndex(reel, row) == symbol)
-					return row;
-			}
-			return -1;
 		}
 
 		private void FadeOutIdleAnims(float fTime)

@@ -87,6 +87,10 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
 		/// Moves the bottom of the respin overlays' clip rect as the respin flames rise.
 		/// </summary>
 		protected PhantomSprite pRespinOverlayRectControl;
+		/// <summary>
+		/// The win meter during free spins.
+		/// </summary>
+		protected PhantomSprite winTextSprite;
 		protected PhantomFont m_pBonusFont;
 
 		//==========================================================================
@@ -240,6 +244,15 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
 			m_pNextPrizeTextSprite = TextSprite(new PhantomPoint(0.6f, 0.12222222f));
 			m_pTopAwardTextSprite = TextSprite(new PhantomPoint(1.1328125f, 0.5416667f));
 			m_pTotalWinTextSprite = TextSprite(new PhantomPoint(0.5f, 0.5f));
+		}
+
+		/// <summary>
+		/// The free spins' win meter takes the dashboard's large win font, made with the buttons.
+		/// </summary>
+		public override void InitButtons()
+		{
+			base.InitButtons();
+			winTextSprite = new PhantomSprite(string.Empty, winMeterLargeFont);
 		}
 
 		PhantomTileMap LoadTileMap(string name)
