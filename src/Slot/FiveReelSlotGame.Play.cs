@@ -3,16 +3,11 @@ namespace RENNOTIA.Foundation.Slot
 	/// <summary>
 	/// The plain five-reel play a game gets unless it overrides it: each reel spins to a random
 	/// stop (or its cheat stop), a payline pays its left-to-right run of one symbol with wilds
-	/// standing in, and scatters award free spins, played on the free-spin strips. A game may
-	/// also respin every reel but the first once, free, after a spin (ShouldRespin).
+	/// standing in, and scatters award free spins, played on the free-spin strips.
 	/// </summary>
 	public abstract partial class FiveReelSlotGame
 	{
 		bool m_bFreeSpinReelsSet;
-		/// <summary>
-		/// Set while the reels respin; the spin's win is still owed and pays with the respin's.
-		/// </summary>
-		public bool m_bDoingRespin;
 
 		public virtual int GetNumberOfInitialFreeSpins(int nScatterSymbols)
 		{
@@ -22,35 +17,6 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual int GetNumberOfRetriggerFreeSpins(int nScatterSymbols)
 		{
 			return 0;
-		}
-
-		public virtual bool ShouldRespin()
-		{
-			return false;
-		}
-
-		/// <summary>
-		/// Whether every visible row of reel shows the same symbol.
-		/// </summary>
-		public bool ReelShowsOneSymbol(int reel)
-		{
-			for (int iRow = 2; iRow <= SlotUtilityFunctions.GetSlotRowCount(m_eSlotType); iRow++)
-			{
-				if (GetSymbolImageIndex(reel, iRow) != GetSymbolImageIndex(reel, 1))
-					return false;
-			}
-			return true;
-		}
-
-		void StartRespin()
-		{
-			m_bDoingRespin = true;
-			currentWinningLines.Clear();
-			m_iCurrentWinningLineIndex = -1;
-			SetAllSymbolsState(SymbolStates.IDLE);
-			m_eGameState = GameStates.SPINNING_REELS;
-			for (int iReel = 1; iReel < m_iNumberOfReels; iReel++)
-				slotReels[iReel].SpinReel(PhantomUtil.PhantomGetTimeMS() + (iReel - 1) * 150.0f, GetReelSpinDuration(iReel), UnityEngine.Random.Range(0, slotReels[iReel].GetNumberOfStops()), ReelSpinDirections.FORWARDS);
 		}
 
 		/// <summary>
@@ -147,9 +113,8 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// Pays the spin and respins it if the game says so; then counts its scatters: outside free
-		/// spins they may start them, inside they may add more; free spins end after the last one
-		/// has paid.
+		/// Pays the spin, then counts its scatters: outside free spins they may start them, inside
+		/// they may add more; free spins end after the last one has paid.
 		/// </summary>
 		public override void StartCountup()
 		{
@@ -161,12 +126,6 @@ namespace RENNOTIA.Foundation.Slot
 			// A round of the payout tasks counts its own free spins.
 			if (bRound)
 				return;
-			if (!m_bDoingRespin && ShouldRespin())
-			{
-				StartRespin();
-				return;
-			}
-			m_bDoingRespin = false;
 			int nScatters = GetTotalNumberOfSymbolsOnReels(GetScatterSymbol());
 			if (!bFreeSpin)
 			{

@@ -1,19 +1,13 @@
 namespace RENNOTIA.Foundation.Slot
 {
 	/// <summary>
-	/// An OBDEREL five-by-four slot with the super respin: when the first reel lands showing one
-	/// symbol on every row, the other reels respin once, free.
+	/// An OBDEREL five-by-four slot whose controller sets ActivateHHSROnMaxBet.
 	/// </summary>
 	public abstract class OBDERELFiveByFourHhsrSlotGame : OBDERELFiveByFourSlotGame
 	{
 		/// <summary>
-		/// Whether the super respin comes only with spins at the maximum bet.
+		/// Set by a controller; nothing reads it.
 		/// </summary>
 		public static bool ActivateHHSROnMaxBet = false;
-
-		public override bool ShouldRespin()
-		{
-			return (!ActivateHHSROnMaxBet || GetTotalBetAmount(false) == GetMaxBet()) && ReelShowsOneSymbol(0);
-		}
 	}
 }

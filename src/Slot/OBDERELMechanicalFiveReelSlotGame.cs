@@ -2,8 +2,7 @@ namespace RENNOTIA.Foundation.Slot
 {
 	/// <summary>
 	/// An OBDEREL five-reel slot with mechanical reels: they run past their stop and settle back,
-	/// the pay charts draw over the reels or over the whole slot, and the hot hot feature respins
-	/// the other reels once, free, when the first reel lands showing one symbol on every row.
+	/// and the pay charts draw over the reels or over the whole slot.
 	/// </summary>
 	public abstract class OBDERELMechanicalFiveReelSlotGame : OBDERELFiveReelSlotGame
 	{
@@ -11,6 +10,9 @@ namespace RENNOTIA.Foundation.Slot
 		/// Whether the reels are drawn behind the pay charts when the slot is not.
 		/// </summary>
 		public static bool drawReelsInPaycharts = false;
+		/// <summary>
+		/// Set by a controller; nothing reads it.
+		/// </summary>
 		public static bool bHotHotFeatureActive = false;
 
 		public override void InitReels()
@@ -18,11 +20,6 @@ namespace RENNOTIA.Foundation.Slot
 			base.InitReels();
 			for (int iReel = 0; iReel < m_iNumberOfReels; iReel++)
 				slotReels[iReel].bAlwaysAdjustWhenStopping = true;
-		}
-
-		public override bool ShouldRespin()
-		{
-			return bHotHotFeatureActive && ReelShowsOneSymbol(0);
 		}
 
 		public override void RenderGame()

@@ -129,18 +129,14 @@ namespace Games.Tests
 		}
 
 		[Fact]
-		public void PlataeaRespinsTheOtherReelsWhenReelOneShowsTheMysterySymbolOnlyAtMaxBet()
+		public void PlataeaAtMaxBetKeepsTheReelsItLandedOnWhenReelOneShowsOneSymbol()
 		{
 			Start("Plataea");
+			m_scene.Execute("bet max");
+			Assert.Equal(m_game.GetMaxBet(), m_game.GetTotalBetAmount(false));
 			// Reel 1 shows stops 3 to 6, all the mystery symbol.
 			SpinTo(3, 0, 0, 0, 0);
 			Assert.Equal(new[] { 3, 0, 0, 0, 0 }, m_game.slotReels.Select(r => r.iReelPosition));
-
-			m_scene.Execute("bet max");
-			Assert.Equal(m_game.GetMaxBet(), m_game.GetTotalBetAmount(false));
-			SpinTo(3, 0, 0, 0, 0);
-			Assert.Equal(3, m_game.slotReels[0].iReelPosition);
-			Assert.NotEqual(new[] { 0, 0, 0, 0 }, m_game.slotReels.Skip(1).Select(r => r.iReelPosition));
 		}
 
 		[Fact]

@@ -1,21 +1,20 @@
 namespace RENNOTIA.Foundation.Slot.ReelsOfDublin
 {
     /// <summary>
-    /// Reels of Dublin on mechanical reels: symbol 0 is wild; the hot hot respin comes when reel 1
-    /// lands showing one symbol, at the maximum bet only while ActivateHHSROnMaxBet is set.
+    /// Reels of Dublin on mechanical reels: symbol 0 is wild.
     /// </summary>
     public class ReelsOfDublinSlotGame : OBDERELMechanicalFiveReelSlotGame
     {
         public const int REELS_OF_DUBLIN_SYMBOL_WILD = 0;
 
         /// <summary>
-        /// Whether the hot hot respin comes only with spins at the maximum bet.
+        /// Set by the controller; nothing reads it.
         /// </summary>
         public static bool ActivateHHSROnMaxBet = false;
 
         static readonly int[][] reelStrips =
         {
-            new int[] { 1, 1, 1, 1, 2, 3, 4, 0, 5, 6, 2, 3, 5, 4, 6, 2, 3, 1, 4, 5 },
+            new int[] { 6, 1, 4, 3, 2, 3, 4, 0, 5, 6, 2, 3, 5, 4, 6, 2, 3, 1, 4, 5 },
             new int[] { 2, 5, 3, 0, 6, 1, 4, 2, 3, 5, 6, 1, 4, 2, 3, 6, 5, 1, 4, 3 },
             new int[] { 3, 6, 1, 4, 2, 0, 5, 3, 1, 6, 2, 4, 5, 3, 1, 2, 6, 4, 5, 1 },
             new int[] { 4, 1, 5, 2, 6, 3, 0, 4, 2, 5, 1, 6, 3, 4, 2, 1, 5, 6, 3, 2 },
@@ -39,11 +38,6 @@ namespace RENNOTIA.Foundation.Slot.ReelsOfDublin
             base.InitReelProbs();
             for (int iReel = 0; iReel < m_iNumberOfReels; iReel++)
                 slotReels[iReel].InitReelStrip(reelStrips[iReel], reelStrips[iReel].Length);
-        }
-
-        public override bool ShouldRespin()
-        {
-            return base.ShouldRespin() && (!ActivateHHSROnMaxBet || GetTotalBetAmount(false) == GetMaxBet());
         }
 
         public override int GetWildSymbol()
