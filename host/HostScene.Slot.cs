@@ -23,7 +23,7 @@ namespace Host
 		static void SetSlotPlayerState()
 		{
 			PlayerInfo.Credits = STARTING_CREDITS;
-			// The cabinet's default bet per line; a game's registration may set its own.
+			// The cabinet's default bet per line; a game's controller may set its own.
 			FiveReelSlotGame.CONFIG_defaultBetPerLine = 1;
 		}
 

@@ -29,7 +29,7 @@ namespace Host
 			{ "LadyOfAthens", go => go.AddComponent<RENNOTIA.Foundation.Slot.LadyOfAthens.SDSlotLadyOfAthensGameController>() },
 			{ "ReelsOfDublin", go => go.AddComponent<RENNOTIA.Foundation.Slot.ReelsOfDublin.SDSlotReelsOfDublinGameController>() },
 			{ "CrystalForest", go => go.AddComponent<RENNOTIA.Foundation.Slot.CrystalForest.CrystalForestSlotGame>().Init() },
-			{ "InvadersFromPlanetMoolah", go => { RENNOTIA.Foundation.Slot.FiveReelSlotGame.CONFIG_defaultBetPerLine = 5; go.AddComponent<RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah.SDSlotInvadersFromPlanetMoolahGameController>(); } },
+			{ "InvadersFromPlanetMoolah", go => go.AddComponent<RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah.SDSlotInvadersFromPlanetMoolahGameController>() },
 			{ "Titanic", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.Velranex.Titanic.TitanicSlotGame>().Init() },
 			{ "HotShotProgressive", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.HotShotProgressive.SDSlotHotShotProgressiveGameController>() },
 			{ "EightyEightFortunes", go => go.AddComponent<RENNOTIA.Foundation.Slot.Hydra.Velranex.DFDC.EightyEightFortunes.SDSlotEightyEightFortunesGameController>() },

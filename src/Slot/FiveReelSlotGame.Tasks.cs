@@ -205,7 +205,9 @@ namespace RENNOTIA.Foundation.Slot
 				pTop.line.text = GetBonusPaidText(m_i64BonusWinAmount);
 				GetRelevantPaylineList().PushBack(pTop.line);
 			}
-			return false;
+			// A round whose last task was this bonus goes on to its next spin or its end.
+			BonusInformation pRound = m_CurrentBonusStack.Size() > 0 ? m_CurrentBonusStack.Last() : null;
+			return pRound != null && pRound.eTaskType == BonusRoundTasks.FREE_SPINS && pRound.m_TaskQueue.Size() == 0 && CheckPayoutStack();
 		}
 
 		/// <summary>

@@ -91,7 +91,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public int iFinalReelStop
 		{
-			get { return ((bSpinning ? m_iTargetStop : iReelPosition) - 1 + iMaxReelStop) % iMaxReelStop; }
+			get { return bSpinning ? m_iTargetStop : iReelPosition; }
 		}
 
 		/// <summary>
@@ -99,8 +99,8 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public int iNextReelStop
 		{
-			get { return (iReelPosition - 1 + iMaxReelStop) % iMaxReelStop; }
-			set { SetReelPosition((value + 1) % iMaxReelStop); }
+			get { return iReelPosition; }
+			set { SetReelPosition(value); }
 		}
 
 		/// <summary>
@@ -128,14 +128,14 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// Puts the strip's stop on the top visible row (row 1).
+		/// Puts the strip's stop on row 0, above the visible rows; each row below shows the next entry.
 		/// </summary>
 		public void SetReelPosition(int stop)
 		{
 			iReelPosition = stop;
 			for (int iRow = 0; iRow < ROW_COUNT; iRow++)
 			{
-				int iValue = reelStrip[((stop + iRow - 1) % iMaxReelStop + iMaxReelStop) % iMaxReelStop];
+				int iValue = reelStrip[((stop + iRow) % iMaxReelStop + iMaxReelStop) % iMaxReelStop];
 				slotSymbolTypes[iRow] = symbolImageIndices != null ? symbolImageIndices[iValue] : iValue;
 			}
 			fCurrentYOffset = 0;

@@ -70,7 +70,7 @@ namespace Games.Tests
 		{
 			m_game.bTestBaseGameOnly = true;
 			// Middle row 7, 7, 7, 6, 7: three cakes pay 10 per line bet.
-			SpinTo(10, 9, 5, 0, 0);
+			SpinTo(9, 8, 4, 21, 21);
 
 			WinningLineInfo line = m_game.currentWinningLines.First(l => l.paylineIndex == 0);
 			Assert.Equal(10, line.creditsWon);
@@ -124,7 +124,7 @@ namespace Games.Tests
 		{
 			AliceMadTeaPartySlotGame.CONFIG_TestQueenBonus = true;
 			// Rows 8,5,9 | 9,3,11 | 8,2,12 | 11,6,9 | 8,7,10 hold every suit.
-			SpinTo(1, 0, 2, 0, 0);
+			SpinTo(0, 21, 1, 21, 21);
 			int[][] before = Enumerable.Range(0, 5).Select(r => Enumerable.Range(1, 3).Select(row => m_game.GetSymbolImageIndex(r, row)).ToArray()).ToArray();
 			WaitForBonus(OBDERELSlotUtils.QUEENS_BONUS);
 			m_scene.Wait(6000);
@@ -144,7 +144,7 @@ namespace Games.Tests
 
 			AliceMadTeaPartySlotGame.CONFIG_TestQueenBonus = false;
 			m_game.bTestBaseGameOnly = true;
-			SpinTo(1, 0, 2, 0, 0);
+			SpinTo(0, 21, 1, 21, 21);
 			Assert.Equal(before, Enumerable.Range(0, 5).Select(r => Enumerable.Range(1, 3).Select(row => m_game.GetSymbolImageIndex(r, row)).ToArray()).ToArray());
 		}
 	}

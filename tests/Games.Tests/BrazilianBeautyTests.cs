@@ -53,7 +53,7 @@ namespace Games.Tests
 		public void SpinPaysItsLinesAndOneWildTriplesTheLine()
 		{
 			// Middle row: beauty, wild, beauty, 5, 5.
-			SpinTo(22, 8, 2, 0, 0);
+			SpinTo(21, 7, 1, 40, 42);
 
 			WinningLineInfo line = m_game.currentWinningLines.First(l => l.paylineIndex == 0);
 			Assert.Equal(3, line.winningSymbolCount);
@@ -66,7 +66,7 @@ namespace Games.Tests
 		public void ThreeSunGodsStartTheRespinWhoseReelsDecideTheFreeSpins()
 		{
 			// Sun gods on reels 1 to 3; reels 4 and 5 are spun again.
-			SpinTo(4, 4, 7, 0, 1);
+			SpinTo(3, 3, 6, 40, 0);
 			Assert.Equal(1, m_game.GetCurrentBonusID());
 			long credits = m_game.m_iCredits;
 
@@ -82,10 +82,10 @@ namespace Games.Tests
 		public void BeautiesClimbThePrizeMeterAndTheRoundPaysItsWinPlusThePrize()
 		{
 			// Five sun gods: no reel is spun again, so all five qualify for 20 free spins.
-			SpinTo(4, 4, 7, 7, 42);
+			SpinTo(3, 3, 6, 6, 41);
 			long credits = m_game.m_iCredits;
 			// The first free spin shows a beauty on reels 1 and 2: the second one pays the meter.
-			m_game.iCheatSymbols = new[] { 37, 17, 0, 0, 0 };
+			m_game.iCheatSymbols = new[] { 36, 16, 42, 40, 42 };
 			m_game.bShouldNextSpinBeCheat = true;
 			StartFreeSpins();
 			Assert.Equal(20, m_game.m_iNumberFreeSpinsWon);
@@ -103,7 +103,7 @@ namespace Games.Tests
 			Assert.Equal(credits + roundWin, m_game.m_iCredits);
 
 			// The next three sun gods start the respin bonus again.
-			SpinTo(4, 4, 7, 0, 1);
+			SpinTo(3, 3, 6, 40, 0);
 			Assert.Equal(1, m_game.GetCurrentBonusID());
 		}
 	}

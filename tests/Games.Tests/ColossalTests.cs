@@ -42,7 +42,7 @@ namespace Games.Tests
 		}
 
 		// Kiss stops with the middle row 0, 1, 2, 15, 11: three of the 0..3 group.
-		static readonly int[] KissAnyHighStops = { 19, 17, 18, 0, 0 };
+		static readonly int[] KissAnyHighStops = { 18, 16, 17, 29, 29 };
 
 		[Fact]
 		public void KissSymbolsThatCountAsTheLineSymbolCompleteAnAnyPay()
@@ -105,7 +105,7 @@ namespace Games.Tests
 		{
 			ColossalKissSlotGame game = Start<ColossalKissSlotGame>("Kiss");
 			// Five wilds on the middle row: 1000 per line bet, 50 times the total bet.
-			Cheat(game, 15, 12, 14, 12, 12);
+			Cheat(game, 14, 11, 13, 11, 11);
 			game.FireAction(SlotActions.PLAY_REPEAT_BET);
 			Assert.True(EngineLoop.RunUntil(() => game.m_eGameState == GameStates.SHOWING_PAYOUTS, 10));
 
@@ -124,7 +124,7 @@ namespace Games.Tests
 			ColossalWonderlandSlotGame game = Start<ColossalWonderlandSlotGame>("ColossalWonderland");
 			Assert.NotNull(game.mathModel);
 			// Middle row 1, 1, 0 (wild), 4, 5.
-			Cheat(game, 24, 5, 12, 24, 24);
+			Cheat(game, 23, 4, 11, 23, 23);
 			m_scene.Execute("spin");
 
 			Assert.Equal(3, Line(game, 0).winningSymbolCount);

@@ -17,8 +17,8 @@ namespace Games.Tests
 	{
 		// Stops whose board pays four lines of three (20) and none after its refill, and stops whose
 		// board collapses four times in a row (60 in all).
-		static readonly int[] oneCollapse = { 28, 30, 24, 13, 6 };
-		static readonly int[] fourCollapses = { 28, 28, 34, 28, 23 };
+		static readonly int[] oneCollapse = { 27, 29, 23, 12, 5 };
+		static readonly int[] fourCollapses = { 27, 27, 33, 27, 22 };
 
 		readonly HostScene m_scene;
 		readonly CrystalForestSlotGame m_game;
@@ -84,7 +84,7 @@ namespace Games.Tests
 			// Reel 0 lost all three, refilled from the three strip stops above; reel 1 kept its
 			// snow queen and wild, which dropped below two new symbols; reel 2 kept only its frog.
 			AssertBoard(new[] { new[] { 11, 8, 9 }, new[] { 5, 11, 3 }, new[] { 4, 5, 10 }, new[] { 11, 7, 4 }, new[] { 10, 12, 5 } });
-			Assert.Equal(25, m_game.slotReels[0].iReelPosition);
+			Assert.Equal(24, m_game.slotReels[0].iReelPosition);
 			Assert.Equal(4, m_game.currentWinningLines.Size());
 			Assert.Equal(20, m_game.GetTotalWinAmount());
 			Assert.Equal(HostScene.STARTING_CREDITS - 25 + 20, m_game.m_iCredits);

@@ -16,7 +16,7 @@ using Xunit;
 namespace Games.Tests
 {
 	// NordicSpirit, Plataea, LadyOfAthens and ReelsOfDublin in the host's scene, with the reels
-	// stopped where the cheat stops put them (a stop puts strip[stop] on the top row), and the
+	// stopped where the cheat stops put them (a stop puts strip[stop] just above the top row), and the
 	// RobinHood reel beside a plain one.
 	[Collection("Engine")]
 	public class FiveReelGamesTests : IDisposable
@@ -62,7 +62,7 @@ namespace Games.Tests
 		{
 			Start("NordicSpirit");
 			// Middle row 8, 8, 8, 17, 13: three 8s pay 50 per line bet.
-			SpinTo(1, 1, 0, 0, 0);
+			SpinTo(0, 0, 64, 57, 57);
 
 			Assert.Equal(50, Line(0).creditsWon);
 			Assert.Equal(3, Line(0).winningSymbolCount);
@@ -80,13 +80,13 @@ namespace Games.Tests
 			model.SetReelProbs(baseReels);
 
 			// One 42 on the top row of reels 1 to 3.
-			SpinTo(11, 44, 58, 0, 0);
+			SpinTo(10, 43, 57, 57, 57);
 			Assert.True(m_game.m_bDoingFreeSpins);
 			Assert.Equal(10, m_game.m_iNumberOfFreeSpins);
 			long credits = m_game.m_iCredits;
 
 			// The free spin is not paid for, plays on the free-spin strips and its four 42s add 25.
-			SpinTo(26, 21, 29, 41, 0);
+			SpinTo(25, 20, 28, 40, 64);
 			for (int iReel = 0; iReel < 5; iReel++)
 				Assert.Equal(freeSpinReels[iReel].reelStrip, m_game.slotReels[iReel].reelStrip);
 			Assert.Equal(4, m_game.GetTotalNumberOfSymbolsOnReels(42));
@@ -95,10 +95,10 @@ namespace Games.Tests
 
 			// After the last free spin the base strips come back and spins are paid again.
 			m_game.m_iNumberOfFreeSpins = 1;
-			SpinTo(1, 1, 0, 0, 0);
+			SpinTo(0, 0, 64, 64, 64);
 			Assert.False(m_game.m_bDoingFreeSpins);
 			credits = m_game.m_iCredits;
-			SpinTo(1, 1, 0, 0, 0);
+			SpinTo(0, 0, 64, 57, 57);
 			Assert.Equal(baseReels[0].reelStrip, m_game.slotReels[0].reelStrip);
 			Assert.Equal(credits - 20 + m_game.GetTotalWinAmount(), m_game.m_iCredits);
 		}
@@ -120,7 +120,7 @@ namespace Games.Tests
 			Assert.True(drawn.Count > 1);
 
 			// Three 42s start free spins, whose strips draw the mystery symbol from 143 to 152.
-			SpinTo(2, 29, 33, 0, 0);
+			SpinTo(1, 28, 32, 46, 46);
 			Assert.Equal(10, m_game.m_iNumberOfFreeSpins);
 			m_scene.Execute("spin");
 			Assert.InRange(game.m_iMysterySymbol, 143, 152);
@@ -144,14 +144,14 @@ namespace Games.Tests
 		{
 			Start("LadyOfAthens");
 			// Middle row 1, 1, 0, 0, 8: four 1s with wilds pay 200 per line bet.
-			SpinTo(19, 4, 2, 6, 0);
+			SpinTo(18, 3, 1, 5, 19);
 			Assert.Equal(200, Line(0).creditsWon);
 			Assert.Equal(4, Line(0).winningSymbolCount);
 
 			Start("ReelsOfDublin");
 			// Middle row 1, 1, 1, 0, 2 on mechanical reels, which settle on their stops.
-			SpinTo(0, 4, 1, 5, 0);
-			Assert.Equal(new[] { 0, 4, 1, 5, 0 }, m_game.slotReels.Select(r => r.iReelPosition));
+			SpinTo(19, 3, 0, 4, 19);
+			Assert.Equal(new[] { 19, 3, 0, 4, 19 }, m_game.slotReels.Select(r => r.iReelPosition));
 			Assert.Equal(100, Line(0).creditsWon);
 		}
 

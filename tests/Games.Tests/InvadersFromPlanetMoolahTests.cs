@@ -55,7 +55,7 @@ namespace Games.Tests
 			m_payouts.Add(p);
 		}
 
-		// The symbol a stop puts on the top row.
+		// The symbol at a strip stop: a reel stopped there holds it just above its top row.
 		static int StripSymbol(int reel, int stop)
 		{
 			int[] strip = InvadersFromPlanetMoolahSlotGame.BASE_REEL_STRIPS[reel];
@@ -79,7 +79,7 @@ namespace Games.Tests
 		public void ThreeOfAKindOnTheMiddleLinePaysItsLine()
 		{
 			// Middle row 6, 6, 6, 3, 12.
-			SpinTo(10, 14, 37, 31, 37);
+			SpinTo(9, 13, 36, 30, 36);
 			Assert.True(RunUntilSpinEnds());
 
 			WinningLineInfo line = m_payouts[0].lines.Single();
@@ -96,14 +96,15 @@ namespace Games.Tests
 		public void CascadeRefillsTheRemovedCellsFromTheStripAndPaysAgain()
 		{
 			// Three 9s on line 13 (rows 3, 2, 2, 2, 3): the line's cells are removed, what lay above
-			// drops, the strip refills the top row, and three 7s on line 15 (rows 3, 2, 3) pay.
-			int[] stops = { 31, 36, 29, 32, 28 };
+			// drops, the strip entry above each reel refills its top row (a wild on reel 1), and
+			// three 7s pay on lines 4 (rows 1, 2, 3) and 15 (rows 3, 2, 3).
+			int[] stops = { 30, 35, 28, 31, 27 };
 			SpinTo(stops);
 			Assert.True(RunUntilSpinEnds());
 
-			Assert.Equal(new long[] { 4 * 5, 5 * 5, 0 }, m_payouts.Select(p => p.win).ToArray());
+			Assert.Equal(new long[] { 4 * 5, 10 * 5, 0 }, m_payouts.Select(p => p.win).ToArray());
 			Assert.Equal(12, m_payouts[0].lines.Single().paylineIndex);
-			Assert.Equal(14, m_payouts[1].lines.Single().paylineIndex);
+			Assert.Equal(new[] { 3, 14 }, m_payouts[1].lines.Select(l => l.paylineIndex));
 			int[,] before = m_payouts[0].reels;
 			int[,] after = m_payouts[1].reels;
 			// Reel 1 lost row 3, reels 2 and 3 row 2: the rows above drop one and row 1 refills.
@@ -114,15 +115,17 @@ namespace Games.Tests
 				for (int row = 1; row < removedRow[reel]; row++)
 					Assert.Equal(before[reel, row], after[reel, row + 1]);
 			}
-			Assert.Equal(HostScene.STARTING_CREDITS - 100 + 45, m_game.m_iCredits);
+			Assert.Equal(HostScene.STARTING_CREDITS - 100 + 70, m_game.m_iCredits);
 			Assert.Equal(2, m_game.GetConsecutiveCollapseCount());
 		}
 
-		[Fact]
-		public void ChainOfFourAwardsSevenFreeSpinsWhoseTotalLandsInCredits()
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void ChainOfFourAwardsSevenFreeSpinsWhoseTotalLandsInCredits(bool bRetrigger)
 		{
 			// Every reel in its run of people: every line pays, four cascades in a row.
-			SpinTo(8, 8, 8, 8, 8);
+			SpinTo(7, 7, 7, 7, 7);
 			Assert.True(EngineLoop.RunUntil(() => m_game.m_eGameState == GameStates.DOING_BONUS && m_game.GetCurrentBonusID() == 0, 600));
 			Assert.Equal(4, m_payouts.Count(p => p.win > 0));
 			long credits = m_game.m_iCredits;
@@ -133,10 +136,15 @@ namespace Games.Tests
 			m_scene.Execute("click 640 400");
 			Assert.True(m_game.m_bDoingFreeSpins);
 			Assert.Equal(7, m_game.m_iNumberOfFreeSpins);
+			// A first free spin that cascades four times too retriggers: the laser bonus adds spins.
+			m_game.iCheatSymbols = new[] { 7, 7, 7, 7, 7 };
+			m_game.bShouldNextSpinBeCheat = bRetrigger;
 
 			long roundWin = -1;
 			SlotEventDispatcher.EventHandler onEnded = se => roundWin = ((SlotEventFreeSpinsEnded)se).freeSpinsWin;
 			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, onEnded);
+			if (bRetrigger)
+				Assert.True(EngineLoop.RunUntil(() => m_game.GetCurrentBonusID() == 4, 600));
 			Assert.True(RunUntilSpinEnds());
 			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, onEnded);
 			Assert.Equal(0, m_game.m_iNumberOfFreeSpins);

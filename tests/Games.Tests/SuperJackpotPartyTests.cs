@@ -65,12 +65,12 @@ namespace Games.Tests
 		public void SpinTakesTheBetLandsOnTheStopsAndPaysTheLine()
 		{
 			// Middle row 4, 4, 4, 7, 5: three jackpot symbols on line 1 pay 100 per line bet.
-			SpinTo(27, 20, 17, 0, 0);
+			SpinTo(26, 19, 16, 29, 34);
 
 			for (int reel = 0; reel < 5; reel++)
 			{
 				for (int row = 1; row <= 3; row++)
-					Assert.Equal(strips[reel][(m_game.iCheatSymbols[reel] + row - 1) % strips[reel].Length], m_game.GetSymbolImageIndex(reel, row));
+					Assert.Equal(strips[reel][(m_game.iCheatSymbols[reel] + row) % strips[reel].Length], m_game.GetSymbolImageIndex(reel, row));
 			}
 			Assert.Equal(100, Line(0).creditsWon);
 			Assert.Equal(3, Line(0).winningSymbolCount);
@@ -83,7 +83,7 @@ namespace Games.Tests
 		public void MixedSevensPayAsAnySevens()
 		{
 			// Middle row 9, 10, 3, 7, 5: no three of a kind, but three sevens pay 5 per line bet.
-			SpinTo(0, 1, 6, 0, 0);
+			SpinTo(29, 0, 5, 29, 34);
 
 			Assert.Equal(5, Line(0).creditsWon);
 			Assert.Equal(3, Line(0).winningSymbolCount);
@@ -93,7 +93,7 @@ namespace Games.Tests
 		public void DiscoBallIsWild()
 		{
 			// Middle row 4, 2, 4, 7, 5.
-			SpinTo(27, 27, 17, 0, 0);
+			SpinTo(26, 26, 16, 29, 34);
 
 			Assert.Equal(100, Line(0).creditsWon);
 		}
@@ -127,7 +127,7 @@ namespace Games.Tests
 		[Fact]
 		public void SpinPressDuringTheCountUpPaysTheRestWithoutSpinning()
 		{
-			m_game.iCheatSymbols = new[] { 27, 20, 17, 0, 0 };
+			m_game.iCheatSymbols = new[] { 26, 19, 16, 29, 34 };
 			m_game.bShouldNextSpinBeCheat = true;
 			m_game.FireAction(SlotActions.PLAY_REPEAT_BET);
 			Assert.True(EngineLoop.RunUntil(() => m_game.m_eGameState == GameStates.SHOWING_PAYOUTS, 10));
@@ -146,7 +146,7 @@ namespace Games.Tests
 		public void TwoPartySixesAndAFivePlayThePresentPickToItsPayout()
 		{
 			// Top row 6 on reels 1 and 3, and a 5 on reel 5.
-			SpinTo(6, 0, 2, 0, 1);
+			SpinTo(5, 31, 1, 29, 0);
 			Assert.Equal(GameStates.SHOWING_BONUS_TRIGGERED, m_game.m_eGameState);
 			m_scene.Wait(6000);
 			Assert.Equal(GameStates.DOING_BONUS, m_game.m_eGameState);

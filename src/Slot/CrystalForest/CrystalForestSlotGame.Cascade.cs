@@ -282,7 +282,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 				{
 					if (m_pCascadeSymbolSprite[x, y].GetFadeLevel() != 1.0f)
 					{
-						newSymbols[iRow] = reel.reelStrip[WrapStop(reel, reel.iReelPosition - 1 - iRefills)];
+						newSymbols[iRow] = reel.reelStrip[WrapStop(reel, reel.iReelPosition - iRefills)];
 						m_pCascadeSymbolSprite[x, y].SetCurrentTile(newSymbols[iRow]);
 						m_pCascadeSymbolSprite[x, y].SetMidPosition(SlotUtilityFunctions.GetSymbolMidPosition(x, 0, m_eSlotType).x, -0.15f - 0.25f * iRefills);
 						m_pCascadeSymbolSprite[x, y].SetFadeLevel(1.0f);
@@ -292,7 +292,7 @@ namespace RENNOTIA.Foundation.Slot.CrystalForest
 					}
 				}
 				reel.iReelPosition = WrapStop(reel, reel.iReelPosition - iRefills);
-				reel.SetSymbolType(0, reel.reelStrip[WrapStop(reel, reel.iReelPosition - 1)]);
+				reel.SetSymbolType(0, reel.reelStrip[reel.iReelPosition]);
 				for (int y = 1; y <= 3; y++)
 					reel.SetSymbolType(y, newSymbols[y]);
 			}

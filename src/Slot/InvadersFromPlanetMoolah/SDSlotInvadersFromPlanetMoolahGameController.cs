@@ -24,6 +24,8 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 			// 0.796875.
 			FiveReelSlotGame.reelPlateXScale = 0.796875f / SlotUtilityFunctions.GetReelPlateDrawWidth(Slot.GetSlotType());
 			FiveReelSlotGame.reelPlateYScale = 1.1f;
+			// The game's bet levels (5 a line on 1, 5 or 20 lines) are made of this bet per line.
+			FiveReelSlotGame.CONFIG_defaultBetPerLine = 5;
 		}
 	}
 }
