@@ -222,6 +222,11 @@ namespace RENNOTIA.Foundation.Slot
 
 		public virtual void UpdateButtons()
 		{
+			// A free-spin or respin round keeps the bet that won it: until it has paid, the bet
+			// buttons are greyed out, as the games' SetCaseButtonsEnabled grey them by this flag.
+			bInputDisabled = m_bDoingFreeSpins || m_bFreeSpinsTriggered;
+			creditsPerLinePlusButton.SetEnabled(!bInputDisabled);
+			creditsPerLineMinusButton.SetEnabled(!bInputDisabled);
 			collectButton.Update();
 			linesPlayedPlusButton.Update();
 			linesPlayedMinusButton.Update();

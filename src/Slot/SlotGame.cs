@@ -1031,8 +1031,10 @@ namespace RENNOTIA.Foundation.Slot
 
 		protected bool CanChangeBet()
 		{
-			// Not while a round of the payout tasks is being played.
-			return (m_eGameState == GameStates.PLACING_BETS || m_eGameState == GameStates.SHOWING_PAYOUTS) && m_CurrentBonusStack.Size() == 0;
+			// Not while a round of the payout tasks is being played, nor while a round of free spins
+			// (or a game's respin round, played as free spins) is won or on: it keeps the bet that won it.
+			return (m_eGameState == GameStates.PLACING_BETS || m_eGameState == GameStates.SHOWING_PAYOUTS) && m_CurrentBonusStack.Size() == 0
+				&& !m_bDoingFreeSpins && !m_bFreeSpinsTriggered;
 		}
 
 		void BetChanged()

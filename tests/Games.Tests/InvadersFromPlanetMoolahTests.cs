@@ -154,6 +154,32 @@ namespace Games.Tests
 		}
 
 		[Fact]
+		public void BetPressesDuringFreeSpinsLeaveTheBetTheRoundWasWonAt()
+		{
+			SpinTo(7, 7, 7, 7, 7);
+			Assert.True(EngineLoop.RunUntil(() => m_game.m_eGameState == GameStates.DOING_BONUS && m_game.GetCurrentBonusID() == 0, 600));
+			long credits = m_game.m_iCredits;
+			m_scene.Wait(3000);
+			m_scene.Execute("click 640 400");
+
+			// The game's own bet-down handler and max bet, between free spins.
+			m_scene.Execute("bet down");
+			m_scene.Execute("bet max");
+			Assert.Equal(100, m_game.GetTotalBetAmount(true));
+			long roundWin = -1;
+			SlotEventDispatcher.EventHandler onEnded = se => roundWin = ((SlotEventFreeSpinsEnded)se).freeSpinsWin;
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, onEnded);
+			Assert.True(RunUntilSpinEnds());
+			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, onEnded);
+			Assert.Equal(100, m_game.GetTotalBetAmount(true));
+			Assert.Equal(credits + roundWin, m_game.m_iCredits);
+
+			// Once the round has paid, the bet changes again.
+			m_scene.Execute("bet down");
+			Assert.Equal(25, m_game.GetTotalBetAmount(true));
+		}
+
+		[Fact]
 		public void BetButtonsStepTheTotalBetThroughItsLevels()
 		{
 			Assert.Equal(100, m_game.GetTotalBetAmount(true));
