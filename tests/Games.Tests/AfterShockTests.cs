@@ -16,7 +16,7 @@ namespace Games.Tests
 	[Collection("Engine")]
 	public class AfterShockTests : IDisposable
 	{
-		// The shipped strip of every reel; a stop puts strip[stop] just above row 1, the centre row is 3.
+		// The shipped strip of every reel; a stop puts strip[stop] on row 1, the centre row is 3.
 		static readonly int[] strip = { 3, 8, 5, 8, 6, 8, 7, 8, 0, 8, 4, 8, 7, 8, 6, 8, 1, 8, 5, 8, 2, 8 };
 
 		readonly HostScene m_scene;
@@ -69,12 +69,12 @@ namespace Games.Tests
 		public void SpinLandsTheReelsAndPaysMixedSevensOnTheCentreLine()
 		{
 			// Centre row A, B, A (strip 0, 10, 0): no three of a kind, mixed sevens pay 10 per line bet.
-			SpinTo(19, 7, 19);
+			SpinTo(20, 8, 20);
 
 			for (int reel = 0; reel < 3; reel++)
 			{
 				for (int row = 1; row <= 5; row++)
-					Assert.Equal(strip[(m_game.iCheatSymbols[reel] + row) % strip.Length], m_game.GetSymbolImageIndex(reel, row));
+					Assert.Equal(strip[(m_game.iCheatSymbols[reel] + row - 1) % strip.Length], m_game.GetSymbolImageIndex(reel, row));
 			}
 			Assert.Equal(10, Line(0).creditsWon);
 			Assert.Single(m_game.currentWinningLines);
@@ -85,14 +85,14 @@ namespace Games.Tests
 		public void JackpotComboPaysTheJackpotOfItsPaylineReversed()
 		{
 			// Top line (payline 1) A, A, A: the jackpot at index 4 - 1; the bottom line C, C, C pays 8.
-			SpinTo(20, 20, 20);
+			SpinTo(21, 21, 21);
 
 			Assert.Equal(250, Line(1).creditsWon);
 			Assert.Equal(8, Line(2).creditsWon);
 			Assert.Null(Line(0));
 
 			// The same combo on the centre line (payline 0) pays the jackpot at index 4.
-			SpinTo(19, 19, 19);
+			SpinTo(20, 20, 20);
 			Assert.Equal(500, Line(0).creditsWon);
 		}
 

@@ -35,7 +35,7 @@ namespace Games.Tests
 		int CentreStop(int reel, int symbol)
 		{
 			int[] strip = m_game.mathModel.GetReelStrip(0, reel);
-			return (Array.IndexOf(strip, symbol) - 2 + strip.Length) % strip.Length;
+			return (Array.IndexOf(strip, symbol) - 1 + strip.Length) % strip.Length;
 		}
 
 		[Fact]

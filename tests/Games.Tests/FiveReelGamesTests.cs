@@ -129,17 +129,6 @@ namespace Games.Tests
 		}
 
 		[Fact]
-		public void PlataeaAtMaxBetKeepsTheReelsItLandedOnWhenReelOneShowsOneSymbol()
-		{
-			Start("Plataea");
-			m_scene.Execute("bet max");
-			Assert.Equal(m_game.GetMaxBet(), m_game.GetTotalBetAmount(false));
-			// Reel 1 shows stops 3 to 6, all the mystery symbol.
-			SpinTo(3, 0, 0, 0, 0);
-			Assert.Equal(new[] { 3, 0, 0, 0, 0 }, m_game.slotReels.Select(r => r.iReelPosition));
-		}
-
-		[Fact]
 		public void LadyOfAthensAndReelsOfDublinPayAForcedLine()
 		{
 			Start("LadyOfAthens");

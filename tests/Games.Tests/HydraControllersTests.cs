@@ -69,9 +69,9 @@ namespace Games.Tests
 		{
 			Play<FireQueenSlotGame>("FireQueen", (game, scene) =>
 			{
-				// Strip 1,6,3,5,2,6,4,0,5,... : stop 5 shows 4,0,5 (rows 1-3), stop 19 shows 1,6,3 and
-				// stop 13 shows 5,4,6.
-				game.iCheatSymbols = new[] { 5, 5, 5, 19, 13 };
+				// Strip 1,6,3,5,2,6,4,0,5,... : stop 6 shows 4,0,5 (rows 1-3), stop 0 shows 1,6,3 and
+				// stop 14 shows 5,4,6.
+				game.iCheatSymbols = new[] { 6, 6, 6, 0, 14 };
 				game.bShouldNextSpinBeCheat = true;
 				scene.Execute("spin");
 

@@ -54,8 +54,8 @@ namespace Games.Tests
 			{
 				int[] strip = m_game.mathModel.GetReelStrip(0, reel);
 				stops[reel] = reel < 3
-					? (Array.IndexOf(strip, BONUS) - 2 + strip.Length) % strip.Length
-					: Enumerable.Range(0, strip.Length).First(s => Enumerable.Range(s + 1, 3).All(i => strip[i % strip.Length] != BONUS));
+					? (Array.IndexOf(strip, BONUS) - 1 + strip.Length) % strip.Length
+					: Enumerable.Range(0, strip.Length).First(s => Enumerable.Range(s, 3).All(i => strip[i % strip.Length] != BONUS));
 			}
 			m_game.iCheatSymbols = stops;
 			m_game.bShouldNextSpinBeCheat = true;

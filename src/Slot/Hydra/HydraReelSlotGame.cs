@@ -138,8 +138,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			float fNow = PhantomUtil.PhantomGetTimeMS();
 			for (int iReel = 0; iReel < m_iNumberOfReels; iReel++)
 			{
+				// A Hydra stop is the top visible row's; the reel's position is the row above it.
 				int iStop = bShouldNextSpinBeCheat ? iCheatSymbols[iReel] : mathModel.GetNextReelStop(iCurrentReelSet, iReel);
-				slotReels[iReel].SpinReel(fNow, GetReelSpinDuration(iReel), iStop, ReelSpinDirections.FORWARDS);
+				slotReels[iReel].SpinReel(fNow, GetReelSpinDuration(iReel), (iStop + slotReels[iReel].iMaxReelStop - 1) % slotReels[iReel].iMaxReelStop, ReelSpinDirections.FORWARDS);
 			}
 			bShouldNextSpinBeCheat = false;
 		}
