@@ -53,6 +53,11 @@ namespace RENNOTIA.Foundation.CALTANEX
 
                 // The texture is null when a preload that allows failure failed to download, and
                 // SetTexture would then throw on texture.width.
+                if (texture == null)
+                {
+                    return;
+                }
+
                 SetTexture(texture);
             });
         }

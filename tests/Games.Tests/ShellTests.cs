@@ -111,9 +111,16 @@ namespace Games.Tests
 		{
 			bool bCalled = false;
 			Texture2D texture = new Texture2D(1, 1);
-			PartnerAssetCache.GetSprite("missing.png", t => { bCalled = true; texture = t; }, true);
+			PartnerAssetCache.GetSprite("missing.png", t => texture = t, true);
+			// A partner asset joining that download gets null too and keeps its sprite unset,
+			// and the callbacks after it still run.
+			Image image = PartnerImage("missing.png");
+			image.GetComponent<PartnerAsset>().SetAssetName("missing.png");
+			PartnerAssetCache.GetSprite("missing.png", t => bCalled = true);
 			EngineLoop.RunUntil(() => bCalled, 1);
+			Assert.True(bCalled);
 			Assert.Null(texture);
+			Assert.Null(image.sprite);
 			Assert.True(GameObject.Find("DefaultModal") == null);
 
 			PartnerAssetCache.GetSprite("missing.png", t => bCalled = false);
