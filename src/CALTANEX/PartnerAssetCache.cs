@@ -44,7 +44,7 @@ namespace RENNOTIA.Foundation.CALTANEX
         private void Start()
         {
             // The splash stays up until every preload callback has fired; with an empty preload
-            // list it is never hidden here, and a fatal failure also leaves it shown.
+            // list it is hidden at once, and a fatal failure leaves it shown.
             SplashScreen.Show(this);
 
             int loadedImageCount = 0;
@@ -62,6 +62,11 @@ namespace RENNOTIA.Foundation.CALTANEX
                         SplashScreen.Hide(this);
                     }
                 }, fileToPreload.allowFailure);
+            }
+
+            if (preloadFiles.Length == 0)
+            {
+                SplashScreen.Hide(this);
             }
         }
 
