@@ -512,7 +512,10 @@ namespace RENNOTIA.Foundation.Slot.Kiss
                         // already shown. For example, with a delay of 900 ms, start 1000, win 200
                         // and 450 ms elapsed, progress is 0.5 and the target is 1100. At 1050
                         // credits this tick pays 50.
-                        creditsThisTick = (long)(progress * m_iCreditCounterWinValue + m_iCreditCounterStartValue - m_iCredits);
+                        // In free spins the baseline is the free-spin win total, so the value
+                        // already shown is that baseline plus what has been paid so far.
+                        long shownValue = m_bDoingFreeSpins ? m_iCreditCounterStartValue + m_iCreditCounterWinValue - m_i64CreditsToPayout : m_iCredits;
+                        creditsThisTick = (long)(progress * m_iCreditCounterWinValue + m_iCreditCounterStartValue - shownValue);
                     }
 
                     // The computed step can exceed what is left, for example at the last tick or
