@@ -73,7 +73,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 							// 0. A looping animation with no frames divides by zero here.
 							i_currentFrame = i_currentFrame % pal_frames.Size();
 						}
-						else if (i_currentFrame == pal_frames.Size() - 1)
+						else if (i_currentFrame >= pal_frames.Size() - 1)
 						{
 							// Without looping, play ends on reaching the last index, not on
 							// reaching i_endFrame. The shown frame then jumps to i_endFrame and
@@ -166,6 +166,7 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 			public void Clear()
 			{
 				pal_frames = new PhantomArrayList<PhantomTexture>();
+				pal_drawPoints = new PhantomArrayList<PhantomPoint>();
 			}
 
 			public void StartAnimation(float startTime)
