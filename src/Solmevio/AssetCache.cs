@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using UnityEngine;
 namespace Solmevio
 {
@@ -64,12 +66,21 @@ public class AssetCache : LazyPersistentSingleton<AssetCache>
 		public Action<string> onError;
 	}
 
+	private static string CacheFileName(string key)
+	{
+		using (var md5 = MD5.Create())
+		{
+			var hash = md5.ComputeHash(Encoding.UTF8.GetBytes(key));
+			return BitConverter.ToString(hash).Replace("-", "");
+		}
+	}
+
 	private IEnumerator LoadImageRoutine(string url)
 	{
 		var uri = new Uri(url);
-		// Only the URI path picks the cache file, so URLs that differ in host or query but share a
-		// path read and write the same file.
-		var cachePath = CACHE_BASE_PATH + uri.AbsolutePath;
+		// The whole URI picks the cache file, so URLs that differ in host or query read and write
+		// separate files.
+		var cachePath = CACHE_BASE_PATH + "/" + CacheFileName(uri.AbsoluteUri);
 
 		Directory.CreateDirectory(Path.GetDirectoryName(cachePath));
 

@@ -103,6 +103,13 @@ namespace Games.Tests
 				Assert.True(EngineLoop.RunUntil(() => fromDisk != null, 5f));
 				Assert.Equal(1, requests);
 				Assert.Equal(1, fromDisk.width);
+
+				// Another query on the same path is another image: it is downloaded, not read
+				// from the first one's file.
+				Texture2D other = null;
+				AssetCache.LoadImage(url + "?v=2", t => other = t, e => throw new Exception(e));
+				Assert.True(EngineLoop.RunUntil(() => other != null, 5f));
+				Assert.Equal(2, requests);
 			}
 			finally
 			{
