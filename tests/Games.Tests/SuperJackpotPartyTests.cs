@@ -16,7 +16,7 @@ namespace Games.Tests
 	[Collection("Engine")]
 	public class SuperJackpotPartyTests : IDisposable
 	{
-		// The game's strips (SuperJackpotPartySlotGame.7.cs); a stop puts strip[stop] on the top row.
+		// The game's strips (its InitReelProbs); a stop puts strip[stop] on the top row.
 		static readonly int[][] strips =
 		{
 			new[] { 0, 9, 1, 8, 0, 1, 6, 0, 3, 1, 0, 10, 7, 1, 0, 9, 7, 8, 3, 0, 8, 1, 10, 0, 6, 1, 0, 9, 4, 7 },
