@@ -9,17 +9,17 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
         public override void UpdateSpinningReelsState()
         {
             int index = 0;
-            bool flag = false;
+            bool bAnyReelSpinning = false;
             // Checks all five reels before anything changes, so the end-of-spin steps below only
             // run once every reel has stopped.
             for (index = 0; index < 5; index++)
             {
                 if (slotReels[index].IsSpinning())
                 {
-                    flag = true;
+                    bAnyReelSpinning = true;
                 }
             }
-            if (!flag)
+            if (!bAnyReelSpinning)
             {
                 // Clears the message once no reel is spinning.
                 SetMessageText(string.Empty, new PhantomColor(1f, 1f, 1f, 1f));
@@ -45,7 +45,7 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
                 }
             }
             // Reached on the frame the last reel stops, including after a respin slowdown.
-            if (!flag)
+            if (!bAnyReelSpinning)
             {
                 StopStoryboardMusic();
                 m_eGameState = GameStates.SHOWING_PAYOUTS;
@@ -111,21 +111,21 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
         /// </summary>
         public override int GetWildMultiplier(PhantomArrayList<int> paylineSymbols, int winningSymbolCount)
         {
-            int num = 0;
+            int wildCount = 0;
 
             for (int index = 0; index < paylineSymbols.Size(); index++)
             {
                 if (paylineSymbols[index] == GetWildSymbol())
                 {
-                    num++;
+                    wildCount++;
                 }
             }
 
-            if (num == 2)
+            if (wildCount == 2)
             {
                 return 9;
             }
-            else if (num == 1)
+            else if (wildCount == 1)
             {
                 return 3;
             }

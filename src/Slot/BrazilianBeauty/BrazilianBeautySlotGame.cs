@@ -282,9 +282,9 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty {
 				m_pFreeSpinAnnounceSprite.Update();
 				m_pFreeSpinAnnounceSprite.Draw();
 				
-				for (int num=0;num<3;num++) {
-					m_pFreeSpinNumAnnounceSprite[num].Update();
-					m_pFreeSpinNumAnnounceSprite[num].Draw();
+				for (int i=0;i<3;i++) {
+					m_pFreeSpinNumAnnounceSprite[i].Update();
+					m_pFreeSpinNumAnnounceSprite[i].Draw();
 				}
 				
 

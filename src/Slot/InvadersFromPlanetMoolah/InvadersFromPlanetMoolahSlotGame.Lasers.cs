@@ -224,11 +224,11 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                 }
                 // One flag per reel. It is set when a winning symbol on that reel is to be beamed
                 // up rather than shot.
-                bool[] array = new bool[5];
+                bool[] bReelsToBeamUp = new bool[5];
                 bCollapsedSymbols = false;
                 // Set when any laser in the current group fires, so that group's cow animates
                 // once. It is cleared between groups.
-                bool flag = false;
+                bool bLaserFired = false;
                 // Instant-spin mode hides every winning symbol at once with no lasers or delays,
                 // whether or not it is beamable.
                 if (bInstaSpinsEnabled)
@@ -241,7 +241,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                             {
                                 if (BeamThisSymbol(k, l))
                                 {
-                                    array[k] = true;
+                                    bReelsToBeamUp[k] = true;
                                     m_pCascadeSymbolSprite[k, l - 1].SetFadeLevel(0f);
                                 }
                                 else
@@ -260,12 +260,12 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                     {
                         if (BeamThisSymbol(2, 1))
                         {
-                            array[2] = true;
+                            bReelsToBeamUp[2] = true;
                         }
                         else
                         {
                             FireGreenLaser(0);
-                            flag = true;
+                            bLaserFired = true;
                             // The symbol fades at +437.5 ms, which is when the laser finishes its
                             // move (187.5 ms delay plus a 250 ms move). The fade lasts 125 ms and
                             // the blast frames start at the same moment.
@@ -277,12 +277,12 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                     {
                         if (BeamThisSymbol(0, 2))
                         {
-                            array[0] = true;
+                            bReelsToBeamUp[0] = true;
                         }
                         else
                         {
                             FireGreenLaser(1);
-                            flag = true;
+                            bLaserFired = true;
                             m_pCascadeSymbolSprite[0, 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + 437.5f, 1f, 0f, 125f);
                             m_pLaserBlastSprite[0, 1].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS() + 437.5f, 8, PLANET_MOOLAH_SYMBOL_WILD_C, 16f);
                         }
@@ -291,32 +291,32 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                     {
                         if (BeamThisSymbol(4, 3))
                         {
-                            array[4] = true;
+                            bReelsToBeamUp[4] = true;
                         }
                         else
                         {
                             FireGreenLaser(2);
-                            flag = true;
+                            bLaserFired = true;
                             m_pCascadeSymbolSprite[4, 2].QueueFade(PhantomUtil.PhantomGetTimeMS() + 437.5f, 1f, 0f, 125f);
                             m_pLaserBlastSprite[4, 2].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS() + 437.5f, 8, PLANET_MOOLAH_SYMBOL_WILD_C, 16f);
                         }
                     }
                     // The cow for this group starts its firing frames immediately, alongside the
                     // laser's first frames.
-                    if (flag)
+                    if (bLaserFired)
                     {
                         m_pAlienCowSprite[0].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), PLANET_MOOLAH_SYMBOL_FS_GUY, 43, 16f);
                     }
-                    flag = false;
+                    bLaserFired = false;
                     if (DoesAWinningPaylineTouchSymbolSpot(0, 1, false))
                     {
                         if (BeamThisSymbol(0, 1))
                         {
-                            array[0] = true;
+                            bReelsToBeamUp[0] = true;
                         }
                         else
                         {
-                            flag = true;
+                            bLaserFired = true;
                             m_pCascadeSymbolSprite[0, 0].QueueFade(PhantomUtil.PhantomGetTimeMS() + 437.5f, 1f, 0f, 125f);
                             m_pLaserBlastSprite[0, 0].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS() + 437.5f, PLANET_MOOLAH_SYMBOL_FS_CHICKEN, PLANET_MOOLAH_SYMBOL_FS_WILD_C, 16f);
                             FirePurpleLaser(0);
@@ -326,12 +326,12 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                     {
                         if (BeamThisSymbol(3, 2))
                         {
-                            array[3] = true;
+                            bReelsToBeamUp[3] = true;
                         }
                         else
                         {
                             FirePurpleLaser(1);
-                            flag = true;
+                            bLaserFired = true;
                             m_pCascadeSymbolSprite[3, 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + 437.5f, 1f, 0f, 125f);
                             m_pLaserBlastSprite[3, 1].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS() + 437.5f, PLANET_MOOLAH_SYMBOL_FS_CHICKEN, PLANET_MOOLAH_SYMBOL_FS_WILD_C, 16f);
                         }
@@ -340,31 +340,31 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                     {
                         if (BeamThisSymbol(1, 3))
                         {
-                            array[1] = true;
+                            bReelsToBeamUp[1] = true;
                         }
                         else
                         {
                             FirePurpleLaser(2);
-                            flag = true;
+                            bLaserFired = true;
                             m_pCascadeSymbolSprite[1, 2].QueueFade(PhantomUtil.PhantomGetTimeMS() + 437.5f, 1f, 0f, 125f);
                             m_pLaserBlastSprite[1, 2].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS() + 437.5f, PLANET_MOOLAH_SYMBOL_FS_CHICKEN, PLANET_MOOLAH_SYMBOL_FS_WILD_C, 16f);
                         }
                     }
-                    if (flag)
+                    if (bLaserFired)
                     {
                         m_pAlienCowSprite[1].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), 53, 90, 16f);
                     }
-                    flag = false;
+                    bLaserFired = false;
                     if (DoesAWinningPaylineTouchSymbolSpot(1, 1, false))
                     {
                         if (BeamThisSymbol(1, 1))
                         {
-                            array[1] = true;
+                            bReelsToBeamUp[1] = true;
                         }
                         else
                         {
                             FireYellowLaser(0);
-                            flag = true;
+                            bLaserFired = true;
                             m_pCascadeSymbolSprite[1, 0].QueueFade(PhantomUtil.PhantomGetTimeMS() + 437.5f, 1f, 0f, 125f);
                             m_pLaserBlastSprite[1, 0].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS() + 437.5f, PLANET_MOOLAH_SYMBOL_COUNT, 39, 16f);
                         }
@@ -373,12 +373,12 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                     {
                         if (BeamThisSymbol(2, 2))
                         {
-                            array[2] = true;
+                            bReelsToBeamUp[2] = true;
                         }
                         else
                         {
                             FireYellowLaser(1);
-                            flag = true;
+                            bLaserFired = true;
                             m_pCascadeSymbolSprite[2, 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + 437.5f, 1f, 0f, 125f);
                             m_pLaserBlastSprite[2, 1].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS() + 437.5f, PLANET_MOOLAH_SYMBOL_COUNT, 39, 16f);
                         }
@@ -387,31 +387,31 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                     {
                         if (BeamThisSymbol(0, 3))
                         {
-                            array[0] = true;
+                            bReelsToBeamUp[0] = true;
                         }
                         else
                         {
                             FireYellowLaser(2);
-                            flag = true;
+                            bLaserFired = true;
                             m_pCascadeSymbolSprite[0, 2].QueueFade(PhantomUtil.PhantomGetTimeMS() + 437.5f, 1f, 0f, 125f);
                             m_pLaserBlastSprite[0, 2].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS() + 437.5f, PLANET_MOOLAH_SYMBOL_COUNT, 39, 16f);
                         }
                     }
-                    if (flag)
+                    if (bLaserFired)
                     {
                         m_pAlienCowSprite[2].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), 104, 126, 16f);
                     }
-                    flag = false;
+                    bLaserFired = false;
                     if (DoesAWinningPaylineTouchSymbolSpot(4, 1, false))
                     {
                         if (BeamThisSymbol(4, 1))
                         {
-                            array[4] = true;
+                            bReelsToBeamUp[4] = true;
                         }
                         else
                         {
                             FireRedLaser(0);
-                            flag = true;
+                            bLaserFired = true;
                             m_pCascadeSymbolSprite[4, 0].QueueFade(PhantomUtil.PhantomGetTimeMS() + 437.5f, 1f, 0f, 125f);
                             m_pLaserBlastSprite[4, 0].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS() + 437.5f, 16, PLANET_MOOLAH_SYMBOL_FS_TRAILER, 16f);
                         }
@@ -420,12 +420,12 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                     {
                         if (BeamThisSymbol(1, 2))
                         {
-                            array[1] = true;
+                            bReelsToBeamUp[1] = true;
                         }
                         else
                         {
                             FireRedLaser(1);
-                            flag = true;
+                            bLaserFired = true;
                             m_pCascadeSymbolSprite[1, 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + 437.5f, 1f, 0f, 125f);
                             m_pLaserBlastSprite[1, 1].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS() + 437.5f, 16, PLANET_MOOLAH_SYMBOL_FS_TRAILER, 16f);
                         }
@@ -434,31 +434,31 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                     {
                         if (BeamThisSymbol(3, 3))
                         {
-                            array[3] = true;
+                            bReelsToBeamUp[3] = true;
                         }
                         else
                         {
                             FireRedLaser(2);
-                            flag = true;
+                            bLaserFired = true;
                             m_pCascadeSymbolSprite[3, 2].QueueFade(PhantomUtil.PhantomGetTimeMS() + 437.5f, 1f, 0f, 125f);
                             m_pLaserBlastSprite[3, 2].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS() + 437.5f, 16, PLANET_MOOLAH_SYMBOL_FS_TRAILER, 16f);
                         }
                     }
-                    if (flag)
+                    if (bLaserFired)
                     {
                         m_pAlienCowSprite[3].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), 179, 202, 16f);
                     }
-                    flag = false;
+                    bLaserFired = false;
                     if (DoesAWinningPaylineTouchSymbolSpot(3, 1, false))
                     {
                         if (BeamThisSymbol(3, 1))
                         {
-                            array[3] = true;
+                            bReelsToBeamUp[3] = true;
                         }
                         else
                         {
                             FireBlueLaser(0);
-                            flag = true;
+                            bLaserFired = true;
                             m_pCascadeSymbolSprite[3, 0].QueueFade(PhantomUtil.PhantomGetTimeMS() + 437.5f, 1f, 0f, 125f);
                             m_pLaserBlastSprite[3, 0].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS() + 437.5f, 0, 7, 16f);
                         }
@@ -467,12 +467,12 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                     {
                         if (BeamThisSymbol(4, 2))
                         {
-                            array[4] = true;
+                            bReelsToBeamUp[4] = true;
                         }
                         else
                         {
                             FireBlueLaser(1);
-                            flag = true;
+                            bLaserFired = true;
                             m_pCascadeSymbolSprite[4, 1].QueueFade(PhantomUtil.PhantomGetTimeMS() + 437.5f, 1f, 0f, 125f);
                             m_pLaserBlastSprite[4, 1].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS() + 437.5f, 0, 7, 16f);
                         }
@@ -481,17 +481,17 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                     {
                         if (BeamThisSymbol(2, 3))
                         {
-                            array[2] = true;
+                            bReelsToBeamUp[2] = true;
                         }
                         else
                         {
                             FireBlueLaser(2);
-                            flag = true;
+                            bLaserFired = true;
                             m_pCascadeSymbolSprite[2, 2].QueueFade(PhantomUtil.PhantomGetTimeMS() + 437.5f, 1f, 0f, 125f);
                             m_pLaserBlastSprite[2, 2].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS() + 437.5f, 0, 7, 16f);
                         }
                     }
-                    if (flag)
+                    if (bLaserFired)
                     {
                         m_pAlienCowSprite[4].QueueTileMapAnimation(PhantomUtil.PhantomGetTimeMS(), 211, 249, 16f);
                     }
@@ -499,7 +499,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
                     // several cells is still set only once.
                     for (int i = 0; i < 5; i++)
                     {
-                        if (array[i])
+                        if (bReelsToBeamUp[i])
                         {
                             SetReelToBeamUp(i);
                         }

@@ -98,33 +98,33 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
 		public override void PlayPayingOutSound()
 		{
 			// Integer division, so m_iBetPerLine must be nonzero.
-			long num = GetTotalWinAmount() / m_iBetPerLine;
-			int num2 = 0;
+			long winMultiple = GetTotalWinAmount() / m_iBetPerLine;
+			int payoutLevel = 0;
 			// Tier 1-19 from win per line, with strict thresholds. Example: a win of 5000 at 10
 			// per line gives 500, which is above 281 but not above 520, so tier 13. Results of 9
 			// or less give tier 1.
-			num2 = ((num > 10000000) ? 19 : ((num > 1500) ? 18 : ((num > 1250) ? 17 : ((num > 1000) ? 16 : ((num > 800) ? 15 : ((num > 520) ? 14 : ((num > 281) ? 13 : ((num > 241) ? 12 : ((num > 201) ? 11 : ((num > 161) ? 10 : ((num > 129) ? 9 : ((num > 97) ? 8 : ((num <= 65) ? ((num <= 41) ? ((num <= 33) ? ((num <= 25) ? ((num <= 17) ? ((num > 9) ? 2 : 1) : 3) : 4) : 5) : 6) : 7)))))))))))));
+			payoutLevel = ((winMultiple > 10000000) ? 19 : ((winMultiple > 1500) ? 18 : ((winMultiple > 1250) ? 17 : ((winMultiple > 1000) ? 16 : ((winMultiple > 800) ? 15 : ((winMultiple > 520) ? 14 : ((winMultiple > 281) ? 13 : ((winMultiple > 241) ? 12 : ((winMultiple > 201) ? 11 : ((winMultiple > 161) ? 10 : ((winMultiple > 129) ? 9 : ((winMultiple > 97) ? 8 : ((winMultiple <= 65) ? ((winMultiple <= 41) ? ((winMultiple <= 33) ? ((winMultiple <= 25) ? ((winMultiple <= 17) ? ((winMultiple > 9) ? 2 : 1) : 3) : 4) : 5) : 6) : 7)))))))))))));
 			// A total bet above two thirds of the maximum raises the tier by one. A bet below one
 			// third lowers it by one.
 			if (m_iBetPerLine * m_iPaylinesBetCount > m_iNumberOfPaylines * m_iMaxBetPerLine * 0.6666667f)
 			{
-				num2++;
+				payoutLevel++;
 			}
 			else if (m_iBetPerLine * m_iPaylinesBetCount < m_iNumberOfPaylines * m_iMaxBetPerLine * 0.33333334f)
 			{
-				num2--;
+				payoutLevel--;
 			}
 			// Lowering tier 1 gives 0, so clamp back into 1-19.
-			if (num2 <= 0)
+			if (payoutLevel <= 0)
 			{
-				num2 = 1;
+				payoutLevel = 1;
 			}
-			else if (num2 > 19)
+			else if (payoutLevel > 19)
 			{
-				num2 = 19;
+				payoutLevel = 19;
 			}
 			// The delay is in PhantomGetTimeMS units. Tiers 1-2 get no delay.
-			switch (num2)
+			switch (payoutLevel)
 			{
 			default:
 				m_fFreeSpinsMusicFadeInDelay = 0f;

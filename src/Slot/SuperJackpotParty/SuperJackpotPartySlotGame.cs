@@ -135,24 +135,21 @@ namespace RENNOTIA.Foundation.Slot.SuperJackpotParty
                 ptTiffany = new PhantomTexture(textureStaticParty, 0.0625f, 0.24444444f, new PhantomRect(0.7167969f, 0f, 0.15625f, 0.6875f));
                 ptJordy = new PhantomTexture(textureStaticParty, 0.11328125f, 0.2361111f, new PhantomRect(0.2734375f, 0f, 0.28320312f, 0.6640625f));
                 ptJohn = new PhantomTexture(textureStaticParty, 0.075f, 0.27916667f, new PhantomRect(0f, 0f, 0.1875f, 0.78515625f));
-                // Same reference as SCREEN_WIDTH and SCREEN_HEIGHT. The frame sizes below are
-                // given in pixels and divided here, e.g. 204 / 1280 = 0.159375 and 510 / 720 ≈
-                // 0.7083.
-                float a = 1280f;
-                float b = 720f;
+                // The frame sizes below are given in pixels and divided here, e.g. 204 / 1280 =
+                // 0.159375 and 510 / 720 ≈ 0.7083.
                 // A fresh tilemap is made on every call, so calling this again does not append a
                 // second set of frames.
                 WhackMalletIrrTilemap = new SuperJackpotPartySlotGame.IrregularTilemap();
                 // The six frames run 1, 2, 3, 3, 2, 1, a swing out and back. Each frame is paired
                 // with the point passed beside it, and frames 0 and 5 share the point (0.75, 0.3).
-                WhackMalletIrrTilemap.AddFrame(new PhantomTexture(textureMallet, 204f / a, 510f / b, new PhantomRect(0.00390625f, 0.15039062f, 0.3984375f, 0.49804688f)), new PhantomPoint(0.75f, 0.3f));
-                WhackMalletIrrTilemap.AddFrame(new PhantomTexture(textureMallet, 221f / a, 372f / b, new PhantomRect(0.5234375f, 0.001953125f, 0.43164062f, 0.36328125f)), new PhantomPoint(0.528125f, 0.26666668f));
-                WhackMalletIrrTilemap.AddFrame(new PhantomTexture(textureMallet, 260f / a, 146f / b, new PhantomRect(0.00390625f, 0.001953125f, 0.5078125f, 0.14257812f)), new PhantomPoint(0.40859374f, 0.35277778f));
+                WhackMalletIrrTilemap.AddFrame(new PhantomTexture(textureMallet, 204f / SCREEN_WIDTH, 510f / SCREEN_HEIGHT, new PhantomRect(0.00390625f, 0.15039062f, 0.3984375f, 0.49804688f)), new PhantomPoint(0.75f, 0.3f));
+                WhackMalletIrrTilemap.AddFrame(new PhantomTexture(textureMallet, 221f / SCREEN_WIDTH, 372f / SCREEN_HEIGHT, new PhantomRect(0.5234375f, 0.001953125f, 0.43164062f, 0.36328125f)), new PhantomPoint(0.528125f, 0.26666668f));
+                WhackMalletIrrTilemap.AddFrame(new PhantomTexture(textureMallet, 260f / SCREEN_WIDTH, 146f / SCREEN_HEIGHT, new PhantomRect(0.00390625f, 0.001953125f, 0.5078125f, 0.14257812f)), new PhantomPoint(0.40859374f, 0.35277778f));
                 // Repeats the previous frame and point exactly, so the middle pose fills two
                 // adjacent frame slots.
-                WhackMalletIrrTilemap.AddFrame(new PhantomTexture(textureMallet, 260f / a, 146f / b, new PhantomRect(0.00390625f, 0.001953125f, 0.5078125f, 0.14257812f)), new PhantomPoint(0.40859374f, 0.35277778f));
-                WhackMalletIrrTilemap.AddFrame(new PhantomTexture(textureMallet, 221f / a, 372f / b, new PhantomRect(0.5234375f, 0.001953125f, 0.43164062f, 0.36328125f)), new PhantomPoint(0.528125f, 0.26666668f));
-                WhackMalletIrrTilemap.AddFrame(new PhantomTexture(textureMallet, 204f / a, 510f / b, new PhantomRect(0.00390625f, 0.15039062f, 0.3984375f, 0.49804688f)), new PhantomPoint(0.75f, 0.3f));
+                WhackMalletIrrTilemap.AddFrame(new PhantomTexture(textureMallet, 260f / SCREEN_WIDTH, 146f / SCREEN_HEIGHT, new PhantomRect(0.00390625f, 0.001953125f, 0.5078125f, 0.14257812f)), new PhantomPoint(0.40859374f, 0.35277778f));
+                WhackMalletIrrTilemap.AddFrame(new PhantomTexture(textureMallet, 221f / SCREEN_WIDTH, 372f / SCREEN_HEIGHT, new PhantomRect(0.5234375f, 0.001953125f, 0.43164062f, 0.36328125f)), new PhantomPoint(0.528125f, 0.26666668f));
+                WhackMalletIrrTilemap.AddFrame(new PhantomTexture(textureMallet, 204f / SCREEN_WIDTH, 510f / SCREEN_HEIGHT, new PhantomRect(0.00390625f, 0.15039062f, 0.3984375f, 0.49804688f)), new PhantomPoint(0.75f, 0.3f));
                 // malletPoints must already exist with at least 6 rows and 5 columns, because this
                 // method only fills it. Row 0 holds the same points as tilemap frames 1 to 5, in
                 // that order.
