@@ -71,7 +71,7 @@ public class NewPhantomUnityParticle
 		}
 		else
 		{
-			float percentage = (float)(currentTimeMS - createTime)/(float)lifetime;
+			float percentage = (float)(currentTimeMS - createTime)/lifetime;
             
 			//HACK ALERT:
 			//Floating errors occur when currentTimeMS - createTime is almost lifetime

@@ -8,7 +8,7 @@ namespace RENNOTIA.Foundation.CALTANEX {
 		/// 3725 gives "01:02:05". Hours are not capped at 24, so 90000 gives "25:00:00".
 		/// </summary>
 		public static string ShortFormStringFromSeconds(long timeInSeconds) {
-			float time = (float)timeInSeconds;
+			float time = timeInSeconds;
 
 			int seconds	= (int)time % 60;
 			time = ((float)(time - seconds)) / 60.0f;

@@ -389,7 +389,7 @@ namespace RENNOTIA.Foundation
 				p.gravityYPos = gravityYPos + (bRelativeGravity ? fYOffset : 0.0f);
 			}
 
-			p.tilemapCurrentFrame = (bUsesTilemap && bTileMapRandomFrame && tilemapFrameCount > 0) ? Random.Range(0, (int)tilemapFrameCount) : 0;
+			p.tilemapCurrentFrame = (bUsesTilemap && bTileMapRandomFrame && tilemapFrameCount > 0) ? Random.Range(0, tilemapFrameCount) : 0;
 			p.timeSinceLastFrameUpdate = fNowMS;
 			p.opacityIndex = Random.Range(0, 128);
 			p.colorIndex = Random.Range(0, 128);

@@ -11,8 +11,8 @@ namespace RENNOTIA.Foundation.Slot.AliceMadTeaParty {
 			int canvasHeight = 720;
 	
 			PhantomPoint reelPlateMaxSize = new PhantomPoint();
-			reelPlateMaxSize.x = (float)SlotUtilityFunctions.GetReelPlateDrawWidth(m_eSlotType);
-			reelPlateMaxSize.y = (float)SlotUtilityFunctions.GetReelPlateDrawHeight(m_eSlotType);
+			reelPlateMaxSize.x = SlotUtilityFunctions.GetReelPlateDrawWidth(m_eSlotType);
+			reelPlateMaxSize.y = SlotUtilityFunctions.GetReelPlateDrawHeight(m_eSlotType);
 			
 			reelPlateDrawable = new PhantomTexture(jsonData, "Reelplate", canvasWidth, canvasHeight);
 			freeSpinReelPlateDrawable = new PhantomTexture(jsonData, "ReelplateFS", canvasWidth, canvasHeight);

@@ -75,7 +75,7 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
                 {
                     RenderTransform renderTransform1 = new RenderTransform();
                     // Alpha ramps from 0 at frame 0 to 1.0 at frame 12, e.g. frame 6 gives 0.5.
-                    renderTransform1.color.a = ((float)currentWinAnimFrame / 12f);
+                    renderTransform1.color.a = (currentWinAnimFrame / 12f);
 
                     // The frame counter keeps advancing during free spins even though nothing is
                     // drawn, so the fade may already be over when free spins end.

@@ -163,7 +163,7 @@ namespace RENNOTIA.Foundation.Slot.BrazilianBeauty
                             // On reels being respun, the fourth clip value follows the overlay
                             // control's mid y, so the uncovered area changes as that control
                             // moves. Other reels use the fixed value.
-                            DrawUtils.SetClipRect(new PhantomRect(0.21875f, 0.13055556f, 0.5640625f, (float)this.pRespinOverlayRectControl.GetMidPosition().y));
+                            DrawUtils.SetClipRect(new PhantomRect(0.21875f, 0.13055556f, 0.5640625f, pRespinOverlayRectControl.GetMidPosition().y));
                         }
                         else
                         {

@@ -34,10 +34,10 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
             int random = 0;
             if (m_iNumberOfNormalPayCounterLoops > 1)
             {
-                random = Random.Range (0, (int)m_iNumberOfNormalPayCounterLoops);
+                random = Random.Range (0, m_iNumberOfNormalPayCounterLoops);
                 while (random == m_iLastCounterLoopPlayedIndex)
                 {
-                    random = Random.Range (0, (int)m_iNumberOfNormalPayCounterLoops);
+                    random = Random.Range (0, m_iNumberOfNormalPayCounterLoops);
                 }
             }
             m_iLastCounterLoopPlayedIndex = random;
@@ -47,10 +47,10 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
             // prevents an endless retry loop.
             if (m_iNumberOfSmallPaySounds > 1)
             {
-                random = Random.Range (0, (int)m_iNumberOfSmallPaySounds);
+                random = Random.Range (0, m_iNumberOfSmallPaySounds);
                 while (random == m_iLastSmallPayPlayedIndex)
                 {
-                    random = Random.Range (0, (int)m_iNumberOfSmallPaySounds);
+                    random = Random.Range (0, m_iNumberOfSmallPaySounds);
                 }
             }
             m_iLastSmallPayPlayedIndex = random;

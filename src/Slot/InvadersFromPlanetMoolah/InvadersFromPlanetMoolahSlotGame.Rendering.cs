@@ -507,7 +507,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 								iSymbolCaseMidPos = 3;
 						
 							
-							slotReels[iTempVarA].SetSymbolType(iSymbolCaseMidPos, (int)GetCascadeSymbol(iTempVarA, iTempVarB));
+							slotReels[iTempVarA].SetSymbolType(iSymbolCaseMidPos, GetCascadeSymbol(iTempVarA, iTempVarB));
 						}
 					}
 					bDoingCollapseSymbolSwitch = false;
@@ -555,7 +555,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
 						// N of 1 always triggers. The draw is made even when the collapse branch
 						// below is taken, so m_iPaylinesBetCount must always be a valid table
 						// index.
-						int randVal = UnityEngine.Random.Range(0, (int)surpriseBonusFrequencyUsingNumPaylines[m_iPaylinesBetCount]);
+						int randVal = UnityEngine.Random.Range(0, surpriseBonusFrequencyUsingNumPaylines[m_iPaylinesBetCount]);
 						
 						// Four or more collapses: in the base game the alien bonus, the free spins
 						// and their payout are queued in that order. During free spins the laser

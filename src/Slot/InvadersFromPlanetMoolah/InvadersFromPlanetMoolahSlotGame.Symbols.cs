@@ -291,7 +291,7 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
         public override void SetAllReelsToSpin()
         {
             // Broadcast a spin started event.
-            SlotEventDispatcher.Broadcast(new SlotEventSpinStarted((int)m_iPaylinesBetCount,
+            SlotEventDispatcher.Broadcast(new SlotEventSpinStarted(m_iPaylinesBetCount,
                                                                   m_iNumberOfPaylines,
                                                                   m_iBetPerLine,
                                                                   m_iMaxBetPerLine,

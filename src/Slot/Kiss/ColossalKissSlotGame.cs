@@ -720,11 +720,11 @@ namespace RENNOTIA.Foundation.Slot.Kiss
             // The level is nudged by bet size relative to the maximum total bet. With 20 paylines
             // at a maximum of 5 per line the maximum is 100: a bet of 70 (above 66.67) adds one
             // level, and a bet of 30 (below 33.33) removes one.
-            if (m_iBetPerLine * m_iPaylinesBetCount > (double)this.m_iNumberOfPaylines * (double)this.GetMaxBetPerLine() * 0.6666666666666666)
+            if (m_iBetPerLine * m_iPaylinesBetCount > m_iNumberOfPaylines * (double)this.GetMaxBetPerLine() * 0.6666666666666666)
             {
                 payoutLevel++;
             }
-            else if (m_iBetPerLine * m_iPaylinesBetCount < (double)this.m_iNumberOfPaylines * (double)this.GetMaxBetPerLine() * 0.3333333333333333)
+            else if (m_iBetPerLine * m_iPaylinesBetCount < m_iNumberOfPaylines * (double)this.GetMaxBetPerLine() * 0.3333333333333333)
             {
                 payoutLevel--;
             }
