@@ -356,129 +356,129 @@ public class NewPhantomParticleSystem
                                 emitters[emitterIndex].bReverse = (xrEFX.Value == "1" ? true : false);
                                 break;
                             case "particleWidthPixels":
-                                // System.Convert uses the current culture, so a locale with a
-                                // decimal comma could read "0.5" differently.
-                                emitters[emitterIndex].particleWidthPixels = (float)System.Convert.ToDouble(xrEFX.Value);
+                                // Numbers are read in the invariant culture, so "0.5" is a half
+                                // under a locale with a decimal comma too.
+                                emitters[emitterIndex].particleWidthPixels = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "particleHeightPixels":
-                                emitters[emitterIndex].particleHeightPixels = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].particleHeightPixels = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "emissionDuration":
-                                emitters[emitterIndex].emissionDuration = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].emissionDuration = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "emissionRate":
-                                emitters[emitterIndex].emissionRate = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].emissionRate = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "emitterStartTimeOffset":
-                                emitters[emitterIndex].emitterStartTimeOffset = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].emitterStartTimeOffset = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "emitterQuota":
-                                emitters[emitterIndex].emitterQuota = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].emitterQuota = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "emitterLocationX":
-                                emitters[emitterIndex].emitterLocation.x = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].emitterLocation.x = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "emitterLocationY":
-                                emitters[emitterIndex].emitterLocation.y = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].emitterLocation.y = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "emitterType":
                                 emitters[emitterIndex].emitterType = System.Convert.ToInt16(xrEFX.Value);
                                 break;
                             case "emitterTolerance":
-                                emitters[emitterIndex].emitterTolerance = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].emitterTolerance = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "emitterCircleRadius":
-                                emitters[emitterIndex].emitterCircleRadius = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].emitterCircleRadius = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "emitterRectWidth":
-                                emitters[emitterIndex].emitterRectWidth = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].emitterRectWidth = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "emitterRectHeight":
-                                emitters[emitterIndex].emitterRectHeight = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].emitterRectHeight = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "emitterResolutionWidth":
-                                emitters[emitterIndex].emitterResolutionWidth = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].emitterResolutionWidth = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "emitterResolutionHeight":
-                                emitters[emitterIndex].emitterResolutionHeight = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].emitterResolutionHeight = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "particleLifetimeMin":
-                                emitters[emitterIndex].particleLifetimeMin = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].particleLifetimeMin = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "particleLifetimeMax":
-                                emitters[emitterIndex].particleLifetimeMax = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].particleLifetimeMax = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "xVelMin":
-                                emitters[emitterIndex].xVelMin = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].xVelMin = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "xVelMax":
-                                emitters[emitterIndex].xVelMax = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].xVelMax = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "xAccelMin":
-                                emitters[emitterIndex].xAccelMin = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].xAccelMin = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "xAccelMax":
-                                emitters[emitterIndex].xAccelMax = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].xAccelMax = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "yVelMin":
-                                emitters[emitterIndex].yVelMin = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].yVelMin = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "yVelMax":
-                                emitters[emitterIndex].yVelMax = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].yVelMax = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "yAccelMin":
-                                emitters[emitterIndex].yAccelMin = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].yAccelMin = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "yAccelMax":
-                                emitters[emitterIndex].yAccelMax = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].yAccelMax = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "startScaleMin":
-                                emitters[emitterIndex].startScaleMin = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].startScaleMin = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "startScaleMax":
-                                emitters[emitterIndex].startScaleMax = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].startScaleMax = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "endScaleMin":
-                                emitters[emitterIndex].endScaleMin = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].endScaleMin = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "endScaleMax":
-                                emitters[emitterIndex].endScaleMax = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].endScaleMax = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "startRotationMin":
-                                emitters[emitterIndex].startRotationMin = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].startRotationMin = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "startRotationMax":
-                                emitters[emitterIndex].startRotationMax = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].startRotationMax = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "rotateRateMin":
-                                emitters[emitterIndex].rotateRateMin = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].rotateRateMin = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "rotateRateMax":
-                                emitters[emitterIndex].rotateRateMax = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].rotateRateMax = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "bMatchRotationToDirection":
                                 emitters[emitterIndex].bMatchRotationToDirection = (xrEFX.Value == "1" ? true : false);
                                 break;
                             case "startFadeMin":
-                                emitters[emitterIndex].startFadeMin = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].startFadeMin = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "startFadeMax":
-                                emitters[emitterIndex].startFadeMax = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].startFadeMax = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "endFadeMin":
-                                emitters[emitterIndex].endFadeMin = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].endFadeMin = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "endFadeMax":
-                                emitters[emitterIndex].endFadeMax = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].endFadeMax = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "bWavy":
                                 emitters[emitterIndex].bWavy = (xrEFX.Value == "1" ? true : false);
                                 break;
                             case "amplitude":
-                                emitters[emitterIndex].amplitude = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].amplitude = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "period":
-                                emitters[emitterIndex].period = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].period = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "startColorMin":
                                 // The four colour fields are stored as signed 32-bit integers and
@@ -499,28 +499,28 @@ public class NewPhantomParticleSystem
                                 emitters[emitterIndex].bAllParticlesUseSameColor = xrEFX.Value == "1" ? true : false;
                                 break;
                             case "velMin":
-                                emitters[emitterIndex].velMin = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].velMin = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "velMax":
-                                emitters[emitterIndex].velMax = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].velMax = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "angleDegrees":
-                                emitters[emitterIndex].angleDegrees = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].angleDegrees = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "spreadDegrees":
-                                emitters[emitterIndex].spreadDegrees = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].spreadDegrees = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "bUseAngleSpread":
                                 emitters[emitterIndex].bUseAngleSpread = xrEFX.Value == "1" ? true : false;
                                 break;
                             case "localAccelMin":
-                                emitters[emitterIndex].localAccelMin = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].localAccelMin = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "localAccelMax":
-                                emitters[emitterIndex].localAccelMax = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].localAccelMax = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "emitterRotateRate":
-                                emitters[emitterIndex].emitterRotateRate = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].emitterRotateRate = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "bOutwardEmitting":
                                 emitters[emitterIndex].bOutwardEmitting = xrEFX.Value == "1" ? true : false;
@@ -535,19 +535,19 @@ public class NewPhantomParticleSystem
                                 emitters[emitterIndex].bBlackHole = xrEFX.Value == "1" ? true : false;
                                 break;
                             case "gravityXPos":
-                                emitters[emitterIndex].gravityXPos = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].gravityXPos = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "gravityYPos":
-                                emitters[emitterIndex].gravityYPos = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].gravityYPos = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "gravityRadius":
-                                emitters[emitterIndex].gravityRadius = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].gravityRadius = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "gravityStrength":
-                                emitters[emitterIndex].gravityStrength = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].gravityStrength = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "gravityPower":
-                                emitters[emitterIndex].gravityPower = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].gravityPower = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "colorGradientFilename":
                                 string colorGradientFilename = xrEFX.Value;
@@ -706,20 +706,20 @@ public class NewPhantomParticleSystem
                             case "tileMapBorder":
                                 // One border value in pixels is used for both axes. It is turned
                                 // into texture fractions when the Emitter element closes.
-                                emitters[emitterIndex].tileMapBorderX = (float)System.Convert.ToDouble(xrEFX.Value);
-                                emitters[emitterIndex].tileMapBorderY = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].tileMapBorderX = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
+                                emitters[emitterIndex].tileMapBorderY = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "tileMapUpdateRate":
-                                emitters[emitterIndex].tileMapUpdateInterval = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].tileMapUpdateInterval = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             // Stored in pixels here and divided by the texture size when the
                             // Emitter element closes. The texture size fields therefore need to be
                             // non-zero, or the results become infinite or NaN.
                             case "tileHeightPixels":
-                                emitters[emitterIndex].tilemapFrameSize.h = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].tilemapFrameSize.h = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "tileWidthPixels":
-                                emitters[emitterIndex].tilemapFrameSize.w = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].tilemapFrameSize.w = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "bTileMapRandomFrame":
                                 emitters[emitterIndex].bTileMapRandomFrame = xrEFX.Value == "1" ? true : false;
@@ -731,16 +731,16 @@ public class NewPhantomParticleSystem
                                 emitters[emitterIndex].bRelativeClipRect = xrEFX.Value == "1" ? true : false;
                                 break;
                             case "cliprectXPos":
-                                emitters[emitterIndex].cliprect.x = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].cliprect.x = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "cliprectYPos":
-                                emitters[emitterIndex].cliprect.y = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].cliprect.y = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "cliprectWidth":
-                                emitters[emitterIndex].cliprect.w = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].cliprect.w = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "cliprectHeight":
-                                emitters[emitterIndex].cliprect.h = (float)System.Convert.ToDouble(xrEFX.Value);
+                                emitters[emitterIndex].cliprect.h = (float)System.Convert.ToDouble(xrEFX.Value, System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                             case "particleTextureWidth":
                                 emitters[emitterIndex].textureWidth = System.Convert.ToInt16(xrEFX.Value);

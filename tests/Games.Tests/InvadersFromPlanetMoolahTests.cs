@@ -93,6 +93,19 @@ namespace Games.Tests
 		}
 
 		[Fact]
+		public void ThreeLeadingWildsPayAsTheBaseGameWild()
+		{
+			// Middle row wild, wild, wild, 6, 12: three wilds pay more than four 6s.
+			SpinTo(15, 10, 31, 12, 36);
+			Assert.True(RunUntilSpinEnds());
+
+			WinningLineInfo line = m_payouts[0].lines.Single(l => l.paylineIndex == 0);
+			Assert.Equal(3, line.winningSymbolCount);
+			Assert.Equal(50 * 5, line.creditsWon);
+			Assert.True(line.IsWinningSymbolType(InvadersFromPlanetMoolahSlotGame.PLANET_MOOLAH_SYMBOL_WILD_A));
+		}
+
+		[Fact]
 		public void CascadeRefillsTheRemovedCellsFromTheStripAndPaysAgain()
 		{
 			// Three 9s on line 13 (rows 3, 2, 2, 2, 3): the line's cells are removed, what lay above

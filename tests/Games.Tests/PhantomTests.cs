@@ -76,6 +76,18 @@ namespace Games.Tests
 			Assert.Equal(1f, emitter.startColorMin.a);
 			Assert.NotNull(emitter.Renderable);
 			Assert.Same(emitter, emitter.Renderable.Parent);
+
+			// The file's decimal points read the same under a locale with a decimal comma.
+			System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				Assert.Equal(0.5f, LoadSparkle().emitters[0].emitterLocation.x);
+			}
+			finally
+			{
+				System.Globalization.CultureInfo.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]

@@ -221,11 +221,11 @@ namespace RENNOTIA.Foundation.Slot.InvadersFromPlanetMoolah
         /// </summary>
         public override int GetWildSymbol()
         {
-            // Returns 13 during free spins and 29 in the base game.
+            // Returns 29 during free spins and 13 in the base game.
             if (m_bDoingFreeSpins)
-                return (PLANET_MOOLAH_SYMBOL_WILD_A);
-            else
                 return (PLANET_MOOLAH_SYMBOL_FS_WILD_A);
+            else
+                return (PLANET_MOOLAH_SYMBOL_WILD_A);
         }
 
         /// <summary>
